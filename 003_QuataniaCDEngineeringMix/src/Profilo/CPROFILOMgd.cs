@@ -1,0 +1,12 @@
+using Quatania.CDFoundationMix;
+
+namespace Quatania.CDEngineeringMix.Profilo
+{
+	/// <summary>
+	/// Allocated by type through ProfiloFactoryMgd.
+	/// </summary>
+	class CPROFILOMgd:CDObjectMgd, IProfilo
+	{
+		public override ICDFactory getCDObjectFactory() {return new CDEngineeringFactory();}
+	}
+}

@@ -1,0 +1,14 @@
+using Quatania.CDFoundationMix;
+using Quatania.CDEngineeringMix.Visibilita;
+
+namespace Quatania.CDEngineeringMix
+{
+	/// <summary>
+	/// Thin wrapper; getPtr reinterprets the base pointer as ICScenarioVerifica.
+	/// </summary>
+	class ScenarioVerifica:CDObjectMgd,IScenarioVerifica
+	{
+		public unsafe ICScenarioVerifica * getPtr() {return (ICScenarioVerifica *) _cdObj;}
+		public override ICDFactory getCDObjectFactory() {return new CDEngineeringFactory();}
+	}
+}

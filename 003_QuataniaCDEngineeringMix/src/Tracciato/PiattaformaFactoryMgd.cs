@@ -1,0 +1,24 @@
+using Quatania.GenericForms;
+
+namespace Quatania.CDEngineeringMix.Tracciato
+{
+	public abstract class IPiattaformaFactoryMgd
+	{
+		public abstract object getPiattaforma( int tipo_piatt);
+		public abstract object getCopiaPiattaforma(IPiattaformaIterator piattaforma );
+		/// <summary>
+		/// The type argument is ignored; every call returns a new PiattaformaFactoryMgd.
+		/// </summary>
+		public static IPiattaformaFactoryMgd getFactory(int  type  )	{  return new PiattaformaFactoryMgd();}
+	}
+	
+	class PiattaformaFactoryMgd:IPiattaformaFactoryMgd
+	{
+		/// <summary>
+		/// Module1.lt supplies the native object for tipo_piatt; the iterator only wraps it.
+		/// </summary>
+		public override unsafe object getPiattaforma(int tipo_piatt)
+		{return new PiattaformaIterator(Module1.lt(tipo_piatt));}
+	}
+
+}

@@ -1,0 +1,3 @@
+using RestSharp;
+namespace RaldaDor.WfsServiceClient.WfsFilter {
+}
