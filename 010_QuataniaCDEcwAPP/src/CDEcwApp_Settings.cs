@@ -4,7 +4,6 @@ namespace Quatania.CDEcwAPP
     using System.Xml.Serialization;
     using System.Windows.Forms;
     using System.Xml.XPath;
-    using Quatania.Project;
     using System.Drawing;
 
     /// <summary>

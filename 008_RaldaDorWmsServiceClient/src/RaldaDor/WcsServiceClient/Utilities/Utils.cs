@@ -17,7 +17,7 @@ namespace RaldaDor.WcsServiceClient.Utilities
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static double ToDoubleSafe(string value)
+        public static double ToDoubleSafe(this string value)
         {
             try
             {
@@ -38,7 +38,7 @@ namespace RaldaDor.WcsServiceClient.Utilities
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static bool ToBoolSafe(string value)
+        public static bool ToBoolSafe(this string value)
         {
             try
             {
@@ -57,7 +57,7 @@ namespace RaldaDor.WcsServiceClient.Utilities
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static int ToIntSafe(string value)
+        public static int ToIntSafe(this string value)
         {
             try
             {
@@ -86,7 +86,7 @@ namespace RaldaDor.WcsServiceClient.Utilities
         /// </summary>
         /// <param name="text">The location as a string.</param>
         /// <returns>An new instance of Uri is returned.</returns>
-        public static Uri GetUri(string text)
+        public static Uri GetUri(this string text)
         {
             // UriBuilder adds a scheme when the text has none, so "host/path" becomes an http URI.
             return new UriBuilder(text).Uri;

@@ -1,3 +1,0 @@
-using RestSharp;
-namespace RaldaDor.WfsServiceClient.WfsFilter {
-}

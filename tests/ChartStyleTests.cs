@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace Tests
+{
+    public class ChartStyleTests
+    {
+        [Fact]
+        public void Placeholder()
+        {
+            Assert.True(true);
+        }
+    }
+}
