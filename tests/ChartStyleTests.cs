@@ -47,5 +47,29 @@ namespace Tests
             Assert.Equal(3, readSerie.ColorIndex);
             Assert.Equal(255, readSerie.SerieColor.R);
         }
+    
+        [Fact]
+        public void OlderVersionKeepsDefaultsAndReadsHtmlColourAndEnglishGroup()
+        {
+            string xml = "<ChartStyle><Versione>1.1</Versione><Titolo>T</Titolo><Nome>N</Nome><Colore>#00FF00</Colore>"
+                + "<LayerLegenda>L</LayerLegenda><StileLegenda>S</StileLegenda><LayerEtichette>E</LayerEtichette><StileEtichette>S</StileEtichette>"
+                + "<Scala>1,000.0</Scala><ProgressivaIniziale>0.0</ProgressivaIniziale><ProgressivaFinale>10.0</ProgressivaFinale><AltezzaTestiLegenda>2.5</AltezzaTestiLegenda>"
+                + "<Procedure><Procedura><Nome>B</Nome><Descrizione>D</Descrizione><Altezza>1.0</Altezza><Decimali>2</Decimali><ScalaY>1.0</ScalaY>"
+                + "<ValoreMassimo>5.0</ValoreMassimo><ValoreMinimo>0.0</ValoreMinimo><AltezzaTesti>1.0</AltezzaTesti><TipoDiagramma>1</TipoDiagramma>"
+                + "<CodiceProcedura>7</CodiceProcedura><StileTesto>0</StileTesto><MostraEtichette>True</MostraEtichette><Serie><DatiSerie>"
+                + "<Nome>S1</Nome><Descrizione>D1</Descrizione><NomeGruppo>Current Scenario</NomeGruppo><TipoLinea>CONTINUOUS</TipoLinea>"
+                + "<Colore>#0000FF</Colore><Unita>m</Unita><Codice>C1</Codice></DatiSerie></Serie></Procedura></Procedure>"
+                + "<PassoEttometriche>100.0</PassoEttometriche></ChartStyle>";
+            ChartStyle read = (ChartStyle)new XmlSerializer(typeof(ChartStyle)).Deserialize(new StringReader(xml));
+
+            Assert.Equal(1000F, read.Scale);
+            Assert.Equal(1000, read.CADScale);
+            Assert.Equal(0F, read.MaxRangeProgLayout);
+            Assert.Equal(100F, read.StepH);
+            IChartSerie serie = read.Procedures[0][0];
+            Assert.Equal("Scenario Corrente", serie.GroupName);
+            Assert.Equal(255, serie.SerieColor.B);
+            Assert.Equal("C1", serie.Code);
+        }
     }
 }
