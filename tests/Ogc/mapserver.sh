@@ -15,6 +15,7 @@ server.errorlog = "$dir/error.log"
 server.modules = ("mod_alias", "mod_cgi", "mod_setenv")
 alias.url = ("/mapserv" => "/usr/lib/cgi-bin/mapserv")
 cgi.assign = ("" => "")
+server.http-parseopts = ("url-ctrls-reject" => "disable")
 setenv.set-environment = ("MAPSERVER_CONFIG_FILE" => "$dir/mapserver.conf")
 CONF
 echo "MapServer: http://127.0.0.1:$port/mapserv"
