@@ -24,7 +24,12 @@ namespace Tests.Ogc
         [Fact]
         public void GetCapabilitiesListsFeatureTypesWithLatLongBoxes()
         {
-            var types = _client.GetCapabilities().FeatureTypes.Items;
+            var cap = _client.GetCapabilities();
+            Assert.Equal("Prova OGC", cap.ServiceIdentification.Title);
+            Assert.Contains(WfsComparisonOperator.EqualTo, cap.FilterCapabilities.ScalarCapabilities.ComparisonOperators.Items);
+            Assert.Contains(WfsSpatialOperator.BBOX, cap.FilterCapabilities.SpatialCapabilities.SpatialOperators.Items);
+            var types = cap.FeatureTypes.Items;
+            Assert.Equal("urn:ogc:def:crs:EPSG::32632", types[0].DefaultSRS.Uri.OriginalString);
             Assert.Equal(new[] { "punti", "linee", "aree" }, types.Select(t => t.Name));
             var box = types[0].WGS84BoundingBoxes.Items.Single();
             Assert.StartsWith("9.00", box.LowerCorner);

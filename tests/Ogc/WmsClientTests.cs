@@ -23,7 +23,9 @@ namespace Tests.Ogc
         [Fact]
         public void GetCapabilitiesReadsLayersCrsBoxesStylesAndFormats()
         {
-            var cap = _client.GetCapabilities().Capability;
+            var all = _client.GetCapabilities();
+            Assert.Equal("Prova OGC", all.Service.Title);
+            var cap = all.Capability;
             Assert.Contains("image/png", cap.Request.OperationTypes[WmsOperation.GetMap].Formats.Items.Select(f => f.Name));
             Assert.True(cap.Request.OperationTypes.ContainsKey(WmsOperation.GetLegendGraphic));
             var layers = cap.GetNamedLayers().Items;
@@ -35,7 +37,9 @@ namespace Tests.Ogc
             var bb = punti.BoundingBoxes.Items.Single(b => b.CRS.OriginalString == "EPSG:32632");
             Assert.Equal(new[] { 500200d, 5000200, 500800, 5000600 }, new[] { bb.MinX, bb.MinY, bb.MaxX, bb.MaxY });
             Assert.InRange(punti.GeographicBoundingBox.WestBoundLongitude, 9.0, 9.01);
-            Assert.Equal("default", punti.Styles.Items.Single().Name);
+            var style = punti.Styles.Items.Single();
+            Assert.Equal("default", style.Name);
+            Assert.Contains("request=GetLegendGraphic", style.LegendUrl.Url.Query);
         }
 
         [Fact]
