@@ -76,6 +76,9 @@ namespace Tests.Ogc
             var e = Assert.Throws<WfsClientException>(() => _client.GetDescribeFeatureType("nessuno"));
             Assert.Equal("InvalidParameterValue", e.ApiError.Code);
             Assert.Contains("Invalid typename (nessuno)", e.ApiError.Message);
+            e = Assert.Throws<WfsClientException>(() => Get("punti", new ScalarEqualTo("nessuna", "x")));
+            Assert.Equal("NoApplicableCode", e.ApiError.Code);
+            Assert.Contains("Item 'nessuna' not found", e.ApiError.Message);
             var dead = new WfsClient($"http://127.0.0.1:{MapServerFixture.FreePort()}/mapserv");
             Assert.Equal(WfsClientErrors.ErrorCode.ResponseError, Assert.Throws<WfsClientException>(() => dead.GetCapabilities()).ErrorCode);
         }
