@@ -47,7 +47,11 @@ namespace Tests.Ogc
         {
             string png = Temp("map.png");
             _client.DownloadMap(new List<string> { "aree", "punti" }, "EPSG:32632", new List<string> { "", "" }, 120, 80, "image/png", Box, png);
-            using (var bmp = new Bitmap(png)) Assert.Equal(new Size(120, 80), bmp.Size);
+            using (var bmp = new Bitmap(png))
+            {
+                Assert.Equal(new Size(120, 80), bmp.Size);
+                Assert.Equal(Color.FromArgb(0, 160, 0).ToArgb(), bmp.GetPixel(10, 70).ToArgb()); // inside area 1
+            }
         }
 
         [Fact]
@@ -57,6 +61,7 @@ namespace Tests.Ogc
             // pixel (20,80) of 100x100 over the map = 500200 5000200, inside area 1 "Bosco"
             _client.DownloadFeatureInfo(new List<string> { "aree" }, "EPSG:32632", new List<string> { "" }, 100, 100, "image/png", "text/plain", 20, 80, Box, info);
             Assert.Contains("Bosco", File.ReadAllText(info));
+            Assert.DoesNotContain("Prato", File.ReadAllText(info));
             _client.DownloadLegend("punti", "image/png", true, legend);
             using (var bmp = new Bitmap(legend)) Assert.True(bmp.Width > 0);
         }
