@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RaldaDor.WfsServiceClient;
+using RaldaDor.WfsServiceClient.Builders;
 using RaldaDor.WfsServiceClient.Errors;
 using RaldaDor.WfsServiceClient.GmlEntities;
 using RaldaDor.WfsServiceClient.OgcFilterOperators;
+using RaldaDor.WfsServiceClient.Readers;
 using RaldaDor.WfsServiceClient.WfsEntities;
 using Xunit;
 
@@ -30,10 +32,14 @@ namespace Tests.Ogc
             Assert.Contains(WfsSpatialOperator.BBOX, cap.FilterCapabilities.SpatialCapabilities.SpatialOperators.Items);
             var types = cap.FeatureTypes.Items;
             Assert.Equal("urn:ogc:def:crs:EPSG::32632", types[0].DefaultSRS.Uri.OriginalString);
+            Assert.Equal("urn:ogc:def:crs:EPSG::4326", types[0].OtherSRS.Items.Single().Uri.OriginalString);
             Assert.Equal(new[] { "punti", "linee", "aree" }, types.Select(t => t.Name));
             var box = types[0].WGS84BoundingBoxes.Items.Single();
             Assert.StartsWith("9.00", box.LowerCorner);
             Assert.Contains(" 45.15", box.UpperCorner);
+            // WFS 1.0.0 capabilities carry wfs:LatLongBoundingBox attributes (MapServer writes the layer extent as is)
+            var old = new WfsCapabilitiesBuilder().Build(new WfsCapabilitiesReader(_client.Url, "1.0.0").Read()).FeatureTypes.Items[0].LatLongBoundingBoxes.Items.Single();
+            Assert.Equal(new[] { "500200.000000", "5000200.000000", "500800.000000", "5000600.000000" }, new[] { old.MinX, old.MinY, old.MaxX, old.MaxY });
         }
 
         [Fact]
@@ -68,6 +74,10 @@ namespace Tests.Ogc
             var inBox = Get("punti", new SpatialBBOX(box)).FeatureCollection.Items;
             Assert.Equal("Pozzo", Text(inBox.Single(), "nome"));
             Assert.Equal("linee.1", Get("linee", new SpatialBBOX(box)).FeatureCollection.Items.Single().Id);
+            // a BBOX without property gets the first type's geometry (punti: geom, before aree: msGeometry)
+            var bbox = new SpatialBBOX(box);
+            new WfsFilter(new List<OgcFilterOperator> { bbox }).FixFilter(_client.GetDescribeFeatureType("punti,aree"));
+            Assert.Equal("geom", bbox.Property);
         }
 
         [Fact]

@@ -119,8 +119,8 @@ namespace RaldaDor.WfsServiceClient.Builders
 
             if (otherSrsElement != null)
             {
-                // Every child of OtherSRS is taken as a URI, whatever its name.
-                return new WfsOtherSRS(otherSrsElement.Elements().Select(e => new WfsSRS(new System.Uri(e.Value))).ToList());
+                // Each OtherSRS element holds one URI.
+                return new WfsOtherSRS(featureType.Elements(wfsNS + "OtherSRS").Select(e => new WfsSRS(new System.Uri(e.Value))).ToList());
             }
 
             return null;
@@ -170,15 +170,16 @@ namespace RaldaDor.WfsServiceClient.Builders
         {
             var list = new System.Collections.Generic.List<WfsLatLongBoundingBox>();
 
-            XNamespace wfsNS = "http://www.opengis.net/ows";
+            XNamespace wfsNS = "http://www.opengis.net/wfs";
 
             var latlongBoundingBoxes = featureType.Elements(wfsNS + "LatLongBoundingBox");
             foreach (var latlongBoundingBoxElement in latlongBoundingBoxes)
             {
-                var minX = latlongBoundingBoxElement.Attribute("minx") == null ? string.Empty : latlongBoundingBoxElement.Value;
-                var minY = latlongBoundingBoxElement.Attribute("miny") == null ? string.Empty : latlongBoundingBoxElement.Value;
-                var maxX = latlongBoundingBoxElement.Attribute("maxx") == null ? string.Empty : latlongBoundingBoxElement.Value;
-                var maxY = latlongBoundingBoxElement.Attribute("maxy") == null ? string.Empty : latlongBoundingBoxElement.Value;
+                var minX = latlongBoundingBoxElement.Attribute("minx") == null ? string.Empty : latlongBoundingBoxElement.Attribute("minx").Value;
+                var minY = latlongBoundingBoxElement.Attribute("miny") == null ? string.Empty : latlongBoundingBoxElement.Attribute("miny").Value;
+                var maxX = latlongBoundingBoxElement.Attribute("maxx") == null ? string.Empty : latlongBoundingBoxElement.Attribute("maxx").Value;
+                var maxY = latlongBoundingBoxElement.Attribute("maxy") == null ? string.Empty : latlongBoundingBoxElement.Attribute("maxy").Value;
+                list.Add(new WfsLatLongBoundingBox(minX, minY, maxX, maxY));
             }
 
             return new WfsLatLongBoundingBoxes(list);

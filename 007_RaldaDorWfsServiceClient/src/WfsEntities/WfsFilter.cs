@@ -36,13 +36,13 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
             if (undefinedProperties.Count() == 0)
                 return;
             string firstCoordinateProperty = string.Empty;
-            // The break leaves only the inner loop, so the geometry property kept is the first one
-            // in the last type that has one.
+            // The break leaves only the inner loop; the empty check keeps the first geometry
+            // property of the first type that has one.
             foreach (var type in describeFeatureType.Types)
             {
                 foreach (var properti in type.Properties)
                 {
-                    if (properti.IsGeometric)
+                    if (properti.IsGeometric && firstCoordinateProperty == string.Empty)
                     {
                         firstCoordinateProperty = properti.Name;
                         break;
