@@ -22,6 +22,7 @@ namespace Quatania.CADInterfaceMgd
         bool IsNull();
         bool IsValid();
         int GetAsciiHandle(ref string handle);
+        string GetAsciiHandle();
     }
 
     public partial interface IEntityIDMgd : IIdMgd

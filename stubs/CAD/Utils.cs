@@ -25,6 +25,8 @@ namespace Quatania.CADInterfaceMgd
             return _handle == null ? 0 : 1;
         }
 
+        public string GetAsciiHandle() { return _handle; }
+
         public int GetGraphicalType()
         {
             CADEntity e = Entita;
@@ -103,6 +105,7 @@ namespace Quatania.CADInterfaceMgd
         public bool IsNull() { return _nome == null; }
         public bool IsValid() { return _nome != null && CADDrawing.Layers.ContainsKey(_nome); }
         public int GetAsciiHandle(ref string handle) { handle = _nome; return 1; }
+        public string GetAsciiHandle() { return _nome; }
     }
 
     public partial class DatabaseMgd : IDatabaseMgd
