@@ -104,7 +104,9 @@ namespace CADHost
                     break;
                 case "PICK":
                     if (Pagina == null) { o.WriteLine("PALETTE prima."); break; }
-                    Intestazione().setComboSelezioneIndex(int.Parse(p[1]));
+                    ComboBox combo = Intestazione().Controls.OfType<ComboBox>().First();
+                    if (combo.Enabled) combo.SelectedIndex = int.Parse(p[1]);
+                    else o.WriteLine("Selezione bloccata.");
                     break;
                 case "LOCK":
                     if (Pagina == null) { o.WriteLine("PALETTE prima."); break; }
