@@ -1,7 +1,7 @@
 // Part of the host: modal dialogs opened during a command. A message box is printed on the
 // console and answered by the next typed line (empty = OK, else a DialogResult name such as
 // Yes, No, Cancel); any other modal form goes to FormAperta (a test fills and closes it there),
-// or waits for a person at the screen.
+// else waits for a person at the screen, or is cancelled when the lines come from no person.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +33,14 @@ namespace CADHost
             {
                 if (!f.Modal || !f.Visible || !_visti.Add(f)) continue;
                 FieldInfo testo = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (testo == null) { FormAperta?.Invoke(f); continue; }
+                if (testo == null && FormAperta != null) { FormAperta(f); continue; }
+                if (testo == null)
+                {
+                    if (CADDrawing.In == Console.In && !Console.IsInputRedirected) continue;
+                    CADDrawing.Out.WriteLine("[" + f.Text + "] " + f.GetType().Name + ": nessuno la compila, Cancel.");
+                    f.DialogResult = DialogResult.Cancel;
+                    continue;
+                }
                 CADDrawing.Out.WriteLine("[" + f.Text + "] " + testo.GetValue(f));
                 string r = CADDrawing.Chiedi("Risposta (invio = OK): ");
                 DialogResult d;
