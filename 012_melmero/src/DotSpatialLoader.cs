@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DotSpatial.Projections;
 using DotSpatial.Data;
 using DotSpatial.Topology;
 using System.Windows.Forms;

@@ -1,33 +1,21 @@
-using Quatania.ACADTranslatorMgd;
 using Quatania.CADFactoryMgd;
 using Quatania.CADInterfaceMgd;
 using Quatania.CDMap;
 using Quatania.CDTranslatorMgd;
-using Quatania.ClientWcfDigiTools;
-using Quatania.ClientWcfPCTools;
-using Quatania.ClientWcfPIM;
-using Quatania.DigiTools;
-using Quatania.GenericDati;
 using Quatania.GenericDatoMgd;
-using Quatania.ImpProgressRep;
 using Quatania.ProjectManager;
-using Quatania.Remoting;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using System.ServiceModel;
-using CDDatoTranslator;
 using System.Diagnostics;
 using System.IO;
 using Irisa;
 
 using DotSpatial.Data;
 using DotSpatial.Topology;
-using DotSpatial.Projections;
-using DotSpatial.Projections.Forms;
 
 namespace melmero
 {
