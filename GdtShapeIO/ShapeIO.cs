@@ -18,7 +18,7 @@ namespace GdtShapeIO
     /// DATA_TABLE_Name holds the table name (item 1), SHP_Application_Name the fields, as
     /// name, type name and value for each field after the application name.
     /// </summary>
-    public class ShapeIO
+    public partial class ShapeIO
     {
         public const string DATA_TABLE_Name = "CD_DATA_TABLE";
         public const string SHP_Application_Name = "CD_SHP_DATA";

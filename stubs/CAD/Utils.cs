@@ -78,6 +78,7 @@ namespace Quatania.CADInterfaceMgd
         {
             CADEntity e = Entita;
             if (e == null) return 0;
+            if (dati.GetCount() <= 1) { e.XData.Remove(applicazione); return 1; } // the application name alone removes its xdata
             CADDatoArrayMgd x = new CADDatoArrayMgd();
             foreach (CADDatoArrayMgd.CADDato d in dati) x.Add(d);
             e.XData[applicazione] = x;

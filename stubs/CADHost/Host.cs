@@ -35,6 +35,7 @@ namespace CADHost
                 _pm = ICCDProjectManager.crea(CDPath);
                 _pm->inizializza();
                 CDProjectManager.inizializza((IntPtr)_pm);
+                NativeCallbacks.Register();
             }
             if (disegno != null) CADDrawing.Apri(disegno);
         }
