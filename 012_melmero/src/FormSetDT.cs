@@ -230,6 +230,7 @@ namespace melmero
             }
             // The combo box items follow gdt_list order, so a combo index can be used directly as
             // a gdt_list index.
+            cb_tabelle.ComboBox.BindingContext = BindingContext; // Mono binds a ToolStrip-hosted combo only with a context
             cb_tabelle.ComboBox.DataSource = gdt_list;
             cb_tabelle.ComboBox.DisplayMember = "Name";
             return 1;

@@ -29,12 +29,12 @@ namespace Tests.Melmero
                 campo.Text = "numero"; add.PerformClick();                  // same name: refused
                 lv.Items[1].Selected = true;                                 // edit Numero -> Civico, still Int32
                 campo.Text = "Civico"; tipo.SelectedIndex = 1; tag.Checked = false;
-                F<Button>(f, "b_edit").PerformClick();
+                Premi(f, "b_edit");
                 lv.SelectedItems.Clear(); lv.Items[2].Selected = true;       // Quota one up
                 lv.ContextMenuStrip.Items["portaSuToolStripMenuItem"].PerformClick();
                 lv.SelectedItems.Clear(); lv.Items[3].Selected = true;       // Nota deleted
                 lv.ContextMenuStrip.Items["eliminaToolStripMenuItem"].PerformClick();
-                F<Button>(f, "b_ok").PerformClick();
+                Premi(f, "b_ok");
             });
             Assert.Contains("Nome del campo già esistente!", primo);
             string xml = File.ReadAllText(Path.Combine(Cartella, "GenericDataTables", "Pozzetti.xgdt"));
@@ -48,7 +48,7 @@ namespace Tests.Melmero
                 mostrati = F<ListView>(f, "lv_campi").Items.Cast<ListViewItem>()
                     .Select(i => i.Text + ":" + i.SubItems[1].Text + (i.BackColor == System.Drawing.Color.Yellow ? "*" : "")).ToArray();
                 mostrati = new[] { cb.Text }.Concat(mostrati).ToArray();
-                F<Button>(f, "b_annulla").PerformClick();
+                Premi(f, "b_annulla");
             });
             Assert.Equal(new[] { "Pozzetti", "Codice:String*", "Quota:Double", "Civico:Int32" }, mostrati);
         }

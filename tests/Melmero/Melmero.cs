@@ -31,21 +31,62 @@ namespace Tests.Melmero
                 File.WriteAllText(file, disegno);
                 apri = "OPEN " + file + "\n";
             }
-            Action<Form> h = f => f.BeginInvoke(new Action(() => forma(f)));
+            Exception errore = null;
+            Action<Form> h = f => f.BeginInvoke(new Action(() =>
+            {
+                try { forma(f); }
+                catch (Exception ex) { errore = errore ?? ex; f.DialogResult = DialogResult.Cancel; }
+            }));
             if (forma != null) Dialoghi.FormAperta += h;
             try
             {
                 StringWriter o = new StringWriter();
                 Host.Esegui(new StringReader(apri + righe + "QUIT\n"), o);
+                if (errore != null || o.ToString().Contains("Exception:")) throw new Exception(o.ToString(), errore);
                 return o.ToString();
             }
             finally { Dialoghi.FormAperta -= h; }
+        }
+
+        /// <summary>Clicks a button of a form (its OnClick, as a mouse click does, also where a
+        /// collapsed panel hides it from PerformClick).</summary>
+        public static void Premi(object form, string nome)
+        {
+            Button b = F<Button>(form, nome);
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
         }
 
         /// <summary>A control (or any member) of a form, by its field name.</summary>
         public static T F<T>(object o, string nome)
         {
             return (T)o.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+    }
+}
+
+namespace Tests.Melmero
+{
+    static class Tabelle
+    {
+        /// <summary>Saves the table "Pozzetti" (Codice String label, Civico Int32, Quota Double) as GestDT does.</summary>
+        public static void Pozzetti()
+        {
+            var t = new GdtShapeIO.GenericDataTable();
+            t.Rows.Add(new GdtShapeIO.GenericDataRow { Name = "Codice", Type = typeof(string), Length = 255, IsTagField = true });
+            t.Rows.Add(new GdtShapeIO.GenericDataRow { Name = "Civico", Type = typeof(int), Length = 10 });
+            t.Rows.Add(new GdtShapeIO.GenericDataRow { Name = "Quota", Type = typeof(double), Length = 20 });
+            string dir = System.IO.Path.Combine(Sessione.Cartella, "GenericDataTables");
+            System.IO.Directory.CreateDirectory(dir);
+            global::melmero.ObjectSerializer.WriteXML(t, System.IO.Path.Combine(dir, "Pozzetti.xgdt"));
+        }
+
+        /// <summary>Types a value into a cell of a grid as a person does (begin edit, text, end edit).</summary>
+        public static void Scrivi(System.Windows.Forms.DataGridView g, int riga, string testo)
+        {
+            g.CurrentCell = g[2, riga];
+            g.BeginEdit(true);
+            g.EditingControl.Text = testo;
+            g.EndEdit();
         }
     }
 }

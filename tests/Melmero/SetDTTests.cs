@@ -1,0 +1,50 @@
+using System.Linq;
+using System.Windows.Forms;
+using Quatania.CADInterfaceMgd;
+using Xunit;
+using static Tests.Melmero.Sessione;
+
+namespace Tests.Melmero
+{
+    [Collection("CADHost")]
+    public class SetDTTests
+    {
+        const string Disegno = "ENTITY 1 POINT\n  10 1,1,0\nENTITY 2 POINT\n  10 2,2,0\n" +
+            "ENTITY 3 LINE\n  10 0,0,0\n  11 5,0,0\n  XDATA CD-BIM 1001 CD-BIM\n  XDATA CD-BIM 1000 muro\n";
+
+        [Fact]
+        public void SetDT_FillsValuesWithProgressiveLabel_ShowsThemAgain_RefusesCDBIM()
+        {
+            Pulisci(Disegno);
+            Tabelle.Pozzetti();
+            string o = Esegui(null, "melmero.dll melmero.Program.SetDT\n1 2\n", f =>
+            {
+                DataGridView g = F<DataGridView>(f, "dgv");
+                Tabelle.Scrivi(g, 0, "10");
+                Tabelle.Scrivi(g, 1, "abc");     // not an integer: the cell goes back to empty
+                Tabelle.Scrivi(g, 2, "12.5");
+                F<CheckBox>(f, "ck_progressivo").Checked = true;
+                Premi(f, "b_ok");
+            });
+            o = Esegui(null, "LIST\n", null);
+            Assert.Contains("XDATA CD_DATA_TABLE 1000 Pozzetti", o);
+            var e1 = CADDrawing.Trova("1").XData["CD_SHP_DATA"].Cast<CADDatoArrayMgd.CADDato>().Select(d => d.Valore).ToArray();
+            var e2 = CADDrawing.Trova("2").XData["CD_SHP_DATA"].Cast<CADDatoArrayMgd.CADDato>().Select(d => d.Valore).ToArray();
+            Assert.Equal(new object[] { "CD_SHP_DATA", "Codice", "String", "10", "Civico", "Int32", -9999, "Quota", "Double", 12.5 }, e1);
+            Assert.Equal("11", e2[3]);
+
+            object[] mostrati = null;
+            Esegui(null, "melmero.dll melmero.Program.SetDT\n2\n", f =>
+            {
+                DataGridView g = F<DataGridView>(f, "dgv");
+                mostrati = Enumerable.Range(0, g.RowCount).Select(i => g[2, i].Value).ToArray();
+                Premi(f, "b_annulla");
+            });
+            Assert.Equal(new object[] { "11", "", 12.5 }, mostrati);
+
+            o = Esegui(null, "melmero.dll melmero.Program.SetDT\n3\n\n", f => f.Close());
+            Assert.Contains("A questo oggetto non possono essere assegnati dati generici!", o);
+            Assert.False(CADDrawing.Trova("3").XData.ContainsKey("CD_DATA_TABLE"));
+        }
+    }
+}
