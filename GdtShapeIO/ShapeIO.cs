@@ -122,7 +122,9 @@ namespace GdtShapeIO
             for (int i = 1; i + 2 < x.Count; i += 3)
             {
                 Type t = Type.GetType("System." + x[i + 1]) ?? typeof(string);
-                rows.Add(new GenericDataRow { Name = Convert.ToString(x[i]), Type = t, Length = t == typeof(string) ? 255 : t == typeof(int) ? 10 : 20, value = x[i + 2] });
+                GenericDataRow r = new GenericDataRow { Name = Convert.ToString(x[i]), Type = t, Length = t == typeof(string) ? 255 : t == typeof(int) ? 10 : 20, value = x[i + 2] };
+                r.value = r.TypedValue();
+                rows.Add(r);
             }
             return rows;
         }
