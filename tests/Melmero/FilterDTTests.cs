@@ -9,16 +9,10 @@ namespace Tests.Melmero
     [Collection("CADHost")]
     public class FilterDTTests
     {
-        static string Pozzetto(string h, int civico, double quota) =>
-            "ENTITY " + h + " POINT\n  8 0\n  10 " + h + ",0,0\n  XDATA CD_DATA_TABLE 1001 CD_DATA_TABLE\n  XDATA CD_DATA_TABLE 1000 Pozzetti\n" +
-            "  XDATA CD_SHP_DATA 1001 CD_SHP_DATA\n  XDATA CD_SHP_DATA 1000 Codice\n  XDATA CD_SHP_DATA 1000 String\n  XDATA CD_SHP_DATA 1000 P" + h + "\n" +
-            "  XDATA CD_SHP_DATA 1000 Civico\n  XDATA CD_SHP_DATA 1000 Int32\n  XDATA CD_SHP_DATA 1071 " + civico + "\n" +
-            "  XDATA CD_SHP_DATA 1000 Quota\n  XDATA CD_SHP_DATA 1000 Double\n  XDATA CD_SHP_DATA 1040 " + quota.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\n";
-
         [Fact]
         public void FilterDT_EqualGreaterLessBetween_ThenLayerColourDelete()
         {
-            Pulisci(Pozzetto("1", 5, 1.5) + Pozzetto("2", 10, 2.5) + Pozzetto("3", 15, 3.5) + Pozzetto("4", 20, 4.5) + "ENTITY 5 POINT\n  10 9,9,0\n");
+            Pulisci(Tabelle.Pozzetto("1", 5, 1.5) + Tabelle.Pozzetto("2", 10, 2.5) + Tabelle.Pozzetto("3", 15, 3.5) + Tabelle.Pozzetto("4", 20, 4.5) + "ENTITY 5 POINT\n  10 9,9,0\n");
             Tabelle.Pozzetti();
             var trovati = new System.Collections.Generic.List<string>();
             Esegui(null, "melmero.dll melmero.Program.FilterDT\n", f =>

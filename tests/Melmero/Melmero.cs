@@ -80,6 +80,13 @@ namespace Tests.Melmero
             global::melmero.ObjectSerializer.WriteXML(t, System.IO.Path.Combine(dir, "Pozzetti.xgdt"));
         }
 
+        /// <summary>A point carrying the table Pozzetti with its values, in CADHost's drawing form.</summary>
+        public static string Pozzetto(string h, int civico, double quota) =>
+            "ENTITY " + h + " POINT\n  8 0\n  10 " + h + ",0,0\n  XDATA CD_DATA_TABLE 1001 CD_DATA_TABLE\n  XDATA CD_DATA_TABLE 1000 Pozzetti\n" +
+            "  XDATA CD_SHP_DATA 1001 CD_SHP_DATA\n  XDATA CD_SHP_DATA 1000 Codice\n  XDATA CD_SHP_DATA 1000 String\n  XDATA CD_SHP_DATA 1000 P" + h + "\n" +
+            "  XDATA CD_SHP_DATA 1000 Civico\n  XDATA CD_SHP_DATA 1000 Int32\n  XDATA CD_SHP_DATA 1071 " + civico + "\n" +
+            "  XDATA CD_SHP_DATA 1000 Quota\n  XDATA CD_SHP_DATA 1000 Double\n  XDATA CD_SHP_DATA 1040 " + quota.ToString(System.Globalization.CultureInfo.InvariantCulture) + "\n";
+
         /// <summary>Types a value into a cell of a grid as a person does (begin edit, text, end edit).</summary>
         public static void Scrivi(System.Windows.Forms.DataGridView g, int riga, string testo)
         {
