@@ -46,5 +46,18 @@ namespace Tests.Melmero
             Assert.Contains("A questo oggetto non possono essere assegnati dati generici!", o);
             Assert.False(CADDrawing.Trova("3").XData.ContainsKey("CD_DATA_TABLE"));
         }
+
+        [Fact]
+        public void SetDT_DeleteTable_FromTheEntityOrFromAllWithIt()
+        {
+            Pulisci(Tabelle.Pozzetto("1", 5, 1.5) + Tabelle.Pozzetto("2", 10, 2.5) + Tabelle.Pozzetto("3", 15, 3.5));
+            Tabelle.Pozzetti();
+            System.Action<Form> elimina = f => F<ToolStripItem>(f, "b_delTable").PerformClick();
+            Esegui(null, "melmero.dll melmero.Program.SetDT\n1\nYes\nNo\n", elimina);
+            Assert.Equal(new[] { false, true, true }, new[] { "1", "2", "3" }.Select(h => CADDrawing.Trova(h).XData.ContainsKey("CD_DATA_TABLE")));
+            Assert.False(CADDrawing.Trova("1").XData.ContainsKey("CD_SHP_DATA"));
+            Esegui(null, "melmero.dll melmero.Program.SetDT\n2\nYes\nYes\n", elimina);
+            Assert.Empty(CADDrawing.Entita.Where(e => e.XData.Count > 0));
+        }
     }
 }
