@@ -26,7 +26,14 @@ int LoadTrasLibs(void) { return CALL(15, int (*)(void)); }
 void LiberaTutto(void) { if (cb[16]) ((void (*)(void))cb[16])(); }
 int gestioneQuote(wch *desc, wch *cod, int *unita, wch *griglia, int *tipo, wch *msg)
 { return CALL(7, int (*)(wch *, wch *, int *, wch *, int *, wch *), desc, cod, unita, griglia, tipo, msg); }
-int SetSistGeod(const wch *cod, const wch *desc, wch **err) { return CALL(8, int (*)(const wch *, const wch *, wch **), cod, desc, err); }
+void *malloc(unsigned long n);
+/* errMessage comes back as a new (empty) message: the caller's marshaller frees what it finds there. */
+int SetSistGeod(const wch *cod, const wch *desc, wch **err)
+{
+    int r = CALL(8, int (*)(const wch *, const wch *, wch **), cod, desc, err);
+    if (err) { wch *m = malloc(sizeof(wch)); m[0] = 0; *err = m; }
+    return r;
+}
 int SetSistCart(const wch *in, const wch *out, wch *err) { return CALL(9, int (*)(const wch *, const wch *, wch *), in, out, err); }
 int Trasforma(double *x, double *y, double *z, wch *err) { return CALL(10, int (*)(double *, double *, double *, wch *), x, y, z, err); }
 int Libera(void) { return CALL(11, int (*)(void)); }
