@@ -6,7 +6,7 @@ namespace Quatania.CDEngineeringMix
 	/// <summary>
 	/// Thin wrapper; getPtr reinterprets the base pointer as ICScenarioVerifica.
 	/// </summary>
-	class ScenarioVerifica:CDObjectMgd,IScenarioVerifica
+	partial class ScenarioVerifica:CDObjectMgd,IScenarioVerifica
 	{
 		public unsafe ICScenarioVerifica * getPtr() {return (ICScenarioVerifica *) _cdObj;}
 		public override ICDFactory getCDObjectFactory() {return new CDEngineeringFactory();}

@@ -6,7 +6,7 @@ namespace Quatania.CDEngineeringMix.GestOggetto
 	/// <summary>
 	/// Wrapper for the object manager that allocaICDObject accepts to allocate with a manager.
 	/// </summary>
-	class GestioneOggettoMgd:CDObjectMgd,Quatania.CDEngineeringMix.GestOggetto.IGestioneOggettoMgd
+	partial class GestioneOggettoMgd:CDObjectMgd,Quatania.CDEngineeringMix.GestOggetto.IGestioneOggettoMgd
 	{
 		
 		public virtual unsafe ICGestioneOggetto * getPtr() {return (ICGestioneOggetto *) _cdObj;}

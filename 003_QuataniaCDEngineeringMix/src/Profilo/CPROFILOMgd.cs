@@ -5,7 +5,7 @@ namespace Quatania.CDEngineeringMix.Profilo
 	/// <summary>
 	/// Allocated by type through ProfiloFactoryMgd.
 	/// </summary>
-	class CPROFILOMgd:CDObjectMgd, IProfilo
+	partial class CPROFILOMgd:CDObjectMgd, IProfilo
 	{
 		public override ICDFactory getCDObjectFactory() {return new CDEngineeringFactory();}
 	}

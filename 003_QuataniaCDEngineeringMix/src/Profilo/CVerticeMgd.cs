@@ -1,6 +1,6 @@
 namespace Quatania.CDEngineeringMix.Profilo
 {
-	class CVerticeMgd:IVerticeMgd
+	partial class CVerticeMgd:IVerticeMgd
 	{
 		unsafe ICVertice * vert;
 		

@@ -5,7 +5,7 @@ namespace Quatania.CDEngineeringMix.SezAut3D
 	/// <summary>
 	/// Thin wrapper; getPtr reinterprets the base pointer as IC3DSezAut.
 	/// </summary>
-	class SezAut3DMgd:CDObjectMgd,ISezAut3DMgd
+	partial class SezAut3DMgd:CDObjectMgd,ISezAut3DMgd
 	{
 		public unsafe IC3DSezAut * getPtr() {return (IC3DSezAut *) _cdObj;}
 		public override ICDFactory getCDObjectFactory() {return new CDEngineeringFactory();}

@@ -12,7 +12,7 @@ namespace Quatania.CDEngineeringMix.Tracciato
 		public static IPiattaformaFactoryMgd getFactory(int  type  )	{  return new PiattaformaFactoryMgd();}
 	}
 	
-	class PiattaformaFactoryMgd:IPiattaformaFactoryMgd
+	partial class PiattaformaFactoryMgd:IPiattaformaFactoryMgd
 	{
 		/// <summary>
 		/// Module1.lt supplies the native object for tipo_piatt; the iterator only wraps it.

@@ -12,7 +12,7 @@ namespace Quatania.CDEngineeringMix.Tracciato
 		public abstract ITracciato selezionaTracciato(String messaggioMgd, int seldia , int acceptC3DAlign);
 	}
 	
-	class TracciatoFactoryMgd:ITracciatoFactoryMgd
+	partial class TracciatoFactoryMgd:ITracciatoFactoryMgd
 	{
 		public unsafe object getTracciato(ICTRACCIATO * pObj )
 			 {return new TracciatoMgd(pObj);}

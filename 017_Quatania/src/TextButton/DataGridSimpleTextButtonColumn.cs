@@ -128,6 +128,8 @@ namespace TextButton
             Paint(g, bounds, source, rowNum, false);
         }
 
+        protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, Int32 rowNum, Brush backBrush, Brush foreBrush, Boolean alignToRight) { Paint(g, bounds, source, rowNum, alignToRight); }
+
         protected override void Paint(Graphics g, Rectangle bounds,
             CurrencyManager source, Int32 rowNum, Boolean alignToRight)
         {

@@ -76,6 +76,8 @@ namespace TextImage {
 			Paint(g,bounds,source,rowNum,false);
 		}
 
+		protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight) { Paint(g, bounds, source, rowNum, alignToRight); }
+
 		protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, bool alignToRight) {
 			object value = GetColumnValueAtRow(source, rowNum);
 			string sprite;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using NativeCore;
 using Quatania.GenericDatoMgd;
 
-public unsafe struct ICPROFILO
+public unsafe partial struct ICPROFILO
 {
 	long _id;
 	public Profilo O { get { return NativeTable.ById(_id) as Profilo; } }
@@ -63,7 +63,7 @@ public unsafe struct ICVertice
 	public List<Verifica> getVerificheRaccordo() { return isValido() ? O.VerRacc : new List<Verifica>(); }
 }
 
-public unsafe struct ICGestioneOggetto
+public unsafe partial struct ICGestioneOggetto
 {
 	long _id;
 	public Cartiglio O { get { return NativeTable.ById(_id) as Cartiglio; } }
@@ -108,7 +108,7 @@ namespace NORME_NAMESPACE
 	}
 }
 
-public unsafe struct ICTRACCIATO
+public unsafe partial struct ICTRACCIATO
 {
 	long _id;
 	public Tracciato O { get { return NativeTable.ById(_id) as Tracciato; } }
