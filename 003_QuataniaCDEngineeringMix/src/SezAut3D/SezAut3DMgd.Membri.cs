@@ -28,7 +28,7 @@ namespace Quatania.CDEngineeringMix.SezAut3D
 			return getPtr()->figli().Count;
 		}
 		public unsafe int Perform3DSezAut() { return ScriviDatiGenSuTracciato() == 1 && getPtr()->figli().Count > 0 ? 1 : 0; }
-		static void CopiaLista(CADDatoArrayMgd da, CADDatoArrayMgd a) { }
+		static void CopiaLista(CADDatoArrayMgd da, CADDatoArrayMgd a) { if (da != null) foreach (CADDatoArrayMgd.CADDato d in da) a.Add(d); }
 		public unsafe void SetListaLayerScarpate(CADDatoArrayMgd lista) { getPtr()->set(4, lista); }
 		public unsafe void GetListaLayerScarpate(CADDatoArrayMgd lista) { CopiaLista(getPtr()->get(4) as CADDatoArrayMgd, lista); }
 		public unsafe Boolean ExistBlockName(String name) { return getPtr()->get(3) is string[] n && n.Contains(name, StringComparer.OrdinalIgnoreCase); }

@@ -32,7 +32,7 @@ namespace Quatania.CDEngineeringMix.Tracciato
 		static void IEntityIDMgdHandle(IPolilinea p, out string handle)
 		{
 			handle = null;
-			if (p != null && p.GetEntityId(out Quatania.CADInterfaceMgd.IEntityIDMgd id) == 1 && id != null) handle = id.GetAsciiHandle();
+			if (p != null && p.GetEntityId(out Quatania.CADInterfaceMgd.IEntityIDMgd id) == 1 && id != null) id.GetAsciiHandle(ref handle);
 		}
 		public unsafe virtual int aggiornaDisegnoAltro(Int64 enumCDUpdate, int enum_tipo_modifica, int enumCDCOMMAND_cmtype)
 		{ return getPtr()->aggiornaDisegno(enumCDUpdate, enum_tipo_modifica, enumCDCOMMAND_cmtype); }

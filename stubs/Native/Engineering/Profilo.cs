@@ -11,7 +11,7 @@ namespace NativeCore
 		public readonly List<Vertice> Vertici = new List<Vertice>();
 		public int TipoProfilo = 3103;
 		public Norma Norma;
-		public Cartiglio Cartiglio;
+		public Cartiglio Cartiglio = new Cartiglio();
 		public string Layer = "", NomeInterno = "", Handle;
 		public int CoordinateLocali;
 
@@ -208,6 +208,7 @@ namespace NativeCore
 					// A new type starts on that type's default norm.
 					TipoProfilo = d.intero;
 					Norma = new Norma(d.intero == 3105 ? -1 : 999);
+					foreach (Vertice x in Vertici) if (x.TipoRacc != 0) x.TipoRacc = TipoPerProfilo(x.TipoRacc);
 					return 1;
 				}
 				return 0;

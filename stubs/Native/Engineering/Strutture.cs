@@ -35,7 +35,7 @@ public unsafe partial struct ICPROFILO
 	public bool verifica() { return O.Verifica(); }
 	public int verificaNormativa(string cdPath, ICTRACCIATO* trac) { return O.VerificaNormativa(trac == null ? null : trac->O); }
 	public ICGestioneOggetto* getCartiglio() { Cartiglio c = O.Cartiglio; return c == null ? null : (ICGestioneOggetto*)c.P; }
-	public void setCartiglio(ICGestioneOggetto* c) { O.Cartiglio = c == null ? null : c->O; }
+	public void setCartiglio(ICGestioneOggetto* c) { O.Cartiglio = c == null || c->O == null ? new Cartiglio() : c->O; }
 	public int trasla(double dx, double dy) { return O.Trasla(dx, dy); }
 	public void setNomeInterno(string n) { O.NomeInterno = n ?? ""; }
 	public string getNomeInterno() { return O.NomeInterno; }
@@ -121,7 +121,7 @@ public unsafe partial struct ICTRACCIATO
 	public int calcolaVelDaProg(ref double vel, double prog) { return O.VelDaProg(prog, out vel) ? 1 : 0; }
 	public NORME_NAMESPACE.CNorma* getNormativa(double prog) { Norma n = O.Norma; return n == null ? null : (NORME_NAMESPACE.CNorma*)n.P; }
 	public int associaProfili(string h1, string h2) { O.Profilo1 = h1; O.Profilo2 = h2; return 1; }
-	public int aggiornaDisegno(long cdUpdate, int tipoModifica, int cmType) { O.Aggiornamenti++; return 1; }
+	public int aggiornaDisegno(long cdUpdate, int tipoModifica, int cmType) { O.Aggiornamenti++; return NativeCore.Disegno.AggiornaTracciato(O); }
 }
 
 /// <summary>Native objects with no engineering of their own here: a type code and data.</summary>
@@ -213,7 +213,7 @@ public static unsafe class Module1
 		switch (t)
 		{
 			case 3102: case 3103: case 3105:
-				return new Profilo(t) { Cartiglio = cartiglio == null ? null : cartiglio->O, Norma = new Norma(t == 3105 ? -1 : 999) }.P;
+				return new Profilo(t) { Cartiglio = cartiglio == null ? new Cartiglio() : cartiglio->O, Norma = new Norma(t == 3105 ? -1 : 999) }.P;
 			case 4: return new Cartiglio().P;
 			case 999: case -1: return new Norma(t).P;
 			case 22000: return new Tracciato { Norma = new Norma(999) }.P;
