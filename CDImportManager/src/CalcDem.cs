@@ -18,7 +18,7 @@ namespace CDImportManager
         {
             Raster dem = Raster.Open(raster);
             if (!File.Exists(linesShp))
-                throw new FileNotFoundException("file non trovato", linesShp);
+                throw new FileNotFoundException("file non trovato: " + linesShp, linesShp);
             double step = Math.Min(Math.Sqrt(dem.XCol * dem.XCol + dem.YCol * dem.YCol), Math.Sqrt(dem.XRow * dem.XRow + dem.YRow * dem.YRow));
 
             List<LineString> lines = new List<LineString>();

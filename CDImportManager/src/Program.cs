@@ -101,7 +101,7 @@ namespace CDImportManager
         public static void ImportShp(string shp)
         {
             if (!File.Exists(shp))
-                throw new FileNotFoundException("file non trovato", shp);
+                throw new FileNotFoundException("file non trovato: " + shp, shp);
             string dir = Path.GetDirectoryName(Path.GetFullPath(shp));
             string name = Path.GetFileNameWithoutExtension(shp);
             foreach (string ext in new string[] { ".shp", ".shx", ".dbf", ".prj", ".cpg" })

@@ -22,7 +22,7 @@ namespace CDImportManager
         public static Raster Open(string file)
         {
             if (!File.Exists(file))
-                throw new FileNotFoundException("file non trovato", file);
+                throw new FileNotFoundException("file non trovato: " + file, file);
             string ext = Path.GetExtension(file).ToLowerInvariant();
             if (ext == ".tif" || ext == ".tiff")
                 return ReadTiff(file);
