@@ -74,7 +74,10 @@ namespace CDImportManager
             }
             catch (Exception e)
             {
-                output.WriteLine("Errore: " + e.Message);
+                string msg = e.Message;
+                for (Exception i = e.InnerException; i != null; i = i.InnerException)
+                    msg += " - " + i.Message;
+                output.WriteLine("Errore: " + msg);
                 return 1;
             }
         }
