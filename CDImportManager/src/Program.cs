@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace CDImportManager
 {
@@ -13,8 +15,18 @@ namespace CDImportManager
     /// </summary>
     public class Program
     {
-        /// <summary>The CdSpatial folder, where the exe sits.</summary>
-        public static string CdSpatial = AppDomain.CurrentDomain.BaseDirectory;
+        /// <summary>
+        /// The CdSpatial folder, where the exe sits. melmero starts it as CdSpatial + "\\" +
+        /// "cdimportmanager.exe"; where '\\' is no separator (Mono) the runtime then takes the
+        /// folder above as the base and looks there for the libraries beside the exe.
+        /// </summary>
+        public static string CdSpatial = Path.GetDirectoryName(Local(typeof(Program).Assembly.Location));
+
+        /// <summary>A path written by melmero with '\\' separators, for this system.</summary>
+        public static string Local(string path)
+        {
+            return Path.DirectorySeparatorChar == '\\' ? path : path.Replace('\\', Path.DirectorySeparatorChar);
+        }
 
         public static string SavedData
         {
@@ -27,6 +39,17 @@ namespace CDImportManager
         }
 
         public static int Main(string[] args)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string dll = Path.Combine(CdSpatial, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(dll) ? Assembly.LoadFrom(dll) : null;
+            };
+            return Start(args);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static int Start(string[] args)
         {
             return Run(args, Console.In, Console.Out);
         }
@@ -67,7 +90,7 @@ namespace CDImportManager
                 }
                 else
                 {
-                    ImportRaster(args[0]);
+                    ImportRaster(Local(args[0]));
                 }
                 output.WriteLine("Importazione completata.");
                 return 0;
@@ -86,7 +109,7 @@ namespace CDImportManager
         {
             if (args.Length < 2)
                 throw new ArgumentException("manca il nome del file dopo " + args[0]);
-            return args[1];
+            return Local(args[1]);
         }
 
         /// <summary>POINTS: the raster's cells into import.bin.</summary>

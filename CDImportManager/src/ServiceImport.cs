@@ -211,7 +211,7 @@ namespace CDImportManager
             string folder = File.Exists(set) ? File.ReadAllLines(set).FirstOrDefault() : null;
             if (string.IsNullOrWhiteSpace(folder))
                 folder = Path.Combine(Program.SavedData, "wms");
-            folder = folder.Trim();
+            folder = Program.Local(folder.Trim());
             Directory.CreateDirectory(folder);
             return folder;
         }
