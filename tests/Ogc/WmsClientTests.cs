@@ -23,7 +23,9 @@ namespace Tests.Ogc
         [Fact]
         public void GetCapabilitiesReadsLayersCrsBoxesStylesAndFormats()
         {
-            var cap = _client.GetCapabilities().Capability;
+            var all = _client.GetCapabilities();
+            Assert.Equal("Prova OGC", all.Service.Title);
+            var cap = all.Capability;
             Assert.Contains("image/png", cap.Request.OperationTypes[WmsOperation.GetMap].Formats.Items.Select(f => f.Name));
             Assert.True(cap.Request.OperationTypes.ContainsKey(WmsOperation.GetLegendGraphic));
             var layers = cap.GetNamedLayers().Items;
@@ -35,7 +37,9 @@ namespace Tests.Ogc
             var bb = punti.BoundingBoxes.Items.Single(b => b.CRS.OriginalString == "EPSG:32632");
             Assert.Equal(new[] { 500200d, 5000200, 500800, 5000600 }, new[] { bb.MinX, bb.MinY, bb.MaxX, bb.MaxY });
             Assert.InRange(punti.GeographicBoundingBox.WestBoundLongitude, 9.0, 9.01);
-            Assert.Equal("default", punti.Styles.Items.Single().Name);
+            var style = punti.Styles.Items.Single();
+            Assert.Equal("default", style.Name);
+            Assert.Contains("request=GetLegendGraphic", style.LegendUrl.Url.Query);
         }
 
         [Fact]
@@ -43,7 +47,11 @@ namespace Tests.Ogc
         {
             string png = Temp("map.png");
             _client.DownloadMap(new List<string> { "aree", "punti" }, "EPSG:32632", new List<string> { "", "" }, 120, 80, "image/png", Box, png);
-            using (var bmp = new Bitmap(png)) Assert.Equal(new Size(120, 80), bmp.Size);
+            using (var bmp = new Bitmap(png))
+            {
+                Assert.Equal(new Size(120, 80), bmp.Size);
+                Assert.Equal(Color.FromArgb(0, 160, 0).ToArgb(), bmp.GetPixel(10, 70).ToArgb()); // inside area 1
+            }
         }
 
         [Fact]
@@ -53,6 +61,7 @@ namespace Tests.Ogc
             // pixel (20,80) of 100x100 over the map = 500200 5000200, inside area 1 "Bosco"
             _client.DownloadFeatureInfo(new List<string> { "aree" }, "EPSG:32632", new List<string> { "" }, 100, 100, "image/png", "text/plain", 20, 80, Box, info);
             Assert.Contains("Bosco", File.ReadAllText(info));
+            Assert.DoesNotContain("Prato", File.ReadAllText(info));
             _client.DownloadLegend("punti", "image/png", true, legend);
             using (var bmp = new Bitmap(legend)) Assert.True(bmp.Width > 0);
         }
