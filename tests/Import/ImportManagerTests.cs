@@ -98,6 +98,16 @@ namespace Tests.Import
         }
 
         [Fact]
+        public void WfsBoxKeepsTheFeaturesInItWithTheirAttributes()
+        {
+            Assert.Equal(0, Run(_ms.WfsUrl + "\npunti\n500100,5000100,500600,5000700\n", "-wfs_service").code);
+            Assert.Equal(new[] { "FEATURE", "0", "255", "255", "255", "punti" }, File.ReadAllLines(Saved("interop.set")));
+            var features = NetTopologySuite.IO.Esri.Shapefile.ReadAllFeatures(Saved("wfs_import.shp"));
+            Assert.Equal(new[] { "POINT (500200 5000200)", "POINT (500500 5000600)" }, features.Select(f => f.Geometry.AsText()));
+            Assert.Equal(new object[] { "Croce", 120.25 }, new[] { features[1].Attributes["nome"], features[1].Attributes["quota"] });
+        }
+
+        [Fact]
         public void AWrongAnswerWritesNothing()
         {
             File.Delete(Saved("interop.set"));
