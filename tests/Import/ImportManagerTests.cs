@@ -18,7 +18,8 @@ namespace Tests.Import
         readonly MapServerFixture _ms;
         public ImportManagerTests(MapServerFixture ms) { _ms = ms; }
 
-        public static string CdSpatial => Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ImportManagerTests).Assembly.CodeBase).LocalPath), "..", "..", "bin", "CdSpatial"));
+        /// <summary>CdSpatial under the install path (tests/bin, where the host sits).</summary>
+        public static string CdSpatial => Path.Combine(Path.GetDirectoryName(new Uri(typeof(ImportManagerTests).Assembly.CodeBase).LocalPath), "CdSpatial");
         static string Saved(string name) => Path.Combine(CdSpatial, "SavedData", name);
 
         public static (int code, string output) Run(string answers, params string[] args)
