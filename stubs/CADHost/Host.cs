@@ -35,6 +35,7 @@ namespace CADHost
                 _pm = ICCDProjectManager.crea(CDPath);
                 _pm->inizializza();
                 CDProjectManager.inizializza((IntPtr)_pm);
+                NativeCallbacks.Register();
             }
             if (disegno != null) CADDrawing.Apri(disegno);
         }
@@ -104,7 +105,9 @@ namespace CADHost
                     break;
                 case "PICK":
                     if (Pagina == null) { o.WriteLine("PALETTE prima."); break; }
-                    Intestazione().setComboSelezioneIndex(int.Parse(p[1]));
+                    ComboBox combo = Intestazione().Controls.OfType<ComboBox>().First();
+                    if (combo.Enabled) combo.SelectedIndex = int.Parse(p[1]);
+                    else o.WriteLine("Selezione bloccata.");
                     break;
                 case "LOCK":
                     if (Pagina == null) { o.WriteLine("PALETTE prima."); break; }
