@@ -337,7 +337,7 @@ namespace melmero
                 string infImage = System.IO.Path.GetFileNameWithoutExtension(fileName);
 
                 //se soo presenti i file geografici
-                string ImageFile = imageFolder + "\\" + fileName;
+                string ImageFile = System.IO.Path.Combine(imageFolder, fileName);
                 StringBuilder sb = new StringBuilder(256);
                 if (System.IO.File.Exists(ImageFile) && System.IO.File.Exists(infFile))
                 {
@@ -428,9 +428,7 @@ namespace melmero
                         }
                         else
                         {
-                            // The native call receives the corners in the order u, v, origin, not
-                            // in the order they appear in the file.
-                            PtMgd[] ver = new PtMgd[] { uPoint, vPoint, origin };
+                            PtMgd[] ver = new PtMgd[] { origin, uPoint, vPoint };
                             insertImage3Points(ImageFile, infImage, ver[0].val_X, ver[0].val_Y, ver[1].val_X, ver[1].val_Y, ver[2].val_X,
                                 ver[2].val_Y);
                         }

@@ -1,0 +1,59 @@
+using System.IO;
+using System.Linq;
+using Quatania.CADInterfaceMgd;
+using Tests.Ogc;
+using Xunit;
+using static Tests.Import.Lavoro;
+
+namespace Tests.Import
+{
+    /// <summary>Start3 with WMS, WFS and WCS against the MapServer of tests/Ogc.</summary>
+    [Collection("CADHost")]
+    public class ImportServiceTests : IClassFixture<MapServerFixture>, System.IDisposable
+    {
+        readonly MapServerFixture _ms;
+        public ImportServiceTests(MapServerFixture ms) { _ms = ms; }
+
+        public void Dispose() { TogliImmagini(); }
+
+        [Fact]
+        public void Start3Wms_InsertsTheMapAndItsLegendAtTheirPlace()
+        {
+            string o = Esegui(null, "OPEN " + Disegno() + "\nmelmero.dll melmero.Program.Start3\nLIST\n", _ms.WmsUrl + "\nlinee\n\n100,100\n",
+                ("CDImportForm", Sorgente("rb_WMS")), ("FormWait", Nulla));
+            var img = CADDrawing.Entita.Where(e => e.Tipo == "IMAGE").ToList();
+            Assert.Equal(2, img.Count);
+            Assert.Equal(Temp("linee.png"), img[0].Valore(1));
+            Assert.Equal(new[] { "500100,5000100", "500900,5000100", "500100,5000900" }, new[] { 10, 11, 12 }.Select(c => $"{P(img[0], c).x},{P(img[0], c).y}"));
+            Assert.Equal("Wms_Legend", img[1].Layer);
+            Assert.Equal(Temp("linee_wms_legend.png"), img[1].Valore(1));
+        }
+
+        [Fact]
+        public void Start3Wfs_DrawsTheFeaturesOnTheirLayerWithTheirDataTables()
+        {
+            string o = Esegui(null, "OPEN " + Disegno() + "\nmelmero.dll melmero.Program.Start3\nLIST\n", _ms.WfsUrl + "\npunti\n\n",
+                ("CDImportForm", Sorgente("rb_WFS")));
+            var punti = Su("punti");
+            Assert.Equal(new[] { "500200,5000200", "500500,5000600", "500800,5000300" }, punti.Select(e => $"{P(e).x},{P(e).y}"));
+            Assert.Contains("XDATA CD_SHP_DATA 1000 Croce", o);
+        }
+
+        [Fact]
+        public void Start3Wcs_TheCoverageBecomesPoints()
+        {
+            Esegui(null, "melmero.dll melmero.Program.Start3\n", _ms.WcsUrl + "\ndem\n\n5,5\n", ("CDImportForm", Sorgente("rb_WCS")));
+            var punti = Su("CD-IMPORT-POINTS");
+            Assert.Equal(25, punti.Count);
+            Assert.Equal(new[] { 110.0, 110, 110, 110, 110 }, punti.Where((e, i) => i % 6 == 0).Select(e => P(e).z));
+            Assert.InRange(P(punti[0]).x, 500099, 500101);
+            Assert.InRange(P(punti[0]).y, 5000899, 5000901);
+        }
+
+        static string Disegno()
+        {
+            File.WriteAllText(Temp("disegno.txt"), "");
+            return Temp("disegno.txt");
+        }
+    }
+}
