@@ -27,6 +27,7 @@ namespace DotSpatial.Topology
         internal static IBasicGeometry From(NG.Geometry g)
         {
             if (g is NG.Polygon p) return new Polygon(p);
+            if (g is NG.MultiPolygon mp && mp.NumGeometries == 1) return new Polygon((NG.Polygon)mp.GetGeometryN(0));
             if (g is NG.LinearRing r) return new LinearRing(r);
             if (g is NG.LineString l) return new LineString(l);
             return new Geometry { Nts = g };
