@@ -28,5 +28,31 @@ namespace Tests.Import
             Assert.Equal(new[] { "1005,2015,1", "1005,2005,4", "1015,2015,2", "1025,2015,3", "1025,2005,6" },
                 Su("CD-IMPORT-POINTS").Select(e => $"{P(e).x},{P(e).y},{P(e).z}"));
         }
+    
+
+        [Fact]
+        public void Start3File_GeographicGrid_PointsArriveInTheSystemChosenInSysCoordForm()
+        {
+            File.WriteAllText(Temp("geo.asc"), "ncols 2\nnrows 1\nxllcenter 9\nyllcenter 45\ncellsize 0.001\n100 200\n");
+            File.WriteAllText(Temp("geo.prj"), "GEOGCS[\"WGS 84\",DATUM[\"WGS_1984\",SPHEROID[\"WGS 84\",6378137,298.257223563]],PRIMEM[\"Greenwich\",0],UNIT[\"degree\",0.0174532925199433]]");
+            var scegli = NativeCallbacks.Scegli;
+            NativeCallbacks.Scegli = (titolo, voci) => System.Array.IndexOf(voci, "WGS84, UTM, Fuso 32 Nord");
+            try
+            {
+                Esegui(null, "melmero.dll melmero.Program.Start3\n", null, ("CDImportForm", Sorgente("rb_file")), ("DialogForm", Temp("geo.asc")),
+                    ("SysCoordForm", (System.Action<System.Windows.Forms.Form>)(f =>
+                    {
+                        Tests.Melmero.Sessione.F<System.Windows.Forms.Button>(f, "buttonSys").PerformClick();
+                        Tests.Melmero.Sessione.F<System.Windows.Forms.Button>(f, "buttonOK").PerformClick();
+                    })));
+            }
+            finally { NativeCallbacks.Scegli = scegli; }
+            var punti = Su("CD-IMPORT-POINTS");
+            Assert.Equal(2, punti.Count);
+            Assert.Equal(500000, P(punti[0]).x, 3);
+            Assert.Equal(4982950.4, P(punti[0]).y, 0);
+            Assert.Equal(500078.8, P(punti[1]).x, 0);
+            Assert.Equal(new[] { 100.0, 200 }, punti.Select(e => P(e).z));
+        }
     }
 }
