@@ -756,13 +756,13 @@ namespace melmero
                         }
 
                         // entID is the last entity drawn by DrawShape, so the attribute table is
-                        // built from that one entity, named after the source file, and saved under
+                        // built from that one entity, named after the source file (a service: the layer), and saved under
                         // the project's GenericDataTables folder.
                         if (entID != null && entID.IsNull() == false)
                         {
                             //salva data table se polylinea
                             var tab = new GdtShapeIO.GenericDataTable(entID, diz);
-                            tab.Name = Path.GetFileNameWithoutExtension(originalFileToLoad);
+                            tab.Name = originalFileToLoad != "" ? Path.GetFileNameWithoutExtension(originalFileToLoad) : featureLayer;
                             string fullP = CDProjectManager.Utils().GetCDPath() + "GenericDataTables\\" + tab.Name + ".xgdt";
                             try
                             {

@@ -37,6 +37,8 @@ namespace Tests.Import
             var punti = Su("punti");
             Assert.Equal(new[] { "500200,5000200", "500500,5000600", "500800,5000300" }, punti.Select(e => $"{P(e).x},{P(e).y}"));
             Assert.Contains("XDATA CD_SHP_DATA 1000 Croce", o);
+            Assert.All(punti, e => Assert.Equal("punti", e.XData["CD_DATA_TABLE"][1].GetStringa()));
+            Assert.True(File.Exists(Path.Combine(Tests.Melmero.Sessione.Cartella, "GenericDataTables", "punti.xgdt")));
         }
 
         [Fact]
