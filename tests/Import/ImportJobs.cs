@@ -39,9 +39,11 @@ namespace Tests.Import
             Queue<(string tipo, object azione)> coda = new Queue<(string, object)>(forme);
             string console = Temp("console.txt");
             File.WriteAllText(Temp("risposte.txt"), risposte ?? "");
-            int in0 = dup(0), out1 = dup(1);
-            int fin = open(Temp("risposte.txt"), 0), fout = open(console, 0x241, 0x1a4);   // O_WRONLY|O_CREAT|O_TRUNC, 0644
-            dup2(fin, 0); dup2(fout, 1); close(fin); close(fout);
+            int in0 = dup(0), out1 = dup(1);     // -1 where the test runs with no console
+            int fin = open(Temp("risposte.txt"), 0);
+            if (fin != 0) { dup2(fin, 0); close(fin); }
+            int fout = open(console, 0x241, 0x1a4);   // O_WRONLY|O_CREAT|O_TRUNC, 0644
+            if (fout != 1) { dup2(fout, 1); close(fout); }
             string r = null;
             try
             {
@@ -59,7 +61,8 @@ namespace Tests.Import
             }
             finally
             {
-                dup2(in0, 0); dup2(out1, 1); close(in0); close(out1);
+                if (in0 >= 0) { dup2(in0, 0); close(in0); } else close(0);
+                if (out1 >= 0) { dup2(out1, 1); close(out1); } else close(1);
                 Console = File.ReadAllText(console);
                 File.WriteAllText(Temp("sessione.txt"), r + "\n--- cdimportmanager ---\n" + Console);
             }
