@@ -756,7 +756,7 @@ namespace melmero
                         }
 
                         // entID is the last entity drawn by DrawShape, so the attribute table is
-                        // built from that one entity, named after the source file (a service: the layer), and saved under
+                        // built from that one entity, named after the source file or else the layer, and saved under
                         // the project's GenericDataTables folder.
                         if (entID != null && entID.IsNull() == false)
                         {
