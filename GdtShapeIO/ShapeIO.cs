@@ -107,7 +107,7 @@ namespace GdtShapeIO
                     : c.DataType == typeof(int) || c.DataType == typeof(short) || c.DataType == typeof(long) || c.DataType == typeof(byte) ? typeof(int)
                     : typeof(string);
                 object v = feature.DataRow[c];
-                rows.Add(new GenericDataRow { Name = c.ColumnName, Type = t, Length = t == typeof(string) ? 255 : t == typeof(int) ? 10 : 20, value = v == DBNull.Value ? null : v });
+                rows.Add(new GenericDataRow { Name = c.ColumnName, Type = t, Length = Lunghezza(t), value = v == DBNull.Value ? null : v });
             }
             WriteRows(id, rows);
         }
@@ -122,12 +122,14 @@ namespace GdtShapeIO
             for (int i = 1; i + 2 < x.Count; i += 3)
             {
                 Type t = Type.GetType("System." + x[i + 1]) ?? typeof(string);
-                GenericDataRow r = new GenericDataRow { Name = Convert.ToString(x[i]), Type = t, Length = t == typeof(string) ? 255 : t == typeof(int) ? 10 : 20, value = x[i + 2] };
+                GenericDataRow r = new GenericDataRow { Name = Convert.ToString(x[i]), Type = t, Length = Lunghezza(t), value = x[i + 2] };
                 r.value = r.TypedValue();
                 rows.Add(r);
             }
             return rows;
         }
+
+        static int Lunghezza(Type t) { return t == typeof(string) ? 255 : t == typeof(int) ? 10 : 20; }
 
         internal static void WriteRows(IEntityIDMgd id, List<GenericDataRow> rows)
         {

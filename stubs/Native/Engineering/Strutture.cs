@@ -157,28 +157,8 @@ public unsafe struct IC3DSezAut
 	public string nome { get { return O.Nome; } set { O.Nome = value ?? ""; } }
 	public void release() { NativeTable.Free((void*)NativeTable.PtrOf(O)); }
 }
-public unsafe struct ICSezioneTipoAmbiente
-{
-	long _id;
-	public Generico O { get { return NativeTable.ById(_id) as Generico; } }
-	public bool isValido() { return O != null; }
-	public object get(int k) { return O.Dati.TryGetValue(k, out object v) ? v : null; }
-	public void set(int k, object v) { O.Dati[k] = v; }
-	public List<Generico> figli() { return O.Figli; }
-	public string nome { get { return O.Nome; } set { O.Nome = value ?? ""; } }
-	public void release() { NativeTable.Free((void*)NativeTable.PtrOf(O)); }
-}
-public unsafe struct ICSezioni
-{
-	long _id;
-	public Generico O { get { return NativeTable.ById(_id) as Generico; } }
-	public bool isValido() { return O != null; }
-	public object get(int k) { return O.Dati.TryGetValue(k, out object v) ? v : null; }
-	public void set(int k, object v) { O.Dati[k] = v; }
-	public List<Generico> figli() { return O.Figli; }
-	public string nome { get { return O.Nome; } set { O.Nome = value ?? ""; } }
-	public void release() { NativeTable.Free((void*)NativeTable.PtrOf(O)); }
-}
+public unsafe struct ICSezioneTipoAmbiente { long _id; public Generico O { get { return NativeTable.ById(_id) as Generico; } } }
+public unsafe struct ICSezioni { long _id; }
 public struct ICSezione { long _id; }
 public struct ICSezioneTipo { long _id; }
 public struct ICSezioneTipoBlocco { long _id; }
