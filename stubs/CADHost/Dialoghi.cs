@@ -25,6 +25,15 @@ namespace CADHost
             return t;
         }
 
+        /// <summary>A form hidden (to pick in the drawing, say) is reported again when shown again.</summary>
+        static void Nascosta(object sender, EventArgs e)
+        {
+            Form f = (Form)sender;
+            if (f.Visible) return;
+            f.VisibleChanged -= Nascosta;
+            _visti.Remove(f);
+        }
+
         static void Controlla(object sender, EventArgs e)
         {
             List<Form> aperte = Application.OpenForms.Cast<Form>().ToList();
@@ -32,6 +41,7 @@ namespace CADHost
             foreach (Form f in aperte)
             {
                 if (!f.Modal || !f.Visible || !_visti.Add(f)) continue;
+                f.VisibleChanged += Nascosta;
                 FieldInfo testo = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (testo == null && FormAperta != null) { FormAperta(f); continue; }
                 if (testo == null)

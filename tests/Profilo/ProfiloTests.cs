@@ -66,13 +66,9 @@ namespace Tests.Profilo
 				};
 				t.Start();
 			};
-			// The host reports a form once; one shown again (profiloForm after a pick) is seen
-			// by its VisibleChanged.
 			Action<Form> gestore = f =>
 			{
-				if (forms.Contains(f)) return;
-				forms.Add(f);
-				f.VisibleChanged += (s, e) => { if (f.Visible) mostrata(f); };
+				if (!forms.Contains(f)) forms.Add(f);
 				mostrata(f);
 			};
 			StringWriter o = new StringWriter();
