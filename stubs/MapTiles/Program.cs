@@ -40,7 +40,7 @@ namespace MapTiles
         {
             try
             {
-                Scarica(Console.In, Console.Out);
+                Scarica();
                 return 0;
             }
             catch (Exception e)
@@ -50,15 +50,15 @@ namespace MapTiles
             }
         }
 
-        static void Scarica(TextReader input, TextWriter output)
+        static void Scarica()
         {
-            string url = Chiedi(input, output, "URL del servizio WMS");
-            string livello = Chiedi(input, output, "Livello");
-            double[] b = Numeri(Chiedi(input, output, "Riquadro WGS84 lon min,lat min,lon max,lat max"));
+            string url = Chiedi("URL del servizio WMS");
+            string livello = Chiedi("Livello");
+            double[] b = Numeri(Chiedi("Riquadro WGS84 lon min,lat min,lon max,lat max"));
             if (b.Length != 4 || b[0] >= b[2] || b[1] >= b[3])
                 throw new ArgumentException("riquadro non valido");
             List<double[]> punti = new List<double[]>();
-            for (string r; (r = Chiedi(input, output, "Punto lon,lat,quota (invio: fine)", false)) != "";)
+            for (string r; (r = Chiedi("Punto lon,lat,quota (invio: fine)", false)) != "";)
             {
                 double[] p = Numeri(r);
                 if (p.Length != 3)
@@ -68,7 +68,7 @@ namespace MapTiles
 
             // 512 pixels wide, as high as the box is on the ground. In WMS 1.3.0 EPSG:4326 has latitude first.
             int w = 512, h = Math.Max(1, (int)Math.Round(w * (b[3] - b[1]) / ((b[2] - b[0]) * Math.Cos((b[1] + b[3]) * Math.PI / 360))));
-            output.WriteLine("Scaricamento della mappa...");
+            Console.WriteLine("Scaricamento della mappa...");
             new WmsClient(url).DownloadMap(new List<string>() { livello }, "EPSG:4326", new List<string>() { "" }, w, h, "image/png",
                 new WmsBBOX(b[1], b[0], b[3], b[2]), Path.Combine(Cartella, livello + ".png"));
 
@@ -81,7 +81,7 @@ namespace MapTiles
                 for (int i = 0; i < angoli.Length; i++)
                 {
                     mrf.Write(i);
-                    mrf.Write(crm.Encrypt(string.Join(";", angoli[i].Select(v => v.ToString("R"))), chiave));
+                    mrf.Write(crm.Encrypt(Testo(angoli[i]), chiave));
                 }
             }
             List<string> log = new List<string>() { Cartella + "\\" + livello + ".png" };
@@ -93,22 +93,27 @@ namespace MapTiles
                 {
                     dat.Write(punti.Count);
                     foreach (double[] p in punti)
-                        dat.Write(crm.Encrypt(string.Join(";", p.Select(v => v.ToString("R"))), chiavePunti));
+                        dat.Write(crm.Encrypt(Testo(p), chiavePunti));
                 }
                 log.Add(Cartella + "\\pnts.dat");
             }
             File.WriteAllLines(Path.Combine(Cartella, "MapTiles.log"), log);
-            output.WriteLine("Scaricati: " + string.Join(", ", log));
+            Console.WriteLine("Scaricati: " + string.Join(", ", log));
         }
 
-        static string Chiedi(TextReader input, TextWriter output, string domanda, bool obbligatoria = true)
+        static string Chiedi(string domanda, bool obbligatoria = true)
         {
-            output.Write(domanda + ": ");
-            output.Flush();
-            string s = (input.ReadLine() ?? "").Trim();
+            Console.Write(domanda + ": ");
+            string s = (Console.ReadLine() ?? "").Trim();
             if (s == "" && obbligatoria)
                 throw new ArgumentException("nessuna risposta a \"" + domanda + "\"");
             return s;
+        }
+
+        /// <summary>A corner or a point as MapTilesForm parses it: the values in this culture, split by ';'.</summary>
+        static string Testo(double[] valori)
+        {
+            return string.Join(";", valori.Select(v => v.ToString("R")));
         }
 
         static double[] Numeri(string s)
