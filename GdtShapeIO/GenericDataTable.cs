@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Quatania.CADInterfaceMgd;
 using Quatania.CDTranslatorMgd;
+using Quatania.ProjectManager;
 
 namespace GdtShapeIO
 {
@@ -28,7 +29,10 @@ namespace GdtShapeIO
 
         public GenericDataTable(string name) { Name = name; }
 
-        /// <summary>Reads the table an entity carries: its name (empty when not linked) and its fields with values.</summary>
+        /// <summary>
+        /// Reads the table an entity carries: its name (empty when not linked) and its fields with
+        /// values. The label field is the saved table's of that name, else the first field.
+        /// </summary>
         public GenericDataTable(IEntityIDMgd id, IDizionarioMgd diz)
         {
             EntID = id;
@@ -38,6 +42,13 @@ namespace GdtShapeIO
             if (dt.Count >= 2)
                 Name = Convert.ToString(dt[1]);
             Rows = ShapeIO.ReadRows(id);
+            List<GenericDataTable> salvate = new List<GenericDataTable>();
+            LoadGenericDataTable(ref salvate, CDProjectManager.Utils().GetCDPath() + "GenericDataTables");
+            GenericDataRow tag = salvate.FirstOrDefault(t => t.Name == Name)?.Rows.FirstOrDefault(r => r.IsTagField);
+            foreach (GenericDataRow r in Rows)
+                r.IsTagField = tag != null && r.Name == tag.Name;
+            if (Rows.Count > 0 && !Rows.Any(r => r.IsTagField))
+                Rows[0].IsTagField = true;
         }
 
         public override string ToString() { return Name; }

@@ -16,7 +16,8 @@ namespace GdtShapeIO
     {
         /// <summary>
         /// Writes an .xlsx with one sheet named after the table: a header row of the field names,
-        /// then one row of values for each entity that carries this table. Returns 1, or 0 on failure.
+        /// then one row of values for each entity that carries this table (an empty number as an
+        /// empty cell). Returns 1, or 0 on failure.
         /// </summary>
         public int ExportTablesXLS(string file, IDizionarioMgd diz)
         {
@@ -38,7 +39,7 @@ namespace GdtShapeIO
                         data.Append(new Row(Rows.Select(r =>
                         {
                             GenericDataRow v = vals.FirstOrDefault(t => t.Name == r.Name);
-                            return v == null ? Cella("") : Cella(v.value);
+                            return v == null || ShapeIO.Testo(v) == "" ? Cella("") : Cella(v.value);
                         })));
                     }
                     wb.Workbook.Save();

@@ -112,7 +112,7 @@ namespace melmero
             {
 
                 #region controllo se il nome è vuoto do errore
-                if( cb_tabelle.SelectedIndex <= 0 && tb_nome_tabella.Text == "" )
+                if( cb_tabelle.SelectedIndex == cb_tabelle.Items.Count - 1 && tb_nome_tabella.Text == "" )
                 {
                     MessageBox.Show( null, diz.TrMsg( "Inserire un nome per la tabella!" ), diz.TrMsg( "CIVIL Design" ) );
                     e.Cancel = true;
@@ -373,8 +373,8 @@ namespace melmero
             if( s.Index == 0 )
                 return;
 
-            // The rows trade only their name and type texts. The first row cannot move up, and the
-            // last row cannot move down (see below).
+            // The rows trade their name and type texts and their label flag (Tag and colour). The
+            // first row cannot move up, and the last row cannot move down (see below).
             ListViewItem sn = lv_campi.Items[s.Index - 1];
             string n = s.SubItems[0].Text, t = s.SubItems[1].Text;
 
@@ -385,6 +385,10 @@ namespace melmero
 
             sn.SubItems[0].Text = n;
             sn.SubItems[1].Text = t;
+
+            object g = s.Tag; Color c = s.BackColor;
+            s.Tag = sn.Tag; s.BackColor = sn.BackColor;
+            sn.Tag = g; sn.BackColor = c;
         }
 
         private void portaGiùToolStripMenuItem_Click( object sender, EventArgs e )
@@ -406,6 +410,10 @@ namespace melmero
 
             sn.SubItems[0].Text = n;
             sn.SubItems[1].Text = t;
+
+            object g = s.Tag; Color c = s.BackColor;
+            s.Tag = sn.Tag; s.BackColor = sn.BackColor;
+            sn.Tag = g; sn.BackColor = c;
         }
         #endregion
 

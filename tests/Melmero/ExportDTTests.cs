@@ -15,7 +15,7 @@ namespace Tests.Melmero
         [Fact]
         public void ExportDT_WritesXlsxRows_AndOneDocxPerEntityFromTemplate()
         {
-            Pulisci(Tabelle.Pozzetto("1", 5, 1.5) + Tabelle.Pozzetto("2", 10, 2.5) + "ENTITY 3 POINT\n  10 9,9,0\n");
+            Pulisci(Tabelle.Pozzetto("1", 5, 1.5) + Tabelle.Pozzetto("2", -9999, 2.5) + "ENTITY 3 POINT\n  10 9,9,0\n");
             Tabelle.Pozzetti();
             string dir = Path.Combine(Path.GetTempPath(), "melmero_export");
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -45,11 +45,11 @@ namespace Tests.Melmero
             {
                 var righe = x.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<S.Row>()
                     .Select(r => string.Join(";", r.Elements<S.Cell>().Select(c => c.InnerText))).ToArray();
-                Assert.Equal(new[] { "Codice;Civico;Quota", "P1;5;1.5", "P2;10;2.5" }, righe);
+                Assert.Equal(new[] { "Codice;Civico;Quota", "P1;5;1.5", "P2;;2.5" }, righe);
                 Assert.Equal("Pozzetti", x.WorkbookPart.Workbook.Descendants<S.Sheet>().Single().Name.Value);
             }
             using (var d = WordprocessingDocument.Open(Path.Combine(dir, "Pozzetti_P2.docx"), false))
-                Assert.Equal("Pozzetto P2, civico 10, quota 2.5 <#Altro#>", d.MainDocumentPart.Document.Body.InnerText);
+                Assert.Equal("Pozzetto P2, civico , quota 2.5 <#Altro#>", d.MainDocumentPart.Document.Body.InnerText);
             Assert.True(File.Exists(Path.Combine(dir, "Pozzetti_P1.docx")));
         }
     }

@@ -32,6 +32,8 @@ namespace Tests.Melmero
                 Premi(f, "b_edit");
                 lv.SelectedItems.Clear(); lv.Items[2].Selected = true;       // Quota one up
                 lv.ContextMenuStrip.Items["portaSuToolStripMenuItem"].PerformClick();
+                lv.SelectedItems.Clear(); lv.Items[0].Selected = true;       // the label Codice one down
+                lv.ContextMenuStrip.Items["portaGiùToolStripMenuItem"].PerformClick();
                 lv.SelectedItems.Clear(); lv.Items[3].Selected = true;       // Nota deleted
                 lv.ContextMenuStrip.Items["eliminaToolStripMenuItem"].PerformClick();
                 Premi(f, "b_ok");
@@ -41,16 +43,21 @@ namespace Tests.Melmero
             Assert.Contains("<Name>Codice</Name>", xml);
 
             string[] mostrati = null;
-            string o = Esegui(null, "melmero.dll melmero.Program.GestDT\n", f =>
+            string o = Esegui(null, "melmero.dll melmero.Program.GestDT\n\n", f =>
             {
                 ComboBox cb = F<ComboBox>(f, "cb_tabelle");
                 cb.SelectedIndex = 0;
                 mostrati = F<ListView>(f, "lv_campi").Items.Cast<ListViewItem>()
                     .Select(i => i.Text + ":" + i.SubItems[1].Text + (i.BackColor == System.Drawing.Color.Yellow ? "*" : "")).ToArray();
                 mostrati = new[] { cb.Text }.Concat(mostrati).ToArray();
+                cb.SelectedIndex = cb.Items.Count - 1;                      // a new table with no name: refused
+                F<TextBox>(f, "tb_nome_campo").Text = "Codice"; F<Button>(f, "b_add").PerformClick();
+                Premi(f, "b_ok");
                 Premi(f, "b_annulla");
             });
-            Assert.Equal(new[] { "Pozzetti", "Codice:String*", "Quota:Double", "Civico:Int32" }, mostrati);
+            Assert.Equal(new[] { "Pozzetti", "Quota:Double", "Codice:String*", "Civico:Int32" }, mostrati);
+            Assert.Contains("Inserire un nome per la tabella!", o);
+            Assert.Equal(new[] { "Pozzetti.xgdt" }, Directory.GetFiles(Path.Combine(Cartella, "GenericDataTables")).Select(Path.GetFileName));
         }
     }
 }

@@ -48,6 +48,14 @@ namespace Tests.Melmero
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Cartella, "GenericDataTables", "Alberi.xgdt")));
             Assert.Equal(new[] { "Pozzetti", "Alberi", "Alberi", null }, new[] { "1", "2", "3", "4" }.Select(Tabella));
             Assert.Equal(12.0, CADDrawing.Trova("3").XData["CD_SHP_DATA"][6].Valore);
+
+            Esegui(null, "melmero.dll melmero.Program.SetDT\n2 3\n", f =>       // Alberi's label: its first field
+            {
+                Tabelle.Scrivi(F<DataGridView>(f, "dgv"), 0, "5");
+                F<CheckBox>(f, "ck_progressivo").Checked = true;
+                Premi(f, "b_ok");
+            });
+            Assert.Equal(new object[] { "5", "6" }, new[] { "2", "3" }.Select(h => CADDrawing.Trova(h).XData["CD_SHP_DATA"][3].Valore));
         }
     }
 }
