@@ -42,7 +42,7 @@ namespace GdtShapeIO
             return ids.Cast<CADDatoArrayMgd.CADDato>().Select(d => d.GetEntityID()).ToList();
         }
 
-        /// <summary>The points of an entity: its point, the ends of a line, a polyline's vertices, an arc or circle in chords of PassoArchi.</summary>
+        /// <summary>The points of an entity: its point, the ends of a line, a polyline's vertices (its arcs, code 42, in chords of PassoArchi; back to the first when closed, code 70 bit 1), an arc or circle in chords of PassoArchi.</summary>
         List<Coordinate> Vertici(IEntityIDMgd id)
         {
             List<Coordinate> pts = new List<Coordinate>();
@@ -52,9 +52,24 @@ namespace GdtShapeIO
             {
                 d.Add((int)TIPO_CAD_DATO.POLYLINE_VERTEXES);
                 IPolylineIDMgd pl = id as IPolylineIDMgd;
-                if (pl != null && pl.GetVertexes(d) != 0 && d[0].GetArray() != null)
-                    foreach (CADDatoArrayMgd.CADDato v in d[0].GetArray())
-                        pts.Add(new Coordinate(v.GetPunto().x, v.GetPunto().y));
+                CADDatoArrayMgd b = new CADDatoArrayMgd(), v;
+                b.Add(42); b.Add(70);
+                id.GetDato(b);
+                CADDatoArrayMgd bulge = b[0].GetArray() ?? new CADDatoArrayMgd();
+                if (pl != null && pl.GetVertexes(d) != 0 && (v = d[0].GetArray()) != null)
+                {
+                    bool chiusa = b[1].Valore != null && (b[1].GetIntero() & 1) == 1;
+                    for (int i = 0; i < v.GetCount(); i++)
+                    {
+                        Coordinate p = new Coordinate(v[i].GetPunto().x, v[i].GetPunto().y);
+                        pts.Add(p);
+                        Point3DMgd q = i + 1 < v.GetCount() ? v[i + 1].GetPunto() : chiusa ? v[0].GetPunto() : null;
+                        if (q != null && i < bulge.GetCount() && bulge[i].GetReale() != 0)
+                            Arco(pts, p, new Coordinate(q.x, q.y), bulge[i].GetReale());
+                    }
+                    if (chiusa && pts.Count > 1)
+                        pts.Add(new Coordinate(pts[0].X, pts[0].Y));
+                }
             }
             else if (tipo == (int)GRAPHCAL_TYPE.CIRCLE || tipo == (int)GRAPHCAL_TYPE.ARC)
             {
@@ -84,6 +99,19 @@ namespace GdtShapeIO
                     pts.RemoveRange(1, pts.Count - 1);
             }
             return pts;
+        }
+
+        /// <summary>Adds the points inside the arc from p to q of bulge b (the tangent of a quarter of its angle, counter-clockwise when positive), in chords of PassoArchi.</summary>
+        void Arco(List<Coordinate> pts, Coordinate p, Coordinate q, double b)
+        {
+            double t = 4 * Math.Atan(b), h = 0.5 / Math.Tan(t / 2);
+            double cx = (p.X + q.X) / 2 - (q.Y - p.Y) * h, cy = (p.Y + q.Y) / 2 + (q.X - p.X) * h;
+            int n = Math.Max(1, (int)Math.Ceiling(Math.Sqrt((p.X - cx) * (p.X - cx) + (p.Y - cy) * (p.Y - cy)) * Math.Abs(t) / PassoArchi));
+            for (int k = 1; k < n; k++)
+            {
+                double a = t * k / n;
+                pts.Add(new Coordinate(cx + (p.X - cx) * Math.Cos(a) - (p.Y - cy) * Math.Sin(a), cy + (p.X - cx) * Math.Sin(a) + (p.Y - cy) * Math.Cos(a)));
+            }
         }
     }
 }
