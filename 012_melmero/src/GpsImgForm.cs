@@ -68,10 +68,7 @@ namespace melmero
                     continue;
                 }
                 coordForm.TrasformaCoordinate(ref lon, ref lat, ref z, new StringBuilder(256));
-                int larghezza;
-                using (Image img = Image.FromFile(foto))
-                    larghezza = img.Width;
-                insertImage(foto, Path.GetFileNameWithoutExtension(foto), lon, lat, LarghezzaFoto / larghezza, 0, LayerFoto);
+                insertImage(foto, Path.GetFileNameWithoutExtension(foto), lon, lat, LarghezzaFoto, 0, LayerFoto);
             }
             coordForm.FreeSysCoord();
             Quatania.CADFactoryMgd.CADFactory.GetGeneralUtils().UpdateDisplay();
@@ -88,17 +85,20 @@ namespace melmero
                 var ids = img.PropertyIdList;
                 if (Array.IndexOf(ids, 2) < 0 || Array.IndexOf(ids, 4) < 0)
                     return false;
-                lat = Gradi(img.GetPropertyItem(2).Value);
-                lon = Gradi(img.GetPropertyItem(4).Value);
+                // libgdiplus (Mono) hands the values back in the file's byte order, GDI+ in the machine's
+                bool mm = Type.GetType("Mono.Runtime") != null && Encoding.ASCII.GetString(File.ReadAllBytes(file)).Contains("Exif\0\0MM");
+                lat = Gradi(img.GetPropertyItem(2).Value, mm);
+                lon = Gradi(img.GetPropertyItem(4).Value, mm);
                 if (Array.IndexOf(ids, 1) >= 0 && img.GetPropertyItem(1).Value[0] == (byte)'S') lat = -lat;
                 if (Array.IndexOf(ids, 3) >= 0 && img.GetPropertyItem(3).Value[0] == (byte)'W') lon = -lon;
                 return true;
             }
         }
 
-        static double Gradi(byte[] v)
+        static double Gradi(byte[] v, bool mm)
         {
             double r = 0, div = 1;
+            for (int i = 0; mm && i + 4 <= v.Length; i += 4) Array.Reverse(v, i, 4);
             for (int i = 0; i < 3; i++, div *= 60)
             {
                 uint num = BitConverter.ToUInt32(v, i * 8), den = BitConverter.ToUInt32(v, i * 8 + 4);

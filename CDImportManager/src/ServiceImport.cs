@@ -60,7 +60,14 @@ namespace CDImportManager
             if (box == null)
                 throw new InvalidDataException("il livello " + layer.Name + " non ha un riquadro");
             box = AskBox(crs, box);
-            int[] size = AskSize(box);
+            double[] asked = box;
+
+            // In WMS 1.3.0 a geographic EPSG system has latitude first: the corners go to the
+            // drawing (and the size follows the box) as x = longitude, y = latitude.
+            bool geographic = IsGeographic(crs);
+            if (geographic && !crs.ToUpperInvariant().Contains("CRS:84") && !crs.ToUpperInvariant().Contains("CRS84"))
+                box = new double[] { box[1], box[0], box[3], box[2] };
+            int[] size = AskSize(box, geographic);
 
             string format = "image/png";
             WmsOperationType getMap;
@@ -72,13 +79,7 @@ namespace CDImportManager
             string folder = ImageFolder();
             string name = FileName(layer.Name);
             output.WriteLine("Scaricamento della mappa...");
-            client.DownloadMap(new List<string>() { layer.Name }, crs, new List<string>() { "" }, size[0], size[1], format, new WmsBBOX(box[0], box[1], box[2], box[3]), Path.Combine(folder, name + ext));
-
-            // In WMS 1.3.0 a geographic EPSG system has latitude first: the corners go to the
-            // drawing as x = longitude, y = latitude.
-            bool geographic = IsGeographic(crs);
-            if (geographic && !crs.ToUpperInvariant().Contains("CRS:84") && !crs.ToUpperInvariant().Contains("CRS84"))
-                box = new double[] { box[1], box[0], box[3], box[2] };
+            client.DownloadMap(new List<string>() { layer.Name }, crs, new List<string>() { "" }, size[0], size[1], format, new WmsBBOX(asked[0], asked[1], asked[2], asked[3]), Path.Combine(folder, name + ext));
             WriteCorners(Path.Combine(folder, name + ".txt"), box[0], box[1], box[2], box[1], box[0], box[3]);
             List<string> images = new List<string>() { name + ext };
 
@@ -151,7 +152,7 @@ namespace CDImportManager
             box = AskBox("EPSG:4326", box);
             if (box == null)
                 throw new InvalidDataException("la copertura " + brief.Name + " non ha un riquadro");
-            int[] size = AskSize(box);
+            int[] size = AskSize(box, true);
 
             string format = "GTiff";
             string responseCrs = "EPSG:4326";
@@ -281,11 +282,13 @@ namespace CDImportManager
             return v;
         }
 
-        /// <summary>width,height in pixels; empty: 256 wide, the height after the box.</summary>
-        int[] AskSize(double[] box)
+        /// <summary>width,height in pixels; empty: 256 wide, the height after the box's shape on the ground
+        /// (x = longitude, y = latitude when geographic).</summary>
+        int[] AskSize(double[] box, bool geographic)
         {
             int w = 256;
-            int h = Math.Max(1, (int)Math.Round(w * (box[3] - box[1]) / (box[2] - box[0])));
+            double k = geographic ? Math.Cos((box[1] + box[3]) / 2 * Math.PI / 180) : 1;   // a degree of longitude in degrees of latitude
+            int h = Math.Max(1, (int)Math.Round(w * (box[3] - box[1]) / ((box[2] - box[0]) * k)));
             string s = AskDefault("Dimensione larghezza,altezza in pixel", w + "," + h);
             if (s == null)
                 return new int[] { w, h };

@@ -65,7 +65,7 @@ namespace Quatania.CADInterfaceMgd
             Reg(1, new D_Img((f, n, x, y, sc, rot, lay) =>
             {
                 var img = System.Drawing.Image.FromFile(S(f));
-                double w = img.Width * sc, h = img.Height * sc, c = Math.Cos(rot), s = Math.Sin(rot);
+                double w = sc, h = sc * img.Height / img.Width, c = Math.Cos(rot), s = Math.Sin(rot);   // sc: the width in drawing units
                 img.Dispose();
                 return InserisciImmagine(S(f), S(n), x, y, x + w * c, y + w * s, x - h * s, y + h * c, S(lay));
             }));

@@ -27,6 +27,7 @@ namespace Tests.Import
             Assert.Equal(new[] { "500100,5000100", "500900,5000100", "500100,5000900" }, new[] { 10, 11, 12 }.Select(c => $"{P(img[0], c).x},{P(img[0], c).y}"));
             Assert.Equal("Wms_Legend", img[1].Layer);
             Assert.Equal(Temp("linee_wms_legend.png"), img[1].Valore(1));
+            Assert.Equal("500900,5000100,200", $"{P(img[1]).x},{P(img[1]).y},{P(img[1], 11).x - P(img[1]).x}");   // beside the map, a quarter of its height wide
         }
 
         [Fact]
@@ -50,6 +51,7 @@ namespace Tests.Import
             Assert.Equal(new[] { 110.0, 110, 110, 110, 110 }, punti.Where((e, i) => i % 6 == 0).Select(e => P(e).z));
             Assert.InRange(P(punti[0]).x, 500099, 500101);
             Assert.InRange(P(punti[0]).y, 5000899, 5000901);
+            Assert.Contains("[256,257]", Lavoro.Console);   // the default size: the box's shape on the ground (about 1 km square)
         }
 
         static string Disegno()
