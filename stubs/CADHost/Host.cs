@@ -93,6 +93,7 @@ namespace CADHost
                     break;
                 case "SELECT":
                     if (pal == null) { o.WriteLine("PALETTE prima."); break; }
+                    if (pal.Locked) { o.WriteLine("Selezione bloccata."); break; }
                     ArrayList ids = new ArrayList(), nomi = new ArrayList();
                     foreach (string h in riga.Trim().Split(' ').Skip(1).Where(h => h.Length > 0))
                     {

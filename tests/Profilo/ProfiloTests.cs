@@ -90,15 +90,6 @@ namespace Tests.Profilo
 
 		static double D(DataRow r, string c) { return Math.Round((double)r[c], 3); }
 
-		/// <summary>Mono's DataGrid leaves its "setting current cell" flag set when its own list
-		/// handling throws while the tables are refilled, and then ignores CurrentRowIndex: the
-		/// flag is put back before the row is chosen, as the grid does when nothing throws.</summary>
-		static void Riga(DataGrid g, int riga)
-		{
-			typeof(DataGrid).GetField("setting_current_cell", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(g, false);
-			g.CurrentRowIndex = riga;
-		}
-
 		static List<Point3DMgd> Vertici(string handle)
 		{
 			return ((CADDatoArrayMgd)CADDrawing.Trova(handle).Valore(10)).Cast<CADDatoArrayMgd.CADDato>().Select(d => d.GetPunto()).ToList();
@@ -157,11 +148,11 @@ namespace Tests.Profilo
 				Campo<MenuItem>(pf, "menuItemAggiungiVertice").PerformClick();
 				Assert.Equal(new[] { 0.0, 300, 700, 1000, 1100 }, tv.Rows.Cast<DataRow>().Select(r => D(r, "Progressiva")));
 				DataGrid gv = Campo<DataGrid>(pf, "dataGridVertici");
-				Riga(gv, 1);
+				gv.CurrentRowIndex = 1;
 				Campo<MenuItem>(pf, "menuItemInserisciVertice").PerformClick();
 				Assert.Equal(new[] { 0.0, 150, 300, 700, 1000, 1100 }, tv.Rows.Cast<DataRow>().Select(r => D(r, "Progressiva")));
 				Assert.Equal(103.0, D(tv.Rows[1], "Quota"));
-				Riga(gv, 1);
+				gv.CurrentRowIndex = 1;
 				Campo<MenuItem>(pf, "menuItemEliminaVertice").PerformClick();
 				Assert.Equal(new[] { 0.0, 300, 700, 1000, 1100 }, tv.Rows.Cast<DataRow>().Select(r => D(r, "Progressiva")));
 				Assert.Equal(3, tr.Rows.Count);
@@ -175,16 +166,19 @@ namespace Tests.Profilo
 				Campo<ComboBox>(pf, "comboBoxTipo").SelectedIndex = 1;
 				Assert.Equal(-25.0, D(tv.Rows[2], "i [x100]"));
 				Assert.Equal(1715.0, D(tr.Rows[0], "Raggio Min"));
+				// The first vertex deleted: the curve of the vertex that becomes first goes with it.
+				gv.CurrentRowIndex = 0;
+				Campo<MenuItem>(pf, "menuItemEliminaVertice").PerformClick();
 				passi.Add("ok");
 				Campo<Button>(pf, "buttonOk").PerformClick();
 			}, Disegno.Replace("  XDATA CD-CARTIGLIO 1005 2\n", ""));
 			Assert.Equal(new[] { "ok" }, passi);
 			Assert.Contains("I dati della normativa corrente verranno perduti. Continuare?", o);
 			// Written back in place, in drawing coordinates, as a railway profile with circular curves.
-			Assert.Equal(new[] { 5000.0, 5300, 5700, 6000, 6100 }, Vertici("3").Select(p => p.x));
-			Assert.Equal(new[] { 2100.0, 2106, 2096, 2104, 2104 }, Vertici("3").Select(p => p.y));
+			Assert.Equal(new[] { 5300.0, 5700, 6000, 6100 }, Vertici("3").Select(p => p.x));
+			Assert.Equal(new[] { 2106.0, 2096, 2104, 2104 }, Vertici("3").Select(p => p.y));
 			Assert.Equal(new object[] { 3105 }, XData("3", 70));
-			Assert.Equal(new object[] { "1;3111;5000;70;1;1", "2;3111;4000;70;1;1" }, XData("3", 1000));
+			Assert.Equal(new object[] { "1;3111;4000;70;1;1" }, XData("3", 1000));
 			Assert.Equal("PROFILO", CADDrawing.Trova("3").Layer);
 		}
 
@@ -197,11 +191,12 @@ namespace Tests.Profilo
 			string appunti = null;
 			var verifiche = new List<string>();
 			bool fatto = false;
-			// The two messages after the export: the file could not be opened, and where it was saved.
-			string o = Sessione(Avvio + "3\n\n\n", (f, n) =>
+			// The messages: the table's export with no file; after the Excel export, the file could not be opened, and where it was saved.
+			string o = Sessione(Avvio + "3\n\n\n\n", (f, n) =>
 			{
 				if (f is VerificheForm vf)
 				{
+					Assert.IsType<TextImage.DataGridSimpleTextImageColumn>(vf.dataGridVerifiche.TableStyles[0].GridColumnStyles["Esito"]);
 					foreach (DataRowView r in (DataView)vf.dataGridVerifiche.DataSource)
 						verifiche.Add(r["N"] + " " + r["Descrizione"] + " " + r["Esito"]);
 					vf.Close();
@@ -209,6 +204,9 @@ namespace Tests.Profilo
 				}
 				if (f is ProfiloTableForm pt)
 				{
+					// No file named: the form's message, and the form stays open.
+					pt.textBoxFile.Text = "";
+					pt.buttonEsporta.PerformClick();
 					pt.textBoxFile.Text = tabella;
 					pt.buttonEsporta.PerformClick();
 					string[] righe = File.ReadAllLines(tabella);
@@ -251,6 +249,7 @@ namespace Tests.Profilo
 			Assert.Equal(2, righe.Length);
 			Assert.Equal(new[] { "1", "Par", "5000", "-4", "200", "200", "400", "200", "False", "80", "False" }, righe[0].Take(11));
 			Assert.Equal(new[] { "green.bmp", "red.bmp" }, righe.Select(r => r[12]));
+			Assert.Contains("] Empty path name is not legal.", o);
 			Assert.Contains("File salvato in: ", o);
 
 			// The workbook: a sheet named after the frame, a header row and one row per vertex.

@@ -93,6 +93,10 @@ namespace Tests.Start
             Assert.True(pal.Locked);
             Assert.False(combo.Enabled);
             Assert.NotNull(lucchetto.Image);
+            // Locked: another selection leaves the list and the page as they are.
+            Host.Esegui(new StringReader("SELECT 1\n"), new StringWriter());
+            Assert.Equal(new[] { "LINE 1", "POINT 3" }, combo.Items.Cast<string>());
+            Assert.Equal("3", Host.Pagina.Oggetto.GetAsciiHandle());
 
             Host.Esegui(new StringReader("LOCK\n"), new StringWriter());
             Assert.False(pal.Locked);

@@ -250,12 +250,13 @@ namespace NativeCore
 			return 1;
 		}
 
-		/// <summary>Deletes vertex v, or every vertex for null.</summary>
+		/// <summary>Deletes vertex v, or every vertex for null; a curve left on the first or last vertex goes.</summary>
 		public int EliminaVertice(Vertice v)
 		{
 			if (v == null) { foreach (Vertice x in Vertici) x.Profilo = null; Vertici.Clear(); return 1; }
 			if (!Vertici.Remove(v)) return 0;
 			v.Profilo = null;
+			if (Vertici.Count > 0) { EliminaRaccordo(Vertici[0]); EliminaRaccordo(Vertici[Vertici.Count - 1]); }
 			return 1;
 		}
 

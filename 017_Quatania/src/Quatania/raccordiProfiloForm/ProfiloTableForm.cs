@@ -69,7 +69,7 @@ namespace Quatania.raccordiProfiloForm
 		bool Esegui(Action a)
 		{
 			try { a(); return true; }
-			catch (Exception ex) when (ex is IOException || ex is FormatException || ex is UnauthorizedAccessException)
+			catch (Exception ex) when (ex is IOException || ex is FormatException || ex is UnauthorizedAccessException || ex is ArgumentException)
 			{
 				MessageBox.Show(ex.Message, Text);
 				return false;

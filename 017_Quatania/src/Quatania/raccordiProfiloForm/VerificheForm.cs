@@ -28,9 +28,13 @@ namespace Quatania.raccordiProfiloForm
 			StartPosition = FormStartPosition.CenterParent;
 			dataGridVerifiche = new DataGrid { Dock = DockStyle.Fill, ReadOnly = true, CaptionVisible = false, DataSource = verifiche };
 			DataGridTableStyle ts = new DataGridTableStyle { MappingName = verifiche.Table.TableName, RowHeadersVisible = false };
-			foreach (string c in new[] { "Descrizione", "Verifica", "Esito" })
+			foreach (string c in new[] { "Descrizione", "Verifica" })
 				if (verifiche.Table.Columns.Contains(c))
-					ts.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = c, HeaderText = diz.TrMsg(c), Width = c == "Esito" ? 80 : 200 });
+					ts.GridColumnStyles.Add(new DataGridTextBoxColumn { MappingName = c, HeaderText = diz.TrMsg(c), Width = 200 });
+			// The mark of the outcome, as the editor's grids show it.
+			TextImage.DataGridSimpleTextImageColumn esito = new TextImage.DataGridSimpleTextImageColumn("grey.bmp", "Quatania.raccordiProfiloForm") { MappingName = "Esito", HeaderText = diz.TrMsg("Esito"), Width = 33 };
+			foreach (string b in new[] { "red.bmp", "green.bmp", "yellow.bmp" }) esito.AddBitmap(b);
+			ts.GridColumnStyles.Add(esito);
 			dataGridVerifiche.TableStyles.Add(ts);
 			buttonChiudi = new Button { Text = diz.TrMsg("Chiudi"), Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
 			Controls.Add(dataGridVerifiche);

@@ -1537,6 +1537,8 @@ namespace Quatania.raccordiProfiloForm
 			IVerticeMgd vert, vertP, vertPrec;
 
 			//Pulizia tabelle
+			// Unbound while refilled: Mono's DataGrid, with no add row, throws on an emptied table's first new row and then ignores CurrentRowIndex.
+			dataGridVertici.DataSource = dataGridRaccordi.DataSource = null;
 			dataTableVertici.Clear();
 			dataTableVerticiVerifiche.Clear();
 			dataTableRaccordi.Clear();
@@ -1627,6 +1629,7 @@ namespace Quatania.raccordiProfiloForm
 			// before they act on an edit.
 			dataTableVertici.AcceptChanges();
 			dataTableRaccordi.AcceptChanges();
+			dataGridVertici.DataSource = dataViewVertici; dataGridRaccordi.DataSource = dataViewRaccordi;
 			//abilito eventi vertici e raccordi
 			dataGridsInPopolamento = 0;
 
