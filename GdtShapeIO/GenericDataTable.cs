@@ -42,9 +42,9 @@ namespace GdtShapeIO
             if (dt.Count >= 2)
                 Name = Convert.ToString(dt[1]);
             Rows = ShapeIO.ReadRows(id);
-            List<GenericDataTable> salvate = new List<GenericDataTable>();
-            LoadGenericDataTable(ref salvate, CDProjectManager.Utils().GetCDPath() + "GenericDataTables");
-            GenericDataRow tag = salvate.FirstOrDefault(t => t.Name == Name)?.Rows.FirstOrDefault(r => r.IsTagField);
+            GenericDataRow tag = null;
+            try { tag = Leggi(Path.Combine(CDProjectManager.Utils().GetCDPath(), "GenericDataTables", Name + ".xgdt")).Rows.FirstOrDefault(r => r.IsTagField); }
+            catch { }   // no saved table of this name, or not readable
             foreach (GenericDataRow r in Rows)
                 r.IsTagField = tag != null && r.Name == tag.Name;
             if (Rows.Count > 0 && !Rows.Any(r => r.IsTagField))
@@ -67,16 +67,11 @@ namespace GdtShapeIO
                 return -2;
             if (files.Select(f => Path.GetFileNameWithoutExtension(f).ToUpperInvariant()).Distinct().Count() != files.Length)
                 return -1;
-            XmlSerializer xml = new XmlSerializer(typeof(GenericDataTable));
             foreach (string f in files)
             {
                 try
                 {
-                    GenericDataTable t;
-                    using (StreamReader sr = new StreamReader(f))
-                        t = (GenericDataTable)xml.Deserialize(sr);
-                    t.Name = Path.GetFileNameWithoutExtension(f);
-                    list.Add(t);
+                    list.Add(Leggi(f));
                 }
                 catch
                 {
@@ -84,6 +79,16 @@ namespace GdtShapeIO
                 }
             }
             return 1;
+        }
+
+        /// <summary>A saved table, named after its file.</summary>
+        static GenericDataTable Leggi(string file)
+        {
+            GenericDataTable t;
+            using (StreamReader sr = new StreamReader(file))
+                t = (GenericDataTable)new XmlSerializer(typeof(GenericDataTable)).Deserialize(sr);
+            t.Name = Path.GetFileNameWithoutExtension(file);
+            return t;
         }
 
         /// <summary>Writes the table (name and fields with their values) on EntID. Returns 1, or 0 without an entity.</summary>
