@@ -36,7 +36,6 @@ namespace Tests.Import
         /// </summary>
         public static string Esegui(string disegno, string righe, string risposte, params (string tipo, object azione)[] forme)
         {
-            Directory.CreateDirectory(Path.Combine(Sessione.Cartella, "GenericDataTables"));   // part of the install (other tests remove it)
             Queue<(string tipo, object azione)> coda = new Queue<(string, object)>(forme);
             string console = Temp("console.txt");
             File.WriteAllText(Temp("risposte.txt"), risposte ?? "");

@@ -16,8 +16,7 @@ namespace Tests.Melmero
         /// <summary>Starts with no saved table and the drawing given (CADHost's text form).</summary>
         public static void Pulisci(string disegno)
         {
-            string dt = Path.Combine(Cartella, "GenericDataTables");
-            if (Directory.Exists(dt)) Directory.Delete(dt, true);
+            foreach (string f in Directory.GetFiles(Path.Combine(Cartella, "GenericDataTables"))) File.Delete(f);
             Esegui(disegno, "", null);
         }
 
@@ -76,7 +75,6 @@ namespace Tests.Melmero
             t.Rows.Add(new GdtShapeIO.GenericDataRow { Name = "Civico", Type = typeof(int), Length = 10 });
             t.Rows.Add(new GdtShapeIO.GenericDataRow { Name = "Quota", Type = typeof(double), Length = 20 });
             string dir = System.IO.Path.Combine(Sessione.Cartella, "GenericDataTables");
-            System.IO.Directory.CreateDirectory(dir);
             global::melmero.ObjectSerializer.WriteXML(t, System.IO.Path.Combine(dir, "Pozzetti.xgdt"));
         }
 
