@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Quatania.CDChartElements;
 using Xunit;
@@ -47,7 +48,34 @@ namespace Tests
             Assert.Equal(3, readSerie.ColorIndex);
             Assert.Equal(255, readSerie.SerieColor.R);
         }
-    
+
+        [Fact]
+        public void BandWithoutSeriesAndSmallScaleSurviveWriteAndRead()
+        {
+            IChartStyle style = ChartElementFactory.CreateChartStyle();
+            IChartProcedure empty = ChartElementFactory.CreateChartProcedure();
+            empty.Name = "Vuota";
+            empty.ScaleY = 0.02;
+            empty.MinVal = 0.25;
+            style.AddBand(empty);
+            IChartProcedure band = ChartElementFactory.CreateChartProcedure();
+            band.Name = "Quote";
+            band.AddChartSerie(ChartElementFactory.CreateChartSerie());
+            style.AddBand(band);
+            style.StepH = 50;
+
+            XmlSerializer xs = new XmlSerializer(typeof(ChartStyle));
+            StringWriter sw = new StringWriter();
+            xs.Serialize(sw, style);
+            ChartStyle read = (ChartStyle)xs.Deserialize(new StringReader(sw.ToString()));
+
+            Assert.Equal(new[] { "Vuota", "Quote" }, read.Procedures.Select(p => p.Name));
+            Assert.Equal(0.02, read.Procedures[0].ScaleY);
+            Assert.Equal(0.25, read.Procedures[0].MinVal);
+            Assert.Equal(1, read.Procedures[1].Count());
+            Assert.Equal(50F, read.StepH);
+        }
+
         [Fact]
         public void OlderVersionKeepsDefaultsAndReadsHtmlColourAndEnglishGroup()
         {

@@ -364,8 +364,8 @@ namespace Quatania.CDChartElements
         /// <param name="index"></param>
         public void RemoveBand(int index)
         {
-            // Indexes at or past Count are ignored.
-            if (index < _procedures.Count)
+            // Indexes outside the list are ignored.
+            if (index >= 0 && index < _procedures.Count)
             {
                 _procedures.RemoveAt(index);
             }
@@ -405,8 +405,8 @@ namespace Quatania.CDChartElements
             try
             {
                 float versione = 0.0F;
-                // Bands are cleared before parsing. If anything throws, the catch below swallows
-                // it and the style keeps whatever was read up to that point.
+                // Bands are cleared before parsing. If anything throws, the catch below passes it
+                // on to the caller.
                 _procedures.Clear();
 
                 //read version number
@@ -473,7 +473,8 @@ namespace Quatania.CDChartElements
                         string val = reader.ReadElementString();
                         cp.ShowDescription = Boolean.Parse(val);
                         // Enters the <Serie> container. Each loop pass below reads one
-                        // <DatiSerie>.
+                        // <DatiSerie>. An empty <Serie/> has no end tag of its own.
+                        bool serieVuota = reader.IsEmptyElement;
                         reader.ReadStartElement();
 
                         //Read all series for the procedure
@@ -560,7 +561,10 @@ namespace Quatania.CDChartElements
                         }
 
                         //Add to the procedure list
-                        reader.ReadEndElement();
+                        if (!serieVuota)
+                        {
+                            reader.ReadEndElement();
+                        }
                         reader.ReadEndElement();
 
                         _procedures.Add(cp);
@@ -578,7 +582,7 @@ namespace Quatania.CDChartElements
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 
@@ -616,12 +620,12 @@ namespace Quatania.CDChartElements
                     writer.WriteStartElement("Procedura");
                     writer.WriteElementString("Nome", item.Name);
                     writer.WriteElementString("Descrizione", item.Description);
-                    writer.WriteElementString("Altezza", item.Height.ToString("N1", ctf));
+                    writer.WriteElementString("Altezza", item.Height.ToString("R", ctf));
                     writer.WriteElementString("Decimali", item.Decimals.ToString());
-                    writer.WriteElementString("ScalaY", item.ScaleY.ToString("N1", ctf));
-                    writer.WriteElementString("ValoreMassimo", item.MaxVal.ToString("N1", ctf));
-                    writer.WriteElementString("ValoreMinimo", item.MinVal.ToString("N1", ctf));
-                    writer.WriteElementString("AltezzaTesti", item.LabelTxtHeight.ToString("N1", ctf));
+                    writer.WriteElementString("ScalaY", item.ScaleY.ToString("R", ctf));
+                    writer.WriteElementString("ValoreMassimo", item.MaxVal.ToString("R", ctf));
+                    writer.WriteElementString("ValoreMinimo", item.MinVal.ToString("R", ctf));
+                    writer.WriteElementString("AltezzaTesti", item.LabelTxtHeight.ToString("R", ctf));
                     writer.WriteElementString("TipoDiagramma", ((int)item.ChartType).ToString());
                     writer.WriteElementString("CodiceProcedura", ((int)item.ProcCode).ToString());
                     writer.WriteElementString("StileTesto", ((int)item.TextStyle).ToString());

@@ -29,8 +29,8 @@ namespace RaldaDor.WcsServiceClient
         public enum ProgressStatus
         {
             /// <summary>
-            /// Terminate is raised after a call finishes; Processing is never raised by the shown
-            /// code.
+            /// Terminate is raised after a call finishes; Processing before a coverage description
+            /// is requested.
             /// </summary>
             Processing, Terminate
         }
@@ -101,11 +101,9 @@ namespace RaldaDor.WcsServiceClient
             WcsCoverageDescriptionReader reader = new WcsCoverageDescriptionReader(Url, _version);
             WcsCoverageDescriptionBuilder builder = new WcsCoverageDescriptionBuilder();
 
-            // Terminate is raised here before the request too, so a listener sees it twice for one
-            // successful call and once if the request fails.
             if (this.OnProgressEvent != null)
             {
-                this.OnProgressEvent.Invoke(ProgressStatus.Terminate);
+                this.OnProgressEvent.Invoke(ProgressStatus.Processing);
             }
 
             WcsCoverageDescription wcsCapabilities = builder.Build(reader.Read(coverage));

@@ -84,10 +84,15 @@ namespace RaldaDor.WfsServiceClient
                 filter.FixFilter(wfsDescribeFeatureType);
 
             string tempFile = wfsFeatureReader.Download(typeName, filter);
-            var returnValue = wfsFeatureBuilder.BuildFromFile(wfsDescribeFeatureType, tempFile);
-            // The temp file is deleted only after parsing succeeds; if BuildFromFile throws, the
-            // file stays on disk.
-            File.Delete(tempFile);
+            WfsFeature returnValue;
+            try
+            {
+                returnValue = wfsFeatureBuilder.BuildFromFile(wfsDescribeFeatureType, tempFile);
+            }
+            finally
+            {
+                File.Delete(tempFile);
+            }
             if (OnProgressEvent != null)
                 OnProgressEvent(ProgressStatus.Terminate);
             return returnValue;

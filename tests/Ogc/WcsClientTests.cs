@@ -29,7 +29,10 @@ namespace Tests.Ogc
         [Fact]
         public void GetCoverageDescriptionReadsGridCrsAndFormats()
         {
+            var seen = new System.Collections.Generic.List<WcsClient.ProgressStatus>();
+            _client.OnProgressEvent += seen.Add;
             var offering = _client.GetCoverageDescription("dem").Items.Single();
+            Assert.Equal("Processing,Terminate", string.Join(",", seen));
             var grid = offering.DomainSet.SpatialDomain.Grid;
             Assert.Equal(2, grid.Dimension);
             Assert.Equal(new[] { "200 0", "0 -200" }, grid.OffsetVectors.Select(v => v.Pos.ToString()));
@@ -52,7 +55,10 @@ namespace Tests.Ogc
         [Fact]
         public void ServiceExceptionAndDeadUrlBecomeWcsClientException()
         {
+            var seen = new System.Collections.Generic.List<WcsClient.ProgressStatus>();
+            _client.OnProgressEvent += seen.Add;
             var e = Assert.Throws<WcsClientException>(() => _client.GetCoverageDescription("nessuno"));
+            Assert.DoesNotContain(WcsClient.ProgressStatus.Terminate, seen);
             Assert.Equal("CoverageNotDefined", e.ApiError.Code);
             Assert.Contains("COVERAGE nessuno cannot be opened", e.ApiError.Message);
             var dead = new WcsClient($"http://127.0.0.1:{MapServerFixture.FreePort()}/mapserv");

@@ -49,6 +49,11 @@ namespace Tests.Ogc
             Assert.Equal(new[] { "geom", "id", "nome", "quota" }, type.Properties.Select(p => p.Name));
             Assert.Equal(new[] { true, false, false, false }, type.Properties.Select(p => p.IsGeometric));
             Assert.Equal(new[] { false, false, true, true }, type.Properties.Select(p => p.IsTextProperty));
+            // an element that declares its type inline, with no type attribute
+            string xsd = "<schema xmlns=\"http://www.w3.org/2001/XMLSchema\"><complexType name=\"tType\"><complexContent><extension base=\"gml:AbstractFeatureType\"><sequence>"
+                + "<element name=\"id\" type=\"int\"/><element name=\"nome\"><simpleType><restriction base=\"string\"/></simpleType></element>"
+                + "</sequence></extension></complexContent></complexType><element name=\"t\" type=\"tType\"/></schema>";
+            Assert.Equal(new[] { "id", "nome" }, new WfsDescribeFeatureTypeBuilder().Build(xsd).GetDescribeTypeByName("t").Properties.Select(p => p.Name));
         }
 
         [Fact]
@@ -63,6 +68,11 @@ namespace Tests.Ogc
             var area = Get("aree").FeatureCollection.Items[0];
             Assert.Equal("Bosco", Text(area, "uso"));
             Assert.Equal("500000 5000000;500000 5000400;500400 5000400;500400 5000000;500000 5000000", Points(area));
+            // the same lines with their posList written over several lines, tabs and double spaces
+            string gml = System.Text.RegularExpressions.Regex.Replace(new WfsFeatureReader(_client.Url, "1.1.0").Read("linee"),
+                "(<gml:posList[^>]*>)([^<]*)", m => m.Groups[1].Value + "\n\t " + m.Groups[2].Value.Replace(" ", "  \n\t") + "\n");
+            var linee = new WfsFeatureBuilder().Build(_client.GetDescribeFeatureType("linee"), gml);
+            Assert.Equal("500100 5000900;500500 5000500;500900 5000800", Points(linee.FeatureCollection.Items[1]));
         }
 
         [Fact]

@@ -64,6 +64,10 @@ namespace Tests.Ogc
             Assert.DoesNotContain("Prato", File.ReadAllText(info));
             _client.DownloadLegend("punti", "image/png", true, legend);
             using (var bmp = new Bitmap(legend)) Assert.True(bmp.Width > 0);
+            // the legend url of the layer's style, as the capabilities give it
+            var url = _client.GetCapabilities().Capability.GetNamedLayers().Items[1].Styles.Items.Single().LegendUrl.Url;
+            new RaldaDor.WmsServiceClient.Readers.WmsLegendUrlReader(_client.Url, "1.3.0").Download(url.ToString(), legend);
+            using (var bmp = new Bitmap(legend)) Assert.True(bmp.Width > 0);
         }
 
         [Fact]

@@ -96,7 +96,7 @@ namespace RaldaDor.WcsServiceClient.Builders
 				WcsClientErrors.OnError(WcsClientErrors.ErrorCode.WcsApiError, new ApiError()
 				{
 					Code = code,
-					Message = message
+					Message = string.IsNullOrEmpty(locator) ? message : locator + ": " + message
 				});
 			}
 		}

@@ -15,7 +15,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// <summary>
         /// 空白文字
         /// </summary>
-        private const char WhiteSpace = ' ';
+        private static readonly char[] WhiteSpace = { ' ', '\t', '\r', '\n' };
 
         /// <summary>
         /// SRSリファレンスグループの構築
@@ -88,7 +88,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// <returns>独立位置のエンベロープを返却</returns>
         private static GmlDirectPosition BuildDirectPosition(XElement directPositionElement)
         {
-            return new GmlDirectPosition(directPositionElement.Value.Split(WhiteSpace).Select(e => Utils.ToDoubleSafe(e)).ToList(), BuildSRSReferenceGroup(directPositionElement));
+            return new GmlDirectPosition(directPositionElement.Value.Split(WhiteSpace, StringSplitOptions.RemoveEmptyEntries).Select(e => Utils.ToDoubleSafe(e)).ToList(), BuildSRSReferenceGroup(directPositionElement));
         }
 
         /// <summary>

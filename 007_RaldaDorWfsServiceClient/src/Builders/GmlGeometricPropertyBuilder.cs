@@ -17,7 +17,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// <summary>
         /// 空白文字
         /// </summary>
-        private const char WhiteSpace = ' ';
+        private static readonly char[] WhiteSpace = { ' ', '\t', '\r', '\n' };
 
         /// <summary>
         /// Xインデックスを判定する
@@ -324,7 +324,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// <returns>演算位置</returns>
         private static GeometricPoint GetPointFromPos(XElement element)
         {
-            var list = element.Value.Trim().Split(WhiteSpace);
+            var list = element.Value.Trim().Split(WhiteSpace, StringSplitOptions.RemoveEmptyEntries);
             var x = 0.0;
             var y = 0.0;
             var z = 0.0;
@@ -389,7 +389,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         private static GeometricPoints GetPoints(string content, int sRSdimension)
         {
             var points = new List<GeometricPoint>();
-            var list = content.Trim().Split(WhiteSpace);
+            var list = content.Trim().Split(WhiteSpace, StringSplitOptions.RemoveEmptyEntries);
 
             // Tokens are taken in groups of the dimension: "1 2 3 4" with dimension 2 gives (1,2)
             // and (3,4). If the token count is not a multiple of the dimension, the final group

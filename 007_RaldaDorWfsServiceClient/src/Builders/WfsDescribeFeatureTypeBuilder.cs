@@ -168,11 +168,11 @@ namespace RaldaDor.WfsServiceClient.Builders
                 {
                     var name = recipe.Attribute("name");
                     var type = recipe.Attribute("type");
-                    // A named entry without a type attribute throws when type.Value is read;
+                    // A named entry without a type attribute (an inline type) gets an empty type;
                     // unnamed entries are skipped.
                     if(name != null)
                     {
-                        properties.Add(new WfsPropertyType(name.Value, type.Value));
+                        properties.Add(new WfsPropertyType(name.Value, type == null ? string.Empty : type.Value));
                     }
                 }
             }

@@ -101,6 +101,7 @@ namespace RaldaDor.WfsServiceClient.Readers
             }
             catch (Exception e)
             {
+                File.Delete(filePath);
                 WfsClientErrors.OnError(WfsClientErrors.ErrorCode.DownloadError, e);
             }
         

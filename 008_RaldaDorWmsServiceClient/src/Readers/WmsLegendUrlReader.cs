@@ -33,12 +33,11 @@ namespace RaldaDor.WmsServiceClient.Readers
         /// <param name="destinationFilePath">Specifies the destination file path.</param>
         public void Download(string url, string destinationFilePath)
         {
-            // The client targets _url, not the url parameter.
-            var client = new RestClient(_url) { Timeout = _timeout };
+            var client = new RestClient(url) { Timeout = _timeout };
 
             var request = new RestRequest();
 
-            // The request has no parameters, so the service base url is fetched as it stands.
+            // The request has no parameters, so the legend url is fetched as it stands.
             DownloadToFile(client, request, destinationFilePath);
         }
     }
