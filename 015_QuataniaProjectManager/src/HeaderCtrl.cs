@@ -56,7 +56,9 @@ namespace Quatania.ProjectManager
         public void setLock(bool locked)
         {
             CDProjectManager.getPropertyPaletteSet().Locked = locked;
-            // The combo and icon follow the value read back from the palette set.
+            // The combo and icon follow the value read back from the palette set; the old icon is
+            // released.
+            this.buttonLock.Image?.Dispose();
             if (CDProjectManager.getPropertyPaletteSet().Locked)
             {
                 this.comboBoxSelezione.Enabled = false;

@@ -195,10 +195,10 @@ namespace Quatania.ProjectManager
             _isActivating = true;
 
             insiemeDiSelezioneIds = ssIds;
+            ComboIndex = -1;
 
             if (objId != null && !objId.IsNull())
             {
-                ComboIndex = -1;
                 int i = 0;
 
                 for (i = 0; i < insiemeDiSelezioneIds.Count; i++)
@@ -288,8 +288,8 @@ namespace Quatania.ProjectManager
                 headerCtrlList.TryGetValue(activatedPalName, out headerCtrl);
 
                 // The bounds check keeps -1 or a stale index from selecting past the current
-                // selection set.
-                if (ComboIndex >= 0 && ComboIndex < InsiemeDiSelezioneIds.Count )
+                // selection set; a page without a header (after reset) is left alone.
+                if (headerCtrl != null && ComboIndex >= 0 && ComboIndex < InsiemeDiSelezioneIds.Count )
                 {
                     headerCtrl.setComboSelezioneIndex(ComboIndex);
                     headerCtrl.setLock(Locked);
@@ -336,7 +336,7 @@ namespace Quatania.ProjectManager
 
             controlList.Clear();
             headerCtrlList.Clear();
-            insiemeDiSelezioneIds.Clear();
+            insiemeDiSelezioneIds?.Clear();
         }
 
         public void remove(int index)

@@ -45,14 +45,14 @@ namespace Quatania.ProjectManager
 
         /// <summary>
         /// Takes the simple name before the first comma of the full assembly name, e.g. "Foo,
-        /// Version=..." becomes "Foo.dll", and looks for it in the CD path. Returns null when the
+        /// Version=..." becomes "Foo.dll" (a name without a comma is taken whole), and looks for it in the CD path. Returns null when the
         /// file is missing or fails to load, so resolution falls through to the runtime.
         /// </summary>
         private static Assembly currDom_AssemblyResolve(Object sender, ResolveEventArgs args)
         {
             Assembly a = null;
             int len = args.Name.IndexOf(",");
-            String assemblyName = args.Name.Remove(len) + ".dll";
+            String assemblyName = (len < 0 ? args.Name : args.Name.Remove(len)) + ".dll";
             // The CD path is used as a prefix with nothing added, so it must end with a separator.
             String path = Utils().GetCDPath() + assemblyName;
             if (System.IO.File.Exists(path))

@@ -112,6 +112,25 @@ namespace Tests.Start
             PropertyPaletteSet pal = CDProjectManager.getPropertyPaletteSet();
             Assert.Empty(Host.Intestazione().Controls.OfType<ComboBox>().Single().Items);
             Assert.Empty(pal.InsiemeDiSelezioneIds);
+            Assert.Equal(-1, pal.ComboIndex);
+        }
+
+        [Fact]
+        public unsafe void Palette_ResetBeforeAndAfterSelection_PageActivatedWithoutHeader()
+        {
+            Sessione("");
+            var pal = new PropertyPaletteSet(Quatania.projectManagerWrapper.ICDProjectManagerWrapperFactory.getFactory(0)
+                .getCDPropertyPaletteSetWrapper((IntPtr)ICPropertyPaletteSet.crea()));
+            pal.Show();
+            pal.reset();
+            var a = new PaginaProprieta();
+            pal.AddControl("A", a);
+            pal.AddControl("B", new PaginaProprieta());
+            pal.reset();
+            var id = CADDrawing.GetID("1");
+            pal.aggiorna(id, new System.Collections.ArrayList { id }, new System.Collections.ArrayList { "LINE 1" });
+            Assert.Equal(0, pal.ComboIndex);
+            ((TabControl)a.Parent.Parent.Parent).SelectedIndex = 1;
         }
     }
 }
