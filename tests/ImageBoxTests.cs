@@ -37,6 +37,11 @@ namespace Tests
                 box.Mouse(2, 390, 120);
                 Assert.Equal(new RectangleF(180, 50, 120, 50), box.ZoomSelectionRectangle);
                 Assert.True(box.RightEdgeSelected);
+
+                // A press and release without moving selects nothing.
+                box.Mouse(0, 60, 80);
+                box.Mouse(2, 60, 80);
+                Assert.Equal(SizeF.Empty, box.ZoomSelectionRectangle.Size);
             }
         }
     }

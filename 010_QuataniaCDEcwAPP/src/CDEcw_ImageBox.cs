@@ -136,6 +136,7 @@ namespace Quatania.CDEcwAPP
             Brush brush = new HatchBrush(HatchStyle.OutlinedDiamond, c, Color.Black);
             Rectangle full = new Rectangle(Point.Empty, Size);
             e.Graphics.FillRectangle(brush, full);
+            brush.Dispose();
 
             if (bitmapImage == null)
             {
@@ -173,6 +174,10 @@ namespace Quatania.CDEcwAPP
                 // GetBounds gives positive width and height even when the drag ran up or left.
                 // MouseUp depends on that.
                 selectionRectangleTemp = r.GetBounds(e.Graphics);
+                r.Dispose();
+                p.Dispose();
+                myPen.Dispose();
+                ibrush.Dispose();
 
             }
         }
@@ -190,6 +195,8 @@ namespace Quatania.CDEcwAPP
                 if (activeToolCode == ToolCode.ZOOM_BOX_TOOL)
                 {
                     drawBox = true;
+                    // A new box starts empty, so a press without a drag selects nothing.
+                    selectionRectangleTemp = RectangleF.Empty;
                 }
                 // This is recorded on any left press, but only the zoom tool turns on drawBox.
                 startingPoint = e.Location;
