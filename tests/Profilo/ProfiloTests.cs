@@ -297,6 +297,10 @@ namespace Tests.Profilo
 			Assert.Contains("Profilo selezionato non valido", o);
 			Assert.Equal(new[] { "profiloForm", "profiloForm" }, mostrati);
 			Assert.Equal(4, CADDrawing.Entita.Count);
+
+			// A plain polyline in no frame, picked after the active frame's: OK writes it back where it was.
+			Sessione(Avvio + "5\n", (f, n) => Campo<Button>(f, n == 1 ? "buttonSeleziona" : "buttonOk").PerformClick(), Disegno + "ENTITY 5 LWPOLYLINE\n  10 [0,100,0 300,106,0 700,98,0]\n");
+			Assert.Equal(new[] { 0.0, 300, 700 }, Vertici("5").Select(p => p.x));
 		}
 	}
 }

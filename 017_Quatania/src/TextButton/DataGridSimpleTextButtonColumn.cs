@@ -158,6 +158,8 @@ namespace TextButton
             // so the text never runs under it.
             bounds.Width -= buttonDown.Width;
             g.DrawString(text, DataGridTableStyle.DataGrid.Font, foreBrush, bounds);
+            backBrush.Dispose();
+            foreBrush.Dispose();
             // Only the row being held down shows the pressed image; clickRow is -1 when no press
             // is in progress.
             if (clickRow == rowNum)

@@ -93,6 +93,8 @@ namespace TextImage {
 			}
 			Brush foreBrush = new SolidBrush(DataGridTableStyle.ForeColor);
 			g.FillRectangle(backBrush, bounds);
+			backBrush.Dispose();
+			foreBrush.Dispose();
 			// Space for the first bitmap's width is reserved on the right, and each icon is drawn
 			// at that right edge.
 			bounds.Width -= ((Bitmap)bitmaps[0]).Width;

@@ -2311,7 +2311,11 @@ namespace Quatania.raccordiProfiloForm
 			dataGridsInPopolamento++;
 
 			IVerticeMgd vert = (IVerticeMgd)e.Row["IdVert"];
-			if (!vert.IsValido()) return;
+			if (!vert.IsValido())
+			{
+				dataGridsInPopolamento = 0;
+				return;
+			}
 
 			// Se è assente un raccordo nel vertice lo inseriamo automaticamente
 			int esitoInserRacc = 0;
@@ -2868,6 +2872,7 @@ namespace Quatania.raccordiProfiloForm
 
 				if (profiloCopy.verifica() == false)
 				{
+					profiloCopy.liberaPtr();
 					System.Windows.Forms.MessageBox.Show(diz.TrMsg("Verifica geometrica del profilo fallita!"));
 					return;
 				}
@@ -3391,10 +3396,13 @@ namespace Quatania.raccordiProfiloForm
 					popolaDataGrids();
 				}
 				else
+				{
+					profiloTemp.liberaPtr();
 					MessageBox.Show(diz.TrMsg("Impossibile creare il profilo"),
 						"Civil Design",
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Exclamation);
+				}
 			}
 		}
 

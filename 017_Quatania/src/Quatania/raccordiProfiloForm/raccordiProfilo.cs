@@ -78,6 +78,8 @@ namespace Quatania.raccordiProfiloForm
 
             dialog.ShowDialog();
             IEntityIDMgd id = null;
+            // The entity of the profile held: a failed pick gives it back to id.
+            IEntityIDMgd idCaricato = null;
             // The dialog is reopened after each pick for as long as it asks for a selection.
             while (dialog.Seleziona)
             {
@@ -91,6 +93,7 @@ namespace Quatania.raccordiProfiloForm
                     // are released before being replaced so their references are not left behind.
                     if (errore > 0)
                     {
+                        idCaricato = id;
                         if (dialog.profilo.isValido())
                         { 
                             dialog.profilo.liberaPtr();
@@ -108,6 +111,8 @@ namespace Quatania.raccordiProfiloForm
 
                         }
                         IGestioneOggettoMgd cgo2 = dialog.profilo.getCartiglio();
+                        // A profile in no frame stays in drawing coordinates: no origin to undo on OK.
+                        origine_cartiglio = new Point3DMgd();
                         if (cgo2.isValido())
                         {
                             origine_cartiglio = cgo2.getOrigine();
@@ -122,6 +127,7 @@ namespace Quatania.raccordiProfiloForm
                     }
                     else
                     {
+                        id = idCaricato;
                         MessageBox.Show(dizionario.TrMsg( "Profilo selezionato non valido" ));
                     }
                     // The grids are refreshed after every pick, even a failed one, so they show
@@ -138,9 +144,9 @@ namespace Quatania.raccordiProfiloForm
                 // to the drawing.
                 dialog.profilo.trasla(origine_cartiglio);
                 dialog.profilo.setFlagCoordinateLocali(0);
-                // An existing polyline is updated in place only when one was picked and the
-                // original is not to be kept; otherwise a new profile is drawn on the chosen
-                // layer.
+                // An existing polyline is updated in place only when one was picked and loaded
+                // and the original is not to be kept; otherwise a new profile is drawn on the
+                // chosen layer.
                 if (!dialog.MantieniOriginale() && id != null)
                 {
                     DatoMgd dato = new DatoMgd(3145);
