@@ -109,7 +109,6 @@ namespace RaldaDor.WfsServiceClient.Builders
                     exceptionCode = exceptionCodeAttr.Value;
                 }
 
-                // The locator is read but never included in the reported error.
                 var exceptionLocatorAttr = exception.Attribute(WfsAttributes.OwsLocator);
                 var exceptionLocator = string.Empty;
                 if(exceptionLocatorAttr != null)
@@ -130,7 +129,7 @@ namespace RaldaDor.WfsServiceClient.Builders
                     new ApiError()
                     {
                         Code = exceptionCode,
-                        Message = exceptionText,
+                        Message = string.IsNullOrEmpty(exceptionLocator) ? exceptionText : exceptionLocator + ": " + exceptionText,
                     });
             }
         }

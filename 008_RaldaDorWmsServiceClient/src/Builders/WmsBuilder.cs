@@ -102,9 +102,7 @@ namespace RaldaDor.WmsServiceClient.Builders
                 }
 
 
-                // The locator read above is not placed into the ApiError; only code and message
-                // are passed on.
-                WmsClientErrors.OnError(WmsClientErrors.ErrorCode.WmsApiError, new ApiError() { Code = code, Message = message });
+                WmsClientErrors.OnError(WmsClientErrors.ErrorCode.WmsApiError, new ApiError() { Code = code, Message = string.IsNullOrEmpty(locator) ? message : locator + ": " + message });
             }
         }
 
