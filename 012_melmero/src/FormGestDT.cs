@@ -127,8 +127,9 @@ namespace melmero
                 }
                 #endregion
 
-                // SaveDT shows any write error itself and does not cancel the close.
-                SaveDT();
+                // SaveDT shows any write error itself; the close is then cancelled.
+                if( !SaveDT() )
+                    e.Cancel = true;
             }
         }
 
@@ -200,6 +201,7 @@ namespace melmero
             if( tb_nome_campo.Text == "" )
             {
                 MessageBox.Show( null, diz.TrMsg( "Inserire un nome per il campo!" ), diz.TrMsg( "CIVIL Design" ) );
+                add = true;
                 return;
             }
             #endregion
@@ -422,7 +424,7 @@ namespace melmero
         /// Each table is saved as folderDT\&lt;name&gt;.xgdt. For an existing table the name box
         /// holds its current name, so its file is rewritten.
         /// </summary>
-        private void SaveDT()
+        private bool SaveDT()
         {
             GenericDataTable gdt = new GenericDataTable();
 
@@ -472,12 +474,15 @@ namespace melmero
             //salvo
             try
             {
-                ObjectSerializer.WriteXML( gdt, folderDT + "\\" + tb_nome_tabella.Text + ".xgdt" );
+                if( !ObjectSerializer.WriteXML( gdt, folderDT + "\\" + tb_nome_tabella.Text + ".xgdt" ) )
+                    return false;
             }
             catch( Exception ex )
             {
                 MessageBox.Show( null, ex.Message, diz.TrMsg( "CIVIL Design" ) );
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -514,9 +519,9 @@ namespace melmero
 
         private void tb_nome_tabella_Validating( object sender, CancelEventArgs e )
         {
-            // The match is exact and case-sensitive, and it includes the placeholder's translated
-            // name. Cancelling keeps focus in the box until the name is changed.
-            GenericDataTable dt = gdt_list.FirstOrDefault( t => t.Name == tb_nome_tabella.Text );
+            // The match ignores letter case, as the table files' names do, and it includes the
+            // placeholder's translated name. Cancelling keeps focus in the box until the name is changed.
+            GenericDataTable dt = gdt_list.FirstOrDefault( t => string.Equals( t.Name, tb_nome_tabella.Text, StringComparison.OrdinalIgnoreCase ) );
             if( dt != null )
             {
                 errorProvider1.SetError( tb_nome_tabella, diz.TrMsg( ("Esiste già una tabella con questo nome.\nInserire un altro nome.") ) );

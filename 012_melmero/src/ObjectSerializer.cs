@@ -13,7 +13,8 @@ namespace melmero {
     /// </summary>
     /// <param name="obj">Oggetto</param>
     /// <param name="path">File XML</param>
-    public static void WriteXML(this object obj, string path) {
+    /// <returns>false when saving failed</returns>
+    public static bool WriteXML(this object obj, string path) {
       TextWriter tw = null;
       try {
         // The serializer is built from the runtime type, so derived settings objects keep their
@@ -25,9 +26,11 @@ namespace melmero {
       } catch (Exception e) {
         if (tw != null)
           tw.Close();
-        // Failures are reported to the user and swallowed; callers cannot tell that saving failed.
+        // Failures are reported to the user here and told to the caller by the result.
         MessageBox.Show(null, e.Message, "Attenzione!");
+        return false;
       }
+      return true;
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace Tests.Melmero
         public void GestDT_CreatesTable_SavesIt_ShowsItAgain_EditMoveDelete()
         {
             Pulisci("");
-            string primo = Esegui(null, "melmero.dll melmero.Program.GestDT\n\n", f =>
+            string primo = Esegui(null, "melmero.dll melmero.Program.GestDT\n\n\n", f =>
             {
                 TextBox nome = F<TextBox>(f, "tb_nome_tabella"), campo = F<TextBox>(f, "tb_nome_campo");
                 ComboBox tipo = F<ComboBox>(f, "cb_tipo");
@@ -34,6 +34,9 @@ namespace Tests.Melmero
                 lv.ContextMenuStrip.Items["portaSuToolStripMenuItem"].PerformClick();
                 lv.SelectedItems.Clear(); lv.Items[0].Selected = true;       // the label Codice one down
                 lv.ContextMenuStrip.Items["portaGiùToolStripMenuItem"].PerformClick();
+                lv.SelectedItems.Clear(); lv.Items[3].Selected = true;       // edit with no name: refused; the next press adds
+                campo.Text = ""; Premi(f, "b_edit");
+                campo.Text = "Foto"; tipo.SelectedIndex = 0; tag.Checked = false; add.PerformClick();
                 lv.SelectedItems.Clear(); lv.Items[3].Selected = true;       // Nota deleted
                 lv.ContextMenuStrip.Items["eliminaToolStripMenuItem"].PerformClick();
                 Premi(f, "b_ok");
@@ -43,6 +46,7 @@ namespace Tests.Melmero
             Assert.Contains("<Name>Codice</Name>", xml);
 
             string[] mostrati = null;
+            string doppio = null;
             string o = Esegui(null, "melmero.dll melmero.Program.GestDT\n\n", f =>
             {
                 ComboBox cb = F<ComboBox>(f, "cb_tabelle");
@@ -50,12 +54,16 @@ namespace Tests.Melmero
                 mostrati = F<ListView>(f, "lv_campi").Items.Cast<ListViewItem>()
                     .Select(i => i.Text + ":" + i.SubItems[1].Text + (i.BackColor == System.Drawing.Color.Yellow ? "*" : "")).ToArray();
                 mostrati = new[] { cb.Text }.Concat(mostrati).ToArray();
-                cb.SelectedIndex = cb.Items.Count - 1;                      // a new table with no name: refused
+                cb.SelectedIndex = cb.Items.Count - 1;                      // a new table named as Pozzetti but for case: refused
+                F<TextBox>(f, "tb_nome_tabella").Text = "pozzetti"; f.ValidateChildren();
+                doppio = F<ErrorProvider>(f, "errorProvider1").GetError(F<TextBox>(f, "tb_nome_tabella"));
+                F<TextBox>(f, "tb_nome_tabella").Text = "";                 // a new table with no name: refused
                 F<TextBox>(f, "tb_nome_campo").Text = "Codice"; F<Button>(f, "b_add").PerformClick();
                 Premi(f, "b_ok");
                 Premi(f, "b_annulla");
             });
-            Assert.Equal(new[] { "Pozzetti", "Quota:Double", "Codice:String*", "Civico:Int32" }, mostrati);
+            Assert.Equal(new[] { "Pozzetti", "Quota:Double", "Codice:String*", "Civico:Int32", "Foto:String" }, mostrati);
+            Assert.Contains("Esiste già una tabella con questo nome.", doppio);
             Assert.Contains("Inserire un nome per la tabella!", o);
             Assert.Equal(new[] { "Pozzetti.xgdt" }, Directory.GetFiles(Path.Combine(Cartella, "GenericDataTables")).Select(Path.GetFileName));
         }
