@@ -193,8 +193,8 @@ namespace melmero
                 for (int i = 0; i < dgv.RowCount; ++i)
                 {
                     // A yellow background marks the tag field (see LoadDataGrid). OK is refused
-                    // while that cell has no value.
-                    if (dgv[2, i].Style.BackColor == Color.Yellow && dgv[2, i].Value == null)
+                    // while that cell shows no value (a stored -9999 is shown empty).
+                    if (dgv[2, i].Style.BackColor == Color.Yellow && Convert.ToString(dgv[2, i].Value) == "")
                     {
                         MessageBox.Show(this, diz.TrMsg("Inserire un valore per il campo etichetta giallo!"), "CIVIL Design");
                         e.Cancel = true;
@@ -510,7 +510,6 @@ namespace melmero
                                     err++;
                                     continue;
                                 }
-                                gdt.Rows[i].value = tmp_gdt.Rows[i].value;
                             }
                         }
 
@@ -519,9 +518,12 @@ namespace melmero
                             MessageBox.Show(diz.TrMsg("L'entità non contiene dati compatibili con la tabella corrente!"), diz.TrMsg("CIVIL Design"));
                             return;
                         }
-                        // The grid is refreshed only when no incompatibility was found.
+                        // The values are copied and the grid refreshed only when no incompatibility was found.
                         for (int i = 0; i < gdt.Rows.Count; ++i)
+                        {
+                            gdt.Rows[i].value = tmp_gdt.Rows[i].value;
                             dgv[2, i].Value = gdt.Rows[i].value;
+                        }
                     }
                 }
                 else

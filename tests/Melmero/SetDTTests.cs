@@ -15,7 +15,7 @@ namespace Tests.Melmero
         [Fact]
         public void SetDT_FillsValuesWithProgressiveLabel_ShowsThemAgain_RefusesCDBIM()
         {
-            Pulisci(Disegno);
+            Pulisci(Disegno + Tabelle.Pozzetto("4", 20, 4.5).Replace(" Pozzetti", " Altra"));
             Tabelle.Pozzetti();
             string o = Esegui(null, "melmero.dll melmero.Program.SetDT\n1 2\n", f =>
             {
@@ -34,13 +34,15 @@ namespace Tests.Melmero
             Assert.Equal("11", e2[3]);
 
             object[] mostrati = null;
-            Esegui(null, "melmero.dll melmero.Program.SetDT\n2\n", f =>
+            Esegui(null, "melmero.dll melmero.Program.SetDT\n2\n4\n\n", f =>     // import from 4, of another table: refused
             {
                 DataGridView g = F<DataGridView>(f, "dgv");
+                if (mostrati != null) { Premi(f, "b_ok"); return; }
                 mostrati = Enumerable.Range(0, g.RowCount).Select(i => g[2, i].Value).ToArray();
-                Premi(f, "b_annulla");
+                F<ToolStripItem>(f, "daUnaltraEntitàToolStripMenuItem").PerformClick();
             });
             Assert.Equal(new object[] { "11", "", 12.5 }, mostrati);
+            Assert.Equal("11", CADDrawing.Trova("2").XData["CD_SHP_DATA"][3].Valore);
 
             o = Esegui(null, "melmero.dll melmero.Program.SetDT\n3\n\n", f => f.Close());
             Assert.Contains("A questo oggetto non possono essere assegnati dati generici!", o);
