@@ -146,11 +146,14 @@ namespace melmero
             StringBuilder errMsg = new StringBuilder(256);
             // Needs sistemaOut to be set by SysCoordForm_Load or by a successful
             // requestSystemCoord. Otherwise the ToString call below throws on null. SetSistGeod is
-            // called before SetSistCart. A result of 0 from SetSistGeod shows the text in errMsg
-            // and returns 0.
+            // called before SetSistCart. A result of 0 from either shows its error text and
+            // returns 0.
             int res = SetSistGeod(null, null, ref logErr);
 
-            SetSistCart(sistemaIn.ToString(), sistemaOut.ToString(), errMsg);
+            if (res != 0)
+                res = SetSistCart(sistemaIn.ToString(), sistemaOut.ToString(), errMsg);
+            else
+                errMsg.Append(logErr);
 
             if (res == 0)
             {

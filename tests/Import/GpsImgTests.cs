@@ -85,6 +85,18 @@ namespace Tests.Import
                 Assert.Equal(ne[1], P(e).y, 3);
             }
             Assert.Equal(20, P(img[0], 11).x - P(img[0]).x, 6);
+
+            string ini = Path.Combine(Cartella, ".ini");              // the saved system: one the transformations refuse
+            File.WriteAllText(ini, "locsys: GB-ROMA40\nlocsysDesc: Roma40\n");
+            try
+            {
+                o = Esegui(null, "melmero.dll melmero.Program.Start2\n\n", null,
+                    ("GpsImgForm", (Action<Form>)(f => { F<Button>(f, "b_aggiungi").PerformClick(); F<Button>(f, "b_ok").PerformClick(); })),
+                    ("DialogForm", conGps), ("SysCoordForm", (Action<Form>)(f => F<Button>(f, "buttonOK").PerformClick())));
+            }
+            finally { File.Delete(ini); }
+            Assert.Contains("Sistema di coordinate sconosciuto: GB-ROMA40", o);
+            Assert.DoesNotContain(CADDrawing.Entita, e => e.Tipo == "IMAGE");
         }
     }
 }
