@@ -397,6 +397,7 @@ namespace melmero
             CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
             CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LINE");
             CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
+            CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
             CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
             genUtils.Prompt(idiz.TrMsg("\nSelezionare linee/polilinee 2D...\n"));
 
