@@ -129,11 +129,17 @@ namespace melmero
         {
             if (DialogResult == DialogResult.OK)
             {
-                // An empty path is the only case that keeps the dialog open after Export is
-                // pressed.
+                // An empty path, or Word mode with no template loaded, keeps the dialog open after
+                // Export is pressed.
                 if (tb_file.Text == "")
                 {
                     MessageBox.Show(this, diz.TrMsg("Scegliere un percorso valido per l'esportazione!"), diz.TrMsg("Attenzione"));
+                    e.Cancel = true;
+                    return;
+                }
+                if (ck_docx.Checked && l_pathDOCXmodel.Text == diz.TrMsg("Modello non caricato..."))
+                {
+                    MessageBox.Show(this, diz.TrMsg("Caricare un modello Word per l'esportazione!"), diz.TrMsg("Attenzione"));
                     e.Cancel = true;
                     return;
                 }

@@ -280,8 +280,8 @@ namespace melmero
         }
 
         /// <summary>
-        /// Acts on filteredIDS as left by the last filter run. The two checks refuse to act before
-        /// any run and on an empty result.
+        /// Acts on filteredIDS as left by the last filter run (a delete empties it). The two checks
+        /// refuse to act before any run and on an empty result.
         /// </summary>
         private void b_ApplicaAzione_Click(object sender, EventArgs e)
         {
@@ -543,6 +543,8 @@ namespace melmero
             {
                 CADFactory.GetEntityUtils().EraseEntity(id);
             }
+            // The erased entities are no longer there to act on.
+            this.filteredIDS.Clear();
 
             this._EnableMainWindow(false);
             // update dispay

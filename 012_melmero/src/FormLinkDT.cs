@@ -137,15 +137,15 @@ namespace melmero
 		void CreateDataTableFromEnt()
 		{
 			bool ok = false;
-			FormAskValue dlg = new FormAskValue(diz);
+			using FormAskValue dlg = new FormAskValue(diz);
 
-			// Asks again until the name is not taken by a loaded table (exact, case-sensitive
-			// match) or the user cancels.
+			// Asks again until the name is not taken by a loaded table (letter case ignored, as
+			// the table files' names do) or the user cancels.
 			while(!ok)
 			{
 				if (dlg.ShowDialog() == DialogResult.Cancel)
 					return;
-				if (this.gdt_list.FirstOrDefault(t => t.Name == dlg.NomeTabella) != null)
+				if (this.gdt_list.FirstOrDefault(t => string.Equals(t.Name, dlg.NomeTabella, StringComparison.OrdinalIgnoreCase)) != null)
 				{
 					MessageBox.Show(diz.TrMsg("Esiste già una tabella con questo nome!"), diz.TrMsg("CIVIL Design"));
 					ok = false;
@@ -161,7 +161,8 @@ namespace melmero
 
 			try
 			{
-				ObjectSerializer.WriteXML(this.gdt, folderDT + "\\" + nometabella + ".xgdt");
+				if (!ObjectSerializer.WriteXML(this.gdt, folderDT + "\\" + nometabella + ".xgdt"))
+					return;
 
 				if (MessageBox.Show(diz.TrMsg("Tabella creata!\n\nVuoi associarla a tutte le entità con i dati del tipo selezionato?"), 
 					diz.TrMsg("CIVIL Design"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
