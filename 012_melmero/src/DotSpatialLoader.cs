@@ -252,14 +252,6 @@ namespace melmero
                     }
                     currPoly = new CADDatoArrayMgd();
                 }
-                else if (sr.EndOfStream)
-                {
-                    if (currPoly.GetCount() != 0)
-                    {
-                        polylines.Add(currPoly);
-                        index = 0;
-                    }
-                }
                 else
                 {
                     char[] chr = { ';' };
@@ -280,6 +272,14 @@ namespace melmero
                                     index++;
                                 }
                             }
+                        }
+                    }
+                    if (sr.EndOfStream)
+                    {
+                        if (currPoly.GetCount() != 0)
+                        {
+                            polylines.Add(currPoly);
+                            index = 0;
                         }
                     }
                 }
@@ -316,7 +316,7 @@ namespace melmero
         }
         void CloseWaitForm(FormWait fw)
         {
-            fw.Close();
+            fw.Invoke(new Action(fw.Close));
         }
 
         /// <summary>
@@ -327,120 +327,127 @@ namespace melmero
         /// </summary>
         void LoadImages(Action onTerminate)
         {
-            foreach (string fileName in images)
+            try
             {
-                //reperisce i file di georeferenziazione
-                int pointIndex = fileName.LastIndexOf(".");
-                // The text up to and including the last dot is kept and "txt" is appended. For a
-                // name with no dot, LastIndexOf returns -1, so the result becomes just "txt".
-                string infFile = imageFolder + "\\" + fileName.Substring(0, pointIndex + 1) + "txt";
-                string infImage = System.IO.Path.GetFileNameWithoutExtension(fileName);
-
-                //se soo presenti i file geografici
-                string ImageFile = System.IO.Path.Combine(imageFolder, fileName);
-                StringBuilder sb = new StringBuilder(256);
-                if (System.IO.File.Exists(ImageFile) && System.IO.File.Exists(infFile))
+                foreach (string fileName in images)
                 {
-                    PtMgd origin, uPoint, vPoint;
-                    origin = new PtMgd();
-                    uPoint = new PtMgd();
-                    vPoint = new PtMgd();
+                    //reperisce i file di georeferenziazione
+                    int pointIndex = fileName.LastIndexOf(".");
+                    // The text up to and including the last dot is kept and "txt" is appended. For a
+                    // name with no dot, LastIndexOf returns -1, so the result becomes just "txt".
+                    string infFile = imageFolder + "\\" + fileName.Substring(0, pointIndex + 1) + "txt";
+                    string infImage = System.IO.Path.GetFileNameWithoutExtension(fileName);
 
-                    //apre il file di georeferenziazione
-                    StreamReader sr = new StreamReader(infFile);
-                    if (sr != null)
+                    //se soo presenti i file geografici
+                    string ImageFile = System.IO.Path.Combine(imageFolder, fileName);
+                    StringBuilder sb = new StringBuilder(256);
+                    if (System.IO.File.Exists(ImageFile) && System.IO.File.Exists(infFile))
                     {
-                        //rilegge il file
-                        string line;
-                        int subCount = 0;
-                        // Only the first three non-empty lines count: origin, then the u point,
-                        // then the v point. Later lines raise subCount but are ignored, and points
-                        // that were never read stay at their defaults.
-                        while ((line = sr.ReadLine()) != null)
+                        PtMgd origin, uPoint, vPoint;
+                        origin = new PtMgd();
+                        uPoint = new PtMgd();
+                        vPoint = new PtMgd();
+
+                        //apre il file di georeferenziazione
+                        StreamReader sr = new StreamReader(infFile);
+                        if (sr != null)
                         {
-                            //prende la prime tre coppie di punti
-                            char[] chr = { ';' };
-                            line = line.Trim();
-                            line = line.TrimEnd();
-
-                            if (line != "")
+                            //rilegge il file
+                            string line;
+                            int subCount = 0;
+                            // Only the first three non-empty lines count: origin, then the u point,
+                            // then the v point. Later lines raise subCount but are ignored, and points
+                            // that were never read stay at their defaults.
+                            while ((line = sr.ReadLine()) != null)
                             {
-                                // Splitting into at most two pieces means Y is parsed from
-                                // everything after the first ';'. A value that fails to parse is
-                                // left at 0.
-                                string[] values = line.Split(chr, 2);
+                                //prende la prime tre coppie di punti
+                                char[] chr = { ';' };
+                                line = line.Trim();
+                                line = line.TrimEnd();
 
-                                double X;
-                                Double.TryParse(values[0], out X);
-                                double Y;
-                                Double.TryParse(values[1], out Y);
-                                double Z = 0;
+                                if (line != "")
+                                {
+                                    // Splitting into at most two pieces means Y is parsed from
+                                    // everything after the first ';'. A value that fails to parse is
+                                    // left at 0.
+                                    string[] values = line.Split(chr, 2);
 
-                                // Reprojection applies to each corner before it is stored. Z is
-                                // forced to 0 either way.
-                                if (is_Geographic == 1)
-                                {
-                                    if(coordForm  != null) coordForm.TrasformaCoordinate(ref X, ref Y, ref Z, sb);
+                                    double X;
+                                    Double.TryParse(values[0], out X);
+                                    double Y;
+                                    Double.TryParse(values[1], out Y);
+                                    double Z = 0;
+
+                                    // Reprojection applies to each corner before it is stored. Z is
+                                    // forced to 0 either way.
+                                    if (is_Geographic == 1)
+                                    {
+                                        if(coordForm  != null) coordForm.TrasformaCoordinate(ref X, ref Y, ref Z, sb);
+                                    }
+                                    switch (subCount)
+                                    {
+                                        case 0:
+                                            origin.val_X = X;
+                                            origin.val_Y = Y;
+                                            origin.val_Z = 0;
+                                            break;
+                                        case 1:
+                                            uPoint.val_X = X;
+                                            uPoint.val_Y = Y;
+                                            uPoint.val_Z = 0;
+                                            break;
+                                        case 2:
+                                            vPoint.val_X = X;
+                                            vPoint.val_Y = Y;
+                                            vPoint.val_Z = 0;
+                                            break;
+                                    }
+                                    subCount++;
                                 }
-                                switch (subCount)
-                                {
-                                    case 0:
-                                        origin.val_X = X;
-                                        origin.val_Y = Y;
-                                        origin.val_Z = 0;
-                                        break;
-                                    case 1:
-                                        uPoint.val_X = X;
-                                        uPoint.val_Y = Y;
-                                        uPoint.val_Z = 0;
-                                        break;
-                                    case 2:
-                                        vPoint.val_X = X;
-                                        vPoint.val_Y = Y;
-                                        vPoint.val_Z = 0;
-                                        break;
-                                }
-                                subCount++;
                             }
-                        }
 
-                        //chiude il file
-                        sr.Close();
+                            //chiude il file
+                            sr.Close();
 
-                        //inserisce l'immagine sullo sfondo
-                        if (infImage.ToLower().Contains("wms_legend"))
-                        {
-                            Image im = Image.FromFile(ImageFile);
-                            double Width = 0;
-                            // The width is taken along X for a portrait image and along Y
-                            // otherwise. The scale is a quarter of it: for u.X = 100 and v.X = 300
-                            // the width is 200 and the scale is 50.
-                            if (im.Width < im.Height)
+                            //inserisce l'immagine sullo sfondo
+                            if (infImage.ToLower().Contains("wms_legend"))
                             {
-                                Width = vPoint.val_X - uPoint.val_X;
+                                Image im = Image.FromFile(ImageFile);
+                                double Width = 0;
+                                // The width is taken along X for a portrait image and along Y
+                                // otherwise. The scale is a quarter of it: for u.X = 100 and v.X = 300
+                                // the width is 200 and the scale is 50.
+                                if (im.Width < im.Height)
+                                {
+                                    Width = vPoint.val_X - uPoint.val_X;
+                                }
+                                else
+                                {
+                                    Width = vPoint.val_Y - uPoint.val_Y;
+                                }
+                                im.Dispose();
+                                double Scale = Width / 4;
+                                insertImage(ImageFile, infImage, origin.val_X, origin.val_Y, Scale, 0, LegendLayer);
                             }
                             else
                             {
-                                Width = vPoint.val_Y - uPoint.val_Y;
+                                PtMgd[] ver = new PtMgd[] { origin, uPoint, vPoint };
+                                insertImage3Points(ImageFile, infImage, ver[0].val_X, ver[0].val_Y, ver[1].val_X, ver[1].val_Y, ver[2].val_X,
+                                    ver[2].val_Y);
                             }
-                            double Scale = Width / 4;
-                            insertImage(ImageFile, infImage, origin.val_X, origin.val_Y, Scale, 0, LegendLayer);
                         }
-                        else
-                        {
-                            PtMgd[] ver = new PtMgd[] { origin, uPoint, vPoint };
-                            insertImage3Points(ImageFile, infImage, ver[0].val_X, ver[0].val_Y, ver[1].val_X, ver[1].val_Y, ver[2].val_X,
-                                ver[2].val_Y);
-                        }
-                    }
 
-                }
-                else
-                {
-                    MessageBox.Show(null, "File immagine o file di georeferenziazione non trovato!", "CIVIL Design");
+                    }
+                    else
+                    {
+                        MessageBox.Show(null, "File immagine o file di georeferenziazione non trovato!", "CIVIL Design");
+                    }
                 }
             }
-            onTerminate();
+            finally
+            {
+                onTerminate();
+            }
         }
 
         /// <summary>
@@ -456,7 +463,7 @@ namespace melmero
             try
             {
                 //recupera il file di interoperabilita'
-                StreamReader sr = new StreamReader(interopFile);
+                using (StreamReader sr = new StreamReader(interopFile))
                 if (sr != null)
                 {
                     string str = sr.ReadLine();
@@ -484,7 +491,7 @@ namespace melmero
                         // key;R;G;B. Lines without exactly four fields are skipped.
                         if (File.Exists(path + "\\legend_colors.txt"))
                         {
-                            StreamReader _sr = new StreamReader(path + "\\legend_colors.txt");
+                            using (StreamReader _sr = new StreamReader(path + "\\legend_colors.txt"))
                             if (_sr != null)
                             {
                                 contour_colors.Clear();
@@ -539,7 +546,7 @@ namespace melmero
                         // matched later against attribute values of the contour features.
                         if (File.Exists(path + "\\contour_colors.txt"))
                         {
-                            StreamReader _sr = new StreamReader(path + "\\contour_colors.txt");
+                            using (StreamReader _sr = new StreamReader(path + "\\contour_colors.txt"))
                             if (_sr != null)
                             {
                                 contour_colors.Clear();
@@ -652,7 +659,7 @@ namespace melmero
                                 cd.Add(10, pt);
 
                                 //uso colori solo se ci sono
-                                if (R != 255 && G != 255 && B != 255)
+                                if (!(R == 255 && G == 255 && B == 255))
                                 {
                                     cd.Add(10201, R);
                                     cd.Add(10202, G);
@@ -666,10 +673,11 @@ namespace melmero
                         fw.PerformStep();
                     }
                 }
-                catch
+                catch (Exception e)
                 {
                     if (fw != null) fw.Close();
                     if (br != null) br.Close();
+                    MessageBox.Show(null, e.Message, diz.TrMsg("CIVIL Design"));
                 }
                 if (fw != null) fw.Close();
                 br.Close();
@@ -779,6 +787,7 @@ namespace melmero
                     }
                     catch (Exception e)
                     {
+                        CADFactory.GetGeneralUtils().LockCurDoc(false);
                         MessageBox.Show(e.Message);
                     }
 
@@ -940,49 +949,17 @@ namespace melmero
                         StringBuilder sb_m = new StringBuilder();
                         try
                         {
-                            //polilinea esterna
-                            var f = (Polygon)feature.BasicGeometry;
-
-                            var coll = f.ExteriorRing.Coordinates;
-                            IPolylineIDMgd id;
-                            CADDatoArrayMgd cdaData = new CADDatoArrayMgd();
-                            int index = 0;
-                            foreach (var c in coll)
+                            //ogni poligono di un multipoligono
+                            for (int n = 0; n < feature.BasicGeometry.NumGeometries; n++)
                             {
-                                if (is_Geographic == 1)
-                                {
-                                    if (coordForm != null)
-                                    {
-                                        outX_m = c.X;
-                                        outY_m = c.Y;
-                                        outZ_m = 0;
-                                        coordForm.TrasformaCoordinate(ref outX_m, ref outY_m, ref outZ_m, sb_m);
-                                    }
-                                }
-                                else
-                                {
-                                    outX_m = c.X;
-                                    outY_m = c.Y;
-                                }
+                                //polilinea esterna
+                                var f = (Polygon)feature.BasicGeometry.GetBasicGeometryN(n);
 
-                                cdaData.Add(index, new Point3DMgd(outX_m, outY_m, 0));
-                                index++;
-                            }
-
-                            cd = new CADDatoArrayMgd();
-                            cd.Add(10, cdaData);
-                            cd.Add(8, featureLayer);
-                            eu.DrawPolyline(out id, 10022, cd);
-                            GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
-                            entID = id;
-
-                            //poi prende gli holes
-                            int indexx = 1;
-                            foreach (var h in f.Holes)
-                            {
-                                cdaData = new CADDatoArrayMgd();
-                                index = 0;
-                                foreach (var c in h.Coordinates)
+                                var coll = f.ExteriorRing.Coordinates;
+                                IPolylineIDMgd id;
+                                CADDatoArrayMgd cdaData = new CADDatoArrayMgd();
+                                int index = 0;
+                                foreach (var c in coll)
                                 {
                                     if (is_Geographic == 1)
                                     {
@@ -999,16 +976,52 @@ namespace melmero
                                         outX_m = c.X;
                                         outY_m = c.Y;
                                     }
+
                                     cdaData.Add(index, new Point3DMgd(outX_m, outY_m, 0));
                                     index++;
                                 }
+
                                 cd = new CADDatoArrayMgd();
                                 cd.Add(10, cdaData);
-                                cd.Add(8, featureLayer + "_HOLES");
+                                cd.Add(8, featureLayer);
                                 eu.DrawPolyline(out id, 10022, cd);
-                                holes.Add(h);
-                                holesId.Add(id);
-                                indexx++;
+                                GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
+                                entID = id;
+
+                                //poi prende gli holes
+                                int indexx = 1;
+                                foreach (var h in f.Holes)
+                                {
+                                    cdaData = new CADDatoArrayMgd();
+                                    index = 0;
+                                    foreach (var c in h.Coordinates)
+                                    {
+                                        if (is_Geographic == 1)
+                                        {
+                                            if (coordForm != null)
+                                            {
+                                                outX_m = c.X;
+                                                outY_m = c.Y;
+                                                outZ_m = 0;
+                                                coordForm.TrasformaCoordinate(ref outX_m, ref outY_m, ref outZ_m, sb_m);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            outX_m = c.X;
+                                            outY_m = c.Y;
+                                        }
+                                        cdaData.Add(index, new Point3DMgd(outX_m, outY_m, 0));
+                                        index++;
+                                    }
+                                    cd = new CADDatoArrayMgd();
+                                    cd.Add(10, cdaData);
+                                    cd.Add(8, featureLayer + "_HOLES");
+                                    eu.DrawPolyline(out id, 10022, cd);
+                                    holes.Add(h);
+                                    holesId.Add(id);
+                                    indexx++;
+                                }
                             }
                         }
                         catch

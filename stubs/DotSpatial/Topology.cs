@@ -17,13 +17,20 @@ namespace DotSpatial.Topology
         internal static Coordinate From(NG.Coordinate c) => new Coordinate(c.X, c.Y) { Z = c.Z };
     }
 
-    public interface IBasicGeometry { NG.Geometry Nts { get; } }
+    public interface IBasicGeometry
+    {
+        NG.Geometry Nts { get; }
+        int NumGeometries { get; }
+        IBasicGeometry GetBasicGeometryN(int index);
+    }
 
     public class Geometry : IBasicGeometry
     {
         protected static readonly NG.GeometryFactory Factory = new NG.GeometryFactory();
         public NG.Geometry Nts { get; protected set; }
         public IList<Coordinate> Coordinates => Nts.Coordinates.Select(Coordinate.From).ToList();
+        public int NumGeometries => Nts.NumGeometries;
+        public IBasicGeometry GetBasicGeometryN(int index) => From(Nts.GetGeometryN(index));
         internal static IBasicGeometry From(NG.Geometry g)
         {
             if (g is NG.Polygon p) return new Polygon(p);

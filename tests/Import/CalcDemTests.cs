@@ -18,6 +18,14 @@ namespace Tests.Import
             Assert.All(poli, e => Assert.Equal("POLYLINE", e.Tipo));
             Assert.Equal(new[] { "5,5,0 15,5,10 25,5,20", "15,5,10 15,15,10" },
                 poli.Select(e => string.Join(" ", Vertici(e).Select(v => string.Join(",", v)))));
+
+            // A cdlines3D.txt whose last line is a point: that point ends the last polyline.
+            Directory.CreateDirectory(Temp("dem3d/DataSupport"));
+            File.WriteAllText(Temp("dem3d/DataSupport/cdlines3D.txt"), "0;0;1\n10;0;2\nnewpoly\n0;5;3\n10;5;4\n");
+            Quatania.CADInterfaceMgd.CADDrawing.Nuovo();
+            Passo("Draw_CALCDEM_3Dpoly", Temp("dem3d"), null);
+            Assert.Equal(new[] { "0,0,1 10,0,2", "0,5,3 10,5,4" },
+                Su("CD-PS-TERRENO").Select(e => string.Join(" ", Vertici(e).Select(v => string.Join(",", v)))));
         }
     }
 }

@@ -27,6 +27,19 @@ namespace Tests.Import
             Esegui(null, "melmero.dll melmero.Program.ImportDEM\n", null, ("DialogForm", Temp("dem.tif")));
             Assert.Equal(new[] { "1005,2015,1", "1005,2005,4", "1015,2015,2", "1025,2015,3", "1025,2005,6" },
                 Su("CD-IMPORT-POINTS").Select(e => $"{P(e).x},{P(e).y},{P(e).z}"));
+
+            // import.bin with a pure red point and a white one (white: no colour of its own).
+            Directory.CreateDirectory(Temp("colori/SavedData"));
+            using (var w = new BinaryWriter(File.Create(Temp("colori/SavedData/import.bin"))))
+            {
+                w.Write(1); w.Write(2); w.Write(-9999.0);
+                foreach (byte g in new byte[] { 0, 255 }) { w.Write(1.0); w.Write(2.0); w.Write(3.0); w.Write(new byte[] { 255, g, g }); }
+            }
+            CADDrawing.Nuovo();
+            Passo("LoadAndDrawPoints", Temp("colori"), null);
+            var colorati = Su("CD-IMPORT-POINTS");
+            Assert.Equal(new object[] { 255, 0, 0 }, new[] { 10201, 10202, 10203 }.Select(c => colorati[0].Valore(c)));
+            Assert.Null(colorati[1].Valore(10201));
         }
     
 

@@ -132,6 +132,22 @@ namespace Tests.Import
         public static double[][] Vertici(CADEntity e) =>
             ((CADDatoArrayMgd)e.Valore(10)).Cast<CADDatoArrayMgd.CADDato>().Select(d => new[] { d.GetPunto().x, d.GetPunto().y, d.GetPunto().z }).ToArray();
 
+        /// <summary>
+        /// Runs one step of melmero's DotSpatialLoader on the files of cartella (as its CdSpatial
+        /// folder), with the fields given: the step of an import on files the import manager does
+        /// not write. Gives back what the step threw, else its result.
+        /// </summary>
+        public static object Passo(string metodo, string cartella, object[] argomenti, params (string campo, object valore)[] campi)
+        {
+            const BindingFlags tutti = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            Type t = typeof(melmero.Program).Assembly.GetType("melmero.DotSpatialLoader");
+            object l = Activator.CreateInstance(t, tutti, null, new object[] { cartella, "", Quatania.CDTranslatorMgd.IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll"), melmero.REQUEST_TYPE.FILE }, null);
+            foreach (var (campo, valore) in campi)
+                t.GetField(campo, tutti).SetValue(l, valore);
+            try { return t.GetMethod(metodo, tutti).Invoke(l, argomenti); }
+            catch (TargetInvocationException e) { return e.InnerException; }
+        }
+
         [DllImport("libc")] static extern int dup(int fd);
         [DllImport("libc")] static extern int dup2(int fd, int fd2);
         [DllImport("libc")] static extern int open(string path, int flags, int mode = 0);

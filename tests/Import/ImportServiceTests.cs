@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Quatania.CADInterfaceMgd;
 using Tests.Ogc;
 using Xunit;
@@ -19,8 +22,21 @@ namespace Tests.Import
         [Fact]
         public void Start3Wms_InsertsTheMapAndItsLegendAtTheirPlace()
         {
-            string o = Esegui(null, "OPEN " + Disegno() + "\nmelmero.dll melmero.Program.Start3\nLIST\n", _ms.WmsUrl + "\nlinee\n\n100,100\n",
-                ("CDImportForm", Sorgente("rb_WMS")), ("FormWait", Nulla));
+            // Cross-thread calls checked: the images' task has the wait bar closed on the bar's own
+            // thread; a bar left open is closed after a while, and the error then shown fails the run.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Esegui(null, "OPEN " + Disegno() + "\nmelmero.dll melmero.Program.Start3\nLIST\n", _ms.WmsUrl + "\nlinee\n\n100,100\n",
+                    ("CDImportForm", Sorgente("rb_WMS")), ("FormWait", (Action<Form>)(f =>
+                    {
+                        var t = new Timer { Interval = 15000 };
+                        t.Tick += (s, e) => { t.Dispose(); f.Close(); };
+                        f.FormClosed += (s, e) => t.Dispose();
+                        t.Start();
+                    })));
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             var img = CADDrawing.Entita.Where(e => e.Tipo == "IMAGE").ToList();
             Assert.Equal(2, img.Count);
             Assert.Equal(Temp("linee.png"), img[0].Valore(1));
@@ -28,6 +44,15 @@ namespace Tests.Import
             Assert.Equal("Wms_Legend", img[1].Layer);
             Assert.Equal(Temp("linee_wms_legend.png"), img[1].Valore(1));
             Assert.Equal("500900,5000100,200", $"{P(img[1]).x},{P(img[1]).y},{P(img[1], 11).x - P(img[1]).x}");   // beside the map, a quarter of its height wide
+
+            // An image whose corner line has no separator: the error ends the images, and the wait bar closes.
+            File.WriteAllText(Temp("rotta.png"), "");
+            File.WriteAllText(Temp("rotta.txt"), "500100\n");
+            bool chiusa = false;
+            object errore = Passo("LoadImages", CdSpatial, new object[] { (Action)(() => chiusa = true) },
+                ("images", new List<string> { "rotta.png" }), ("imageFolder", Path.GetDirectoryName(Temp("x"))));
+            Assert.IsType<IndexOutOfRangeException>(errore);
+            Assert.True(chiusa);
         }
 
         [Fact]

@@ -39,6 +39,10 @@ namespace Tests.Import
             Assert.Equal(new[] { "1,2", "3,4" }, Su("POZZI").Select(e => $"{P(e).x},{P(e).y}"));
             Assert.Equal(new object[] { "Croce", 120.25 }, Su("POZZI")[1].XData["CD_SHP_DATA"].Cast<CADDatoArrayMgd.CADDato>().Select(d => d.Valore).Where(v => Equals(v, "Croce") || Equals(v, 120.25)));
             Assert.Equal(new[] { 0.0, 0, 10, 5, 20, 0 }, Vertici(Su("FOSSI").Single()).SelectMany(v => v.Take(2)));
+
+            // A polygon of two parts: both drawn.
+            melmero.Program.SilentImportSHP(Shape("campi", "WKT,uso\n\"MULTIPOLYGON (((0 0,0 10,10 10,0 0)),((20 0,20 10,30 10,20 0)))\",Campi\n"), "CAMPI");
+            Assert.Equal(new[] { 0.0, 20 }, Su("CAMPI").Where(e => e.Tipo == "LWPOLYLINE").Select(e => Vertici(e)[0][0]));
         }
     }
 }
