@@ -213,6 +213,7 @@ namespace melmero
                 // stays open and does not respond meanwhile.
                 process.WaitForExit();
 
+                StreamReader strreader = null;
                 try
                 {
                     if (!File.Exists(maptiles_importpaths))
@@ -223,7 +224,7 @@ namespace melmero
                         return false;
                     }
 
-                    StreamReader strreader = new StreamReader(maptiles_importpaths);
+                    strreader = new StreamReader(maptiles_importpaths);
                     if (strreader == null)
                     {
                         MessageBox.Show(null, diz.TrMsg("Importazione fallita! File da importare non trovati."), "CIVIL Design"
@@ -254,6 +255,7 @@ namespace melmero
                                 if (ImportMapTilesPoints() == 0)
                                 {
                                     MessageBox.Show(diz.TrMsg("Problemi durante l'importazione dei punti"));
+                                    strreader.Close();
                                     return false;
                                 }
                             }
@@ -287,6 +289,8 @@ namespace melmero
                 }
                 catch
                 {
+                    if (strreader != null)
+                        strreader.Close();
                     MessageBox.Show(diz.TrMsg("Problemi durante l'importazione"));
                     return false;
                 }
@@ -365,7 +369,8 @@ namespace melmero
                         // Converts x and y in place between the systems registered by SetSistGeod
                         // and SetSistCart. The converted height goes into zQuota, while the drawn
                         // point keeps z exactly as it was read from the file.
-                        Trasforma(ref x, ref y, ref zQuota, errMsg);
+                        if (Trasforma(ref x, ref y, ref zQuota, errMsg) == 0)
+                            throw new InvalidOperationException(errMsg.ToString());
 
                         Point3DMgd point = new Point3DMgd();
                         point.x = x;
@@ -388,6 +393,8 @@ namespace melmero
             {
                 if (form != null)
                     form.Close();
+                fileReader.Close();
+                LiberaTrasfCoordUtils();
                 return 0;
             }
 
@@ -410,11 +417,12 @@ namespace melmero
             PtMgd pLowerRight = new PtMgd();
             PtMgd pUpperLeft = new PtMgd();
 
+            FileStream fileimp = null;
             try
             {
                 CryptographyManager crm = new CryptographyManager();
 
-                FileStream fileimp = File.Open(imgMrfFile, FileMode.Open);
+                fileimp = File.Open(imgMrfFile, FileMode.Open);
 
                 if (fileimp == null)
                     return 0;
@@ -479,6 +487,8 @@ namespace melmero
             }
             catch
             {
+                if (fileimp != null)
+                    fileimp.Close();
                 return 0;
             }
 
@@ -489,7 +499,8 @@ namespace melmero
 
             // Converts the three corners in place from sistemaIn (WGS84) to the drawing system
             // chosen in the dialog. Z is 0 for all of them.
-            TrasformaPtArray(sistemaIn, sistemaOut, 3, ptmg3);
+            if (TrasformaPtArray(sistemaIn, sistemaOut, 3, ptmg3) == 0)
+                return 0;
 
             string imgName = Path.GetFileNameWithoutExtension(imgFile);
 
