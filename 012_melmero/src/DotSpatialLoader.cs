@@ -111,7 +111,10 @@ namespace melmero
                                 return;
                             }
                             //setta il sistema di coordinate
-                            coordForm.SetSysCoord();
+                            if (coordForm.SetSysCoord() == 0)
+                            {
+                                return;
+                            }
                         }
                         LoadAndDrawPoints();
                         // FreeSysCoord is paired with the SetSysCoord call above and runs only in
@@ -139,7 +142,10 @@ namespace melmero
                                 return;
                             }
                             //setta il sistema di coordinate
-                            coordForm.SetSysCoord();
+                            if (coordForm.SetSysCoord() == 0)
+                            {
+                                return;
+                            }
                         }
 
                         //loadIMG2Cad
@@ -183,7 +189,10 @@ namespace melmero
                                 return;
                             }
                             //setta il sistema di coordinate
-                            coordForm.SetSysCoord();
+                            if (coordForm.SetSysCoord() == 0)
+                            {
+                                return;
+                            }
                         }
                       
                         //carica l'elemento

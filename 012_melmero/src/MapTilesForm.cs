@@ -304,15 +304,18 @@ namespace melmero
 
             StringBuilder errMsg = new StringBuilder(256);
 
-            // Both transformation setups must run before the first Trasforma call. Only the
-            // SetSistGeod result decides whether to continue, and a zero return exits before the
-            // points file is opened.
+            // Both transformation setups must run before the first Trasforma call. A zero return of
+            // either exits, releasing the transformation state, before the points file is opened.
             int geodResult = SetSistGeod(null, null, ref sexagesimalGrid);
 
-            SetSistCart(sistemaIn.ToString(), sistemaOut.ToString(), errMsg);
+            if (SetSistCart(sistemaIn.ToString(), sistemaOut.ToString(), errMsg) == 0)
+                geodResult = 0;
 
             if (geodResult == 0)
+            {
+                LiberaTrasfCoordUtils();
                 return 0;
+            }
 
             CryptographyManager crm = new CryptographyManager();
             // pntsFileName is used twice: Import uses it to recognise the points file in the log,
