@@ -53,7 +53,7 @@ namespace CDImportManager
                 }
                 else if (l.GeographicBoundingBox != null)
                 {
-                    RaldaDor.WmsEntities.WmsEX_GeographicBoundingBox gb = l.GeographicBoundingBox;
+                    WmsEX_GeographicBoundingBox gb = l.GeographicBoundingBox;
                     box = new double[] { gb.WestBoundLongitude, gb.SouthBoundLatitude, gb.EastBoundLongitude, gb.NorthBoundLatitude };
                 }
             }

@@ -1,4 +1,4 @@
-using RaldaDor.WcsServiceClient.Utilities;
+using RaldaDor.WmsServiceClient.Utilities;
 using RaldaDor.WmsServiceClient.Errors;
 using System;
 using System.Xml;

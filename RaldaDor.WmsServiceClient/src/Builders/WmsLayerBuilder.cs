@@ -1,5 +1,4 @@
-using RaldaDor.WcsServiceClient.Utilities;
-using RaldaDor.WmsEntities;
+using RaldaDor.WmsServiceClient.Utilities;
 using RaldaDor.WmsServiceClient.WmsEntities;
 using System;
 using System.Linq;

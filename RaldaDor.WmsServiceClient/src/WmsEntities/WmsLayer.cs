@@ -1,5 +1,3 @@
-using RaldaDor.WmsEntities;
-
 namespace RaldaDor.WmsServiceClient.WmsEntities
 {
     /// <summary>

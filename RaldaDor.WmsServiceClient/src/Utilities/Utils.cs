@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Globalization;
 
-namespace RaldaDor.WcsServiceClient.Utilities
+namespace RaldaDor.WmsServiceClient.Utilities
 {
     #region Utils
 

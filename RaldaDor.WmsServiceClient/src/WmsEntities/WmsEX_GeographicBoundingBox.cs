@@ -1,4 +1,4 @@
-namespace RaldaDor.WmsEntities
+namespace RaldaDor.WmsServiceClient.WmsEntities
 {
     /// <summary>
     /// Provides the bounding box of a layer in geographic latitude/longitude.
@@ -26,7 +26,7 @@ namespace RaldaDor.WmsEntities
         public double NorthBoundLatitude { get; private set; }
 
         /// <summary>
-        /// Initializes a new instance of the RaldaDor.WmsEntities.WmsEX_GeographicBoundingBox class.
+        /// Initializes a new instance of the RaldaDor.WmsServiceClient.WmsEntities.WmsEX_GeographicBoundingBox class.
         /// </summary>
         /// <param name="westBoundLongitude">Specifies the value for the west most extent of the bounding box.</param>
         /// <param name="eastBoundLongitude">Specifies the value for the east most extent of the bounding box.</param>
