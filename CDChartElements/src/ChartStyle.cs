@@ -18,7 +18,7 @@ namespace Quatania.CDChartElements
         /// Created for each instance as a field initializer, so it exists before the constructor
         /// body uses it for the default title and name.
         /// </summary>
-        private IDizionarioMgd _diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("CDChartElements.dll");
+        private IDizionarioMgd _diz = IDizionarioFactoryMgd.getFactory().getDizionario("CDChartElements.dll");
         private Color _background = Color.Black;
         private List<IChartProcedure> _procedures = new List<IChartProcedure>();
         private string _legendLayerName = "Standard";
@@ -420,7 +420,7 @@ namespace Quatania.CDChartElements
                 _name = reader.ReadElementString();
                 // Reads the "#RRGGBB" form that WriteXml produces, so the loaded background is
                 // always opaque.
-                _background = System.Drawing.ColorTranslator.FromHtml(reader.ReadElementString()); ;
+                _background = System.Drawing.ColorTranslator.FromHtml(reader.ReadElementString());
                 _legendLayerName = reader.ReadElementString();
                 _legendStyle = reader.ReadElementString();
                 _labelsLayerName = reader.ReadElementString();
@@ -519,29 +519,29 @@ namespace Quatania.CDChartElements
                                 string[] token = val.Split(new Char[] { ',' });
                                 if (token.Length == 4)
                                 {
-                                    byte index  = 0;
+                                    byte parsed = 0;
                                     // Both parentheses are trimmed from the first token. Any field
                                     // that is not a byte (such as 300 or text) becomes 0 instead
                                     // of throwing.
-                                    byte.TryParse(token[0].Trim(new Char[] { '(' }).Trim(new Char[] { ')' }), out index);
-                                    byte a      = index;
+                                    byte.TryParse(token[0].Trim(new Char[] { '(' }).Trim(new Char[] { ')' }), out parsed);
+                                    byte colorIndex = parsed;
 
-                                    index = 0;
-                                    byte.TryParse(token[1], out index);
-                                    byte r = index;
+                                    parsed = 0;
+                                    byte.TryParse(token[1], out parsed);
+                                    byte r = parsed;
 
-                                    index = 0;
-                                    byte.TryParse(token[2], out index);
-                                    byte g = index;
+                                    parsed = 0;
+                                    byte.TryParse(token[2], out parsed);
+                                    byte g = parsed;
 
-                                    index = 0;
-                                    byte.TryParse(token[3], out index);
-                                    byte b = index;
+                                    parsed = 0;
+                                    byte.TryParse(token[3], out parsed);
+                                    byte b = parsed;
 
                                     // The first field is the colour index, not alpha, so the
                                     // series colour is always opaque.
                                     serie.SerieColor = Color.FromArgb(r, g, b);
-                                    serie.ColorIndex = a;
+                                    serie.ColorIndex = colorIndex;
                                 }
                             }
                             val = reader.ReadElementString();
@@ -627,7 +627,7 @@ namespace Quatania.CDChartElements
                     writer.WriteElementString("ValoreMinimo", item.MinVal.ToString("R", ctf));
                     writer.WriteElementString("AltezzaTesti", item.LabelTxtHeight.ToString("R", ctf));
                     writer.WriteElementString("TipoDiagramma", ((int)item.ChartType).ToString());
-                    writer.WriteElementString("CodiceProcedura", ((int)item.ProcCode).ToString());
+                    writer.WriteElementString("CodiceProcedura", item.ProcCode.ToString());
                     writer.WriteElementString("StileTesto", ((int)item.TextStyle).ToString());
                     writer.WriteElementString("MostraEtichette", item.ShowDescription.ToString());
                     writer.WriteStartElement("Serie");
