@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
 
 namespace Quatania.CDEcw
 {
@@ -215,7 +214,7 @@ namespace Quatania.CDEcw
         /// Releases the resources held by this instance.
         /// </summary>
         /// <param name="disposing"> True when called from Dispose. </param>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
@@ -312,7 +311,7 @@ namespace Quatania.CDEcw
         /// Releases the resources held by this instance.
         /// </summary>
         /// <param name="disposing"> True when called from Dispose. </param>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
@@ -355,7 +354,7 @@ namespace Quatania.CDEcw
         /// Releases the resources held by this instance.
         /// </summary>
         /// <param name="disposing"> True when called from Dispose. </param>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
