@@ -132,8 +132,7 @@ namespace Quatania.CDEcwAPP
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Color c = Color.DimGray;
-            Brush brush = new HatchBrush(HatchStyle.OutlinedDiamond, c, Color.Black);
+            Brush brush = new HatchBrush(HatchStyle.OutlinedDiamond, Color.DimGray, Color.Black);
             Rectangle full = new Rectangle(Point.Empty, Size);
             e.Graphics.FillRectangle(brush, full);
             brush.Dispose();
@@ -319,7 +318,7 @@ namespace Quatania.CDEcwAPP
             }
             else
             {
-                mouseImgLocationY = mouseImgLocationY = (e.Y - imageFrameWidth);
+                mouseImgLocationY = (e.Y - imageFrameWidth);
             }
 
             mouseImgLocation.X = mouseImgLocationX;
