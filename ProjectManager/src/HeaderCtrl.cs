@@ -24,9 +24,9 @@ namespace Quatania.ProjectManager
         public int caricaComboSelezione(ArrayList insiemeDiSelezione, int currIndex)
         {
             comboBoxSelezione.Items.Clear();
-            foreach (string tmp in insiemeDiSelezione)
+            foreach (string nome in insiemeDiSelezione)
             {
-                comboBoxSelezione.Items.Add(tmp);
+                comboBoxSelezione.Items.Add(nome);
             }
             // An out-of-range index leaves no selection instead of throwing.
             if (currIndex >= 0 && currIndex < comboBoxSelezione.Items.Count)
@@ -62,14 +62,12 @@ namespace Quatania.ProjectManager
             if (CDProjectManager.getPropertyPaletteSet().Locked)
             {
                 this.comboBoxSelezione.Enabled = false;
-                System.Drawing.Bitmap bm = Properties.Resources.lockClose.ToBitmap();
-                this.buttonLock.Image = bm;
+                this.buttonLock.Image = Properties.Resources.lockClose.ToBitmap();
             }
             else
             {
                 this.comboBoxSelezione.Enabled = true;
-                System.Drawing.Bitmap bm = Properties.Resources.lockOpen.ToBitmap();
-                this.buttonLock.Image = bm;
+                this.buttonLock.Image = Properties.Resources.lockOpen.ToBitmap();
             }
         }
 

@@ -129,15 +129,15 @@ namespace Quatania.ProjectManager
             // height and grows with the container.
             headerCtrl.Location = new Point(0, 0);
             headerCtrl.Width = container.ClientSize.Width;
-            headerCtrl.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Left)
-                        | AnchorStyles.Right))));
+            headerCtrl.Anchor = AnchorStyles.Top | AnchorStyles.Left
+                        | AnchorStyles.Right;
 
             ctrl.Location = new Point(0, headerCtrl.Height);
             ctrl.Height = container.ClientSize.Height - headerCtrl.Height;
             ctrl.Width = container.ClientSize.Width;
-            ctrl.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
-                        | AnchorStyles.Left)
-                        | AnchorStyles.Right)));
+            ctrl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom
+                        | AnchorStyles.Left
+                        | AnchorStyles.Right;
 
             return controlList.Count - 1;
         }
@@ -169,8 +169,7 @@ namespace Quatania.ProjectManager
             if (f.Exists)
             {
 
-                Icon ico = new Icon(iconFilePath);
-                palSet.Icon = ico;
+                palSet.Icon = new Icon(iconFilePath);
                 
             }
 
@@ -203,11 +202,11 @@ namespace Quatania.ProjectManager
 
                 for (i = 0; i < insiemeDiSelezioneIds.Count; i++)
                 {
-                    IEntityIDMgd o = insiemeDiSelezioneIds[i] as IEntityIDMgd;
+                    IEntityIDMgd selezionatoId = insiemeDiSelezioneIds[i] as IEntityIDMgd;
 
                     String handleSelezionato = null;
                     String handleAttivo = null;
-                    o.GetAsciiHandle(ref handleSelezionato);
+                    selezionatoId.GetAsciiHandle(ref handleSelezionato);
                     objId.GetAsciiHandle(ref handleAttivo);
                     if (handleSelezionato.Equals(handleAttivo))
                     {

@@ -34,9 +34,8 @@ namespace Quatania.ProjectManager
         public static void inizializza(IntPtr projManagerPtr)
         {
             _diz = IDizionarioFactoryMgd.getFactory().getDizionario("projectManagerMgd.dll");
-            AppDomain currDom = AppDomain.CurrentDomain;
             // Lets dependent libraries that the runtime cannot find be loaded from the CD path.
-            currDom.AssemblyResolve += new ResolveEventHandler(currDom_AssemblyResolve);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
 
             _unmanagedPtr = projManagerPtr;
             _projManager = ICDProjectManagerWrapperFactory.getFactory(0).getCDProjectManagerWrapper(projManagerPtr);
@@ -48,7 +47,7 @@ namespace Quatania.ProjectManager
         /// Version=..." becomes "Foo.dll" (a name without a comma is taken whole), and looks for it in the CD path. Returns null when the
         /// file is missing or fails to load, so resolution falls through to the runtime.
         /// </summary>
-        private static Assembly currDom_AssemblyResolve(Object sender, ResolveEventArgs args)
+        private static Assembly CurrentDomain_AssemblyResolve(Object sender, ResolveEventArgs args)
         {
             Assembly a = null;
             int len = args.Name.IndexOf(",");
@@ -128,11 +127,11 @@ namespace Quatania.ProjectManager
         public static void InvokeMethod(String nameDll, String nameStaticMethod, String activationType)
         {
             String executingAssemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            int len31 = executingAssemblyPath.LastIndexOf("\\");
-            String assemblyName = executingAssemblyPath.Remove(len31 + 1) + nameDll;
-            if (!System.IO.File.Exists(assemblyName))
+            int lastSeparator = executingAssemblyPath.LastIndexOf("\\");
+            String assemblyPath = executingAssemblyPath.Remove(lastSeparator + 1) + nameDll;
+            if (!System.IO.File.Exists(assemblyPath))
             {
-                MessageBox.Show(assemblyName + _diz.TrMsg(" non trovata."), _diz.TrMsg("Errore"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(assemblyPath + _diz.TrMsg(" non trovata."), _diz.TrMsg("Errore"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -143,7 +142,7 @@ namespace Quatania.ProjectManager
             try
             {
 
-                Assembly dll = Assembly.LoadFrom(assemblyName);
+                Assembly dll = Assembly.LoadFrom(assemblyPath);
                 MethodInfo method = dll.GetType(typeName).GetMethod(methodName);
 
                 // Forces "." as the decimal separator on this thread before the invoked code runs,
