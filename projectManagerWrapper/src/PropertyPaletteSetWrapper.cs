@@ -12,9 +12,9 @@ namespace Quatania.projectManagerWrapper
         private unsafe ICPropertyPaletteSet* _propertyPaletteSet;
         private ICDFactory _CDObjectFactory;
 
-        public unsafe PropertyPaletteSetWrapper(ICPropertyPaletteSet* projManager)
+        public unsafe PropertyPaletteSetWrapper(ICPropertyPaletteSet* propertyPaletteSet)
         {
-            _propertyPaletteSet = projManager;
+            _propertyPaletteSet = propertyPaletteSet;
             // Starts empty; no object factory is known until one is supplied.
             _CDObjectFactory = null;
         }
