@@ -354,9 +354,9 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// 演算位置リストから演算位置を生成
         /// </summary>
         /// <param name="element">XMLエレメント</param>
-        /// <param name="sRSDimension">値の数</param>
+        /// <param name="srsDimension">値の数</param>
         /// <returns>演算位置リストを返却</returns>
-        private static GeometricPoints GetPointsFromPosList(XElement element, int sRSDimension)
+        private static GeometricPoints GetPointsFromPosList(XElement element, int srsDimension)
         {
             var posListElement = element.Element(GmlElements.PosList);
             if (posListElement != null)
@@ -366,14 +366,14 @@ namespace RaldaDor.WfsServiceClient.Builders
                 {
                     // A srsDimension on posList overrides the passed value. If it fails to parse,
                     // TryParse sets it to 0 and the list is dropped.
-                    int.TryParse(srsDimensionAttr.Value, out sRSDimension);
+                    int.TryParse(srsDimensionAttr.Value, out srsDimension);
                 }
 
                 // With a dimension of 0 or less the stride would never advance the loop, so null
                 // is returned instead.
-                if (sRSDimension > 0)
+                if (srsDimension > 0)
                 {
-                    return GetPoints(posListElement.Value, sRSDimension);
+                    return GetPoints(posListElement.Value, srsDimension);
                 }
             }
 
@@ -384,9 +384,9 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// 演算位置を返却
         /// </summary>
         /// <param name="content">内容</param>
-        /// <param name="sRSdimension">値の数</param>
+        /// <param name="srsDimension">値の数</param>
         /// <returns>演算位置を返却</returns>
-        private static GeometricPoints GetPoints(string content, int sRSdimension)
+        private static GeometricPoints GetPoints(string content, int srsDimension)
         {
             var points = new List<GeometricPoint>();
             var list = content.Trim().Split(WhiteSpace, StringSplitOptions.RemoveEmptyEntries);
@@ -394,13 +394,13 @@ namespace RaldaDor.WfsServiceClient.Builders
             // Tokens are taken in groups of the dimension: "1 2 3 4" with dimension 2 gives (1,2)
             // and (3,4). If the token count is not a multiple of the dimension, the final group
             // indexes past the end of the array and throws.
-            for (var i = 0; i < list.Length; i = i + sRSdimension)
+            for (var i = 0; i < list.Length; i = i + srsDimension)
             {
                 var x = 0.0;
                 var y = 0.0;
                 var z = 0.0;
 
-                for (var iDimension = 0;  iDimension < sRSdimension; iDimension++)
+                for (var iDimension = 0;  iDimension < srsDimension; iDimension++)
                 {
                     if (IsXIndex(iDimension))
                     {
@@ -418,10 +418,10 @@ namespace RaldaDor.WfsServiceClient.Builders
 
                 // Each point stores the declared dimension, not the number of tokens it actually
                 // read.
-                points.Add(new GeometricPoint(sRSdimension, x, y, z));
+                points.Add(new GeometricPoint(srsDimension, x, y, z));
             }
 
-            return new GeometricPoints(sRSdimension, points);
+            return new GeometricPoints(srsDimension, points);
         }
 
         /// <summary>

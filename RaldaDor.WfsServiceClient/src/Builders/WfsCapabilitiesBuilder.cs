@@ -18,10 +18,10 @@ namespace RaldaDor.WfsServiceClient.Builders
             // If parsing failed, element is null here and the error check receives null.
             CheckApiError(element);
 
-            var service = new WfsServiceIdentificationBuilder();
-            var featureTypes =  new WfsFeatureTypesBuilder();
-            var filterCapabilities = new WfsFilterCapabilitiesBuilder();
-            return new WfsCapabilities(service.Build(element),featureTypes.Build(element), filterCapabilities.Build(element));
+            var serviceBuilder = new WfsServiceIdentificationBuilder();
+            var featureTypesBuilder =  new WfsFeatureTypesBuilder();
+            var filterCapabilitiesBuilder = new WfsFilterCapabilitiesBuilder();
+            return new WfsCapabilities(serviceBuilder.Build(element),featureTypesBuilder.Build(element), filterCapabilitiesBuilder.Build(element));
         }
 
         /// <summary>

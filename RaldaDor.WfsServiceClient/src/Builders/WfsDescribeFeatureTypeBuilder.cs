@@ -164,10 +164,10 @@ namespace RaldaDor.WfsServiceClient.Builders
             var sequence = extension.Element(ns + "sequence");
             if(sequence != null)
             {
-                foreach(var recipe in sequence.Elements())
+                foreach(var propertyElement in sequence.Elements())
                 {
-                    var name = recipe.Attribute("name");
-                    var type = recipe.Attribute("type");
+                    var name = propertyElement.Attribute("name");
+                    var type = propertyElement.Attribute("type");
                     // A named entry without a type attribute (an inline type) gets an empty type;
                     // unnamed entries are skipped.
                     if(name != null)

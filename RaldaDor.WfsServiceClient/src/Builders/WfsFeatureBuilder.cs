@@ -38,16 +38,16 @@ namespace RaldaDor.WfsServiceClient.Builders
 
         private List<WfsFeatureMember> BuildFeatureMembers(XElement feature)
         {
-            var featureBuilder = new WfsFeatureMemberBuilder();
-            return GetFeatureMembers(feature).Select(e => featureBuilder.Build(_describeFeatureType, e)).ToList();
+            var memberBuilder = new WfsFeatureMemberBuilder();
+            return GetFeatureMembers(feature).Select(e => memberBuilder.Build(_describeFeatureType, e)).ToList();
         }
 
         private List<XElement> GetFeatureMembers(XElement feature)
         {
             // Only the first element declared in the schema is used, so every member is matched
             // against that one element name.
-            var elementElement = _describeFeatureType.Elements.FirstOrDefault();
-            if (elementElement != null)
+            var element = _describeFeatureType.Elements.FirstOrDefault();
+            if (element != null)
             {
                 var list = feature.Elements(GmlElements.FeatureMember);
 
@@ -56,14 +56,14 @@ namespace RaldaDor.WfsServiceClient.Builders
                 // expected child yields a null entry.
                 if (list.Count() > 0)
                 {
-                    return list.Select(e => e.Element(_describeFeatureType.TargetNamespace + elementElement.Name)).ToList();
+                    return list.Select(e => e.Element(_describeFeatureType.TargetNamespace + element.Name)).ToList();
                 }
 
                 var featureMembersElement = feature.Element(GmlElements.FeatureMembers);
 
                 if (featureMembersElement != null)
                 {
-                    return featureMembersElement.Elements(_describeFeatureType.TargetNamespace + elementElement.Name).ToList();
+                    return featureMembersElement.Elements(_describeFeatureType.TargetNamespace + element.Name).ToList();
                 }
             }
             

@@ -41,22 +41,22 @@ namespace RaldaDor.WfsServiceClient.Builders
             return null;
         }
 
-        public WfsFeatureMember Build(WfsDescribeFeatureType describeFeatureType, XElement elementElement)
+        public WfsFeatureMember Build(WfsDescribeFeatureType describeFeatureType, XElement featureElement)
         {
             string name = string.Empty;
             string id = string.Empty;
 
-            if (elementElement != null)
+            if (featureElement != null)
             {
-                name = elementElement.Name.LocalName.ToString();
+                name = featureElement.Name.LocalName;
 
-                var idAttribute = elementElement.Attribute(GmlAttributes.Id);
+                var idAttribute = featureElement.Attribute(GmlAttributes.Id);
                 if (idAttribute != null)
                 {
                     id = idAttribute.Value;
                 }
 
-                var boundedByElement = elementElement.Element(GmlElements.BoundedBy);
+                var boundedByElement = featureElement.Element(GmlElements.BoundedBy);
 
                 GmlBoundedBy boundedBy = null;
                 if (boundedByElement != null)
@@ -77,11 +77,11 @@ namespace RaldaDor.WfsServiceClient.Builders
                         // the lists follow the schema order, with gaps.
                         if (prop.IsGeometric)
                         {
-                            properties.Add(BuildGeometricProperty(prop, elementElement));
+                            properties.Add(BuildGeometricProperty(prop, featureElement));
                         }
                         else if (prop.IsTextProperty)
                         {
-                            textProperties.Add(BuildTextProperty(prop, elementElement));
+                            textProperties.Add(BuildTextProperty(prop, featureElement));
                         }
                     }
 

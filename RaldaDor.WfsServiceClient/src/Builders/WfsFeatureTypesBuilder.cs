@@ -65,13 +65,13 @@ namespace RaldaDor.WfsServiceClient.Builders
             }
 
             string documentAbstract = string.Empty;
-            var docabstract = featureType.Element(wfsNS + "Abstract");
-            if (docabstract != null)
+            var abstractElement = featureType.Element(wfsNS + "Abstract");
+            if (abstractElement != null)
             {
-                documentAbstract = docabstract.Value;
+                documentAbstract = abstractElement.Value;
             }
 
-            var defaultSrs = BuilDefaultSRS(featureType);
+            var defaultSrs = BuildDefaultSRS(featureType);
 
 
             WfsOtherSRS otherSrs = null;
@@ -84,7 +84,7 @@ namespace RaldaDor.WfsServiceClient.Builders
 
             var operationBuilder = new WfsOperationsBuilder();
 
-            return new WfsFeatureType(name, title, documentAbstract, defaultSrs, otherSrs, operationBuilder.Build(featureType), BuildOutputFormats(featureType), BuildWGS84BoundingBoxes(featureType), BuildLatLongBoundingBoundingBoxes(featureType));
+            return new WfsFeatureType(name, title, documentAbstract, defaultSrs, otherSrs, operationBuilder.Build(featureType), BuildOutputFormats(featureType), BuildWGS84BoundingBoxes(featureType), BuildLatLongBoundingBoxes(featureType));
 
         }
 
@@ -92,7 +92,7 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// Returns null if neither DefaultSRS nor NoSRS is present; DefaultSRS wins if both are
         /// present.
         /// </summary>
-        private WfsSRS BuilDefaultSRS(XElement featureType)
+        private WfsSRS BuildDefaultSRS(XElement featureType)
         {
             XNamespace wfsNS = "http://www.opengis.net/wfs";
 
@@ -144,20 +144,18 @@ namespace RaldaDor.WfsServiceClient.Builders
         {
             var list = new System.Collections.Generic.List<WfsWGS84BoundingBox>();
 
-            // The bounding box elements are looked up in the OWS namespace, not the WFS one,
-            // despite the variable name.
-            XNamespace wfsNS = "http://www.opengis.net/ows";
+            XNamespace ows = "http://www.opengis.net/ows";
 
-            var wgs84BoundingBoxes = featureType.Elements(wfsNS + "WGS84BoundingBox");
-            foreach (var wGS84BoundingBoxElement in wgs84BoundingBoxes)
+            var wgs84BoundingBoxes = featureType.Elements(ows + "WGS84BoundingBox");
+            foreach (var wgs84BoundingBoxElement in wgs84BoundingBoxes)
             {
                 // A missing crs or dimensions attribute becomes an empty string, not null.
-                var crs = wGS84BoundingBoxElement.Attribute("crs") != null ? wGS84BoundingBoxElement.Attribute("crs").Value : string.Empty;
-                var dimensions = wGS84BoundingBoxElement.Attribute("dimensions") != null ? wGS84BoundingBoxElement.Attribute("dimensions").Value : string.Empty;
+                var crs = wgs84BoundingBoxElement.Attribute("crs") != null ? wgs84BoundingBoxElement.Attribute("crs").Value : string.Empty;
+                var dimensions = wgs84BoundingBoxElement.Attribute("dimensions") != null ? wgs84BoundingBoxElement.Attribute("dimensions").Value : string.Empty;
                 // Each corner stays a raw text string such as "-180 -90"; absent corners are empty
                 // strings.
-                var lowerCorner = BuildLowerCorner(wGS84BoundingBoxElement);
-                var upperCorner = BuildUpperCorner(wGS84BoundingBoxElement);
+                var lowerCorner = BuildLowerCorner(wgs84BoundingBoxElement);
+                var upperCorner = BuildUpperCorner(wgs84BoundingBoxElement);
 
                 list.Add(new WfsWGS84BoundingBox(crs, dimensions, lowerCorner, upperCorner));
             }
@@ -166,7 +164,7 @@ namespace RaldaDor.WfsServiceClient.Builders
             return new WfsWGS84BoundingBoxes(list);
         }
 
-        private WfsLatLongBoundingBoxes BuildLatLongBoundingBoundingBoxes(XElement featureType)
+        private WfsLatLongBoundingBoxes BuildLatLongBoundingBoxes(XElement featureType)
         {
             var list = new System.Collections.Generic.List<WfsLatLongBoundingBox>();
 
@@ -188,24 +186,24 @@ namespace RaldaDor.WfsServiceClient.Builders
         /// <summary>
         /// Reads the ows:UpperCorner text, or an empty string when the element is absent.
         /// </summary>
-        private string BuildUpperCorner(XElement wGS84BoundingBoxElement)
+        private string BuildUpperCorner(XElement wgs84BoundingBoxElement)
         {
             XNamespace ows = "http://www.opengis.net/ows";
 
-            var upeerCornerElement = wGS84BoundingBoxElement.Element(ows + "UpperCorner");
-            if (upeerCornerElement != null)
+            var upperCornerElement = wgs84BoundingBoxElement.Element(ows + "UpperCorner");
+            if (upperCornerElement != null)
             {
-                return upeerCornerElement.Value;
+                return upperCornerElement.Value;
             }
 
             return string.Empty;
         }
 
-        private string BuildLowerCorner(XElement wGS84BoundingBoxElement)
+        private string BuildLowerCorner(XElement wgs84BoundingBoxElement)
         {
             XNamespace ows = "http://www.opengis.net/ows";
 
-            var lowerCornerElement = wGS84BoundingBoxElement.Element(ows + "LowerCorner");
+            var lowerCornerElement = wgs84BoundingBoxElement.Element(ows + "LowerCorner");
             if (lowerCornerElement != null)
             {
                 return lowerCornerElement.Value;

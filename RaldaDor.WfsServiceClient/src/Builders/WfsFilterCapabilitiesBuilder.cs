@@ -67,7 +67,7 @@ namespace RaldaDor.WfsServiceClient.Builders
                 var logicalOperatorsElement = scalarCapabilities.Element(ogcNS + "LogicalOperators");
                 if (logicalOperatorsElement != null)
                 {
-                    wfsLogicalOperators = new WfsLogicalOperators(logicalOperatorsElement.Elements(ogcNS + "LogicalOperator").Select(e => new WfsLogicalOperator(e.Value.ToString())).ToList());
+                    wfsLogicalOperators = new WfsLogicalOperators(logicalOperatorsElement.Elements(ogcNS + "LogicalOperator").Select(e => new WfsLogicalOperator(e.Value)).ToList());
                 }
 
                 return new WfsScalarCapabilitiesType(BuildScalarComparisonOperators(scalarCapabilities), wfsLogicalOperators);

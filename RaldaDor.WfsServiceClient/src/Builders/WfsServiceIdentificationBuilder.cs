@@ -17,18 +17,18 @@ namespace RaldaDor.WfsServiceClient.Builders
 
             // Returns null when the section is missing; missing child elements become empty
             // strings instead.
-            var element2 = element.Element(ows + "ServiceIdentification");
+            var serviceIdentificationElement = element.Element(ows + "ServiceIdentification");
 
-            if (element2 != null)
+            if (serviceIdentificationElement != null)
             {
-                var titleElement = element2.Element(ows + "Title");
+                var titleElement = serviceIdentificationElement.Element(ows + "Title");
                 string title = string.Empty;
                 if (titleElement != null)
                 {
                     title = titleElement.Value;
                 }
 
-                var abstractElement = element2.Element(ows + "Abstract");
+                var abstractElement = serviceIdentificationElement.Element(ows + "Abstract");
                 string serviceAbstract = string.Empty;
                 if (abstractElement != null)
                 {
@@ -36,7 +36,7 @@ namespace RaldaDor.WfsServiceClient.Builders
                 }
 
                 // Only the first ServiceTypeVersion is read when several are listed.
-                var serviceTypeVersionElement = element2.Element(ows + "ServiceTypeVersion");
+                var serviceTypeVersionElement = serviceIdentificationElement.Element(ows + "ServiceTypeVersion");
                 string serviceTypeVersion = string.Empty;
                 if (serviceTypeVersionElement != null)
                 {

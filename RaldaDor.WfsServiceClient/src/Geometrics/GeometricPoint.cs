@@ -59,9 +59,9 @@ namespace RaldaDor.WfsServiceClient.Geometrics
         /// <summary>
         /// The list is stored as given, not copied, so later edits by the caller show through.
         /// </summary>
-        public GeometricPoints(int sRSDimension, List<GeometricPoint> points)
+        public GeometricPoints(int srsDimension, List<GeometricPoint> points)
         {
-            SRSDimension = sRSDimension;
+            SRSDimension = srsDimension;
             Items = points;
         }
     }

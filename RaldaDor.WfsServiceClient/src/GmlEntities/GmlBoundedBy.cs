@@ -40,22 +40,22 @@ namespace RaldaDor.WfsServiceClient.GmlEntities
             Envelope = envelope;
         }
 
-        public GmlBoundedBy(GmlCoord coord, GmlSRSReferenceGroup sRSReferenceGroup)
+        public GmlBoundedBy(GmlCoord coord, GmlSRSReferenceGroup srsReferenceGroup)
         {
             Coord = coord;
-            SRSReferenceGroup = sRSReferenceGroup;
+            SRSReferenceGroup = srsReferenceGroup;
         }
 
-        public GmlBoundedBy(GmlPos pos, GmlSRSReferenceGroup sRSReferenceGroup)
+        public GmlBoundedBy(GmlPos pos, GmlSRSReferenceGroup srsReferenceGroup)
         {
             Pos = pos;
-            SRSReferenceGroup = sRSReferenceGroup;
+            SRSReferenceGroup = srsReferenceGroup;
         }
 
-        public GmlBoundedBy(GmlCoordinates coordinates, GmlSRSReferenceGroup sRSReferenceGroup)
+        public GmlBoundedBy(GmlCoordinates coordinates, GmlSRSReferenceGroup srsReferenceGroup)
         {
             Coordinates = coordinates;
-            SRSReferenceGroup = sRSReferenceGroup;
+            SRSReferenceGroup = srsReferenceGroup;
         }
 
 

@@ -10,10 +10,10 @@ namespace RaldaDor.WfsServiceClient.GmlEntities
 
         public GmlSRSReferenceGroup SRSReferenceGroup { get; private set; }
 
-        public GmlDirectPosition(List<double> point, GmlSRSReferenceGroup sRSReferenceGroup)
+        public GmlDirectPosition(List<double> point, GmlSRSReferenceGroup srsReferenceGroup)
         {
             Point = point;
-            SRSReferenceGroup = sRSReferenceGroup;
+            SRSReferenceGroup = srsReferenceGroup;
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ namespace RaldaDor.WfsServiceClient.GmlEntities
         /// Parameter order is lower, upper, then SRS group; nothing checks that lower is below
         /// upper.
         /// </summary>
-        public GmlEnvelope(GmlDirectPosition lowerCorner, GmlDirectPosition upperCorner, GmlSRSReferenceGroup sRSReferenceGroup)
+        public GmlEnvelope(GmlDirectPosition lowerCorner, GmlDirectPosition upperCorner, GmlSRSReferenceGroup srsReferenceGroup)
         {
-            SRSReferenceGroup = sRSReferenceGroup;
+            SRSReferenceGroup = srsReferenceGroup;
             LowerCorner = lowerCorner;
             UpperCorner = upperCorner;
         }

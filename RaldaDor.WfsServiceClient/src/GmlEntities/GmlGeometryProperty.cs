@@ -7,7 +7,7 @@ namespace RaldaDor.WfsServiceClient.GmlEntities
     {
         public List<GmlGeometric> Items { get; private set; }
 
-        public GmlGeometryProperty(string name, string text, List<GmlGeometric> geometries) : base(name, text)
+        public GmlGeometryProperty(string name, string type, List<GmlGeometric> geometries) : base(name, type)
         {
             Items = geometries;
         }

@@ -8,11 +8,11 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
     /// </summary>
     public class WfsCapabilities
     {
-        public WfsCapabilities(WfsServiceIdentification serviceIdentificationType,
+        public WfsCapabilities(WfsServiceIdentification serviceIdentification,
             WfsFeatureTypes featureTypes,
             WfsFilterCapabilities filterCapabilities)
         {
-            ServiceIdentification = serviceIdentificationType;
+            ServiceIdentification = serviceIdentification;
             FeatureTypes = featureTypes;
             FilterCapabilities = filterCapabilities;
         }
@@ -148,10 +148,10 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
 
     public class WfsFilterCapabilities
     {
-        public WfsFilterCapabilities(WfsCapabilityIds capabilityIds, WfsScalarCapabilitiesType scalarCapabilty, WfsSpatialCapabilitiesType spatialCapabilities)
+        public WfsFilterCapabilities(WfsCapabilityIds capabilityIds, WfsScalarCapabilitiesType scalarCapabilities, WfsSpatialCapabilitiesType spatialCapabilities)
         {
             CapabilityIds = capabilityIds;
-            ScalarCapabilities = scalarCapabilty;
+            ScalarCapabilities = scalarCapabilities;
             SpatialCapabilities = spatialCapabilities;
         }
 
@@ -282,9 +282,9 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
 
     public class WfsWGS84BoundingBoxes
     {
-        public WfsWGS84BoundingBoxes(List<WfsWGS84BoundingBox> WGS8boundixBoxTypes)
+        public WfsWGS84BoundingBoxes(List<WfsWGS84BoundingBox> wgs84BoundingBoxes)
         {
-            Items = WGS8boundixBoxTypes;
+            Items = wgs84BoundingBoxes;
         }
 
         public List<WfsWGS84BoundingBox> Items

@@ -40,11 +40,11 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
             // property of the first type that has one.
             foreach (var type in describeFeatureType.Types)
             {
-                foreach (var properti in type.Properties)
+                foreach (var property in type.Properties)
                 {
-                    if (properti.IsGeometric && firstCoordinateProperty == string.Empty)
+                    if (property.IsGeometric && firstCoordinateProperty == string.Empty)
                     {
-                        firstCoordinateProperty = properti.Name;
+                        firstCoordinateProperty = property.Name;
                         break;
                     }
                 }

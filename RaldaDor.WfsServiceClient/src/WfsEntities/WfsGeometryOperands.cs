@@ -8,9 +8,9 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
     /// </summary>
     public class WfsGeometryOperands
     {
-        public WfsGeometryOperands(List<WfsGeometryOperand> gometryOperands)
+        public WfsGeometryOperands(List<WfsGeometryOperand> geometryOperands)
         {
-            Items = gometryOperands;
+            Items = geometryOperands;
         }
 
         public List<WfsGeometryOperand> Items
