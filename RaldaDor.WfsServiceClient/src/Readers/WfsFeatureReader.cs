@@ -60,7 +60,7 @@ namespace RaldaDor.WfsServiceClient.Readers
             // all.
             if (filter != null && filter.FilterOperators.Count > 0)
             {
-                var builder = new WsFilterRequestBuilder();
+                var builder = new WfsFilterRequestBuilder();
                 string xmlFilter = builder.Build(filter);
                 request.AddParameter("FILTER", xmlFilter);
             }

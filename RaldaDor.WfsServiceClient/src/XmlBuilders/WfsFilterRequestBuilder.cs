@@ -7,7 +7,7 @@ namespace RaldaDor.WfsServiceClient.XmlBuilders
     /// <summary>
     /// Serialises a WfsFilter into an OGC Filter XML string for the FILTER request parameter.
     /// </summary>
-    public class WsFilterRequestBuilder
+    public class WfsFilterRequestBuilder
     {
         private const string schemaLocation = "http://www.opengis.net/ogc ../filter/1.1.0/filter.xsd http://www.opengis.net/gml ../gml/3.1.1/base/gml.xsd";
         private WfsFilter _filter;
