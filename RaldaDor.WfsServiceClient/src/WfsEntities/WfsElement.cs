@@ -5,16 +5,12 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
     /// </summary>
     public class WfsElement
     {
-        /// <summary>
-        /// The parameter is spelled substitutionGroup, but it is stored in the property
-        /// SubstiytutionGroup.
-        /// </summary>
         public WfsElement(string name, string elementType, string substitutionGroup)
         {
             Name = name;
             ElementType = elementType;
             // Holds the raw substitutionGroup attribute, and may be null when the schema omits it.
-            SubstiytutionGroup = substitutionGroup;
+            SubstitutionGroup = substitutionGroup;
         }
 
         /// <summary>
@@ -36,9 +32,9 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
         }
 
         /// <summary>
-        /// Name as spelled; renaming it breaks callers.
+        /// the substitutionGroup attribute of the element
         /// </summary>
-        public string SubstiytutionGroup
+        public string SubstitutionGroup
         {
             get;
             private set;

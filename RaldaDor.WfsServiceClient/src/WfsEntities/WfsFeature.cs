@@ -11,8 +11,7 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
         /// </summary>
         public WfsFeature(GmlBoundedBy boundedBy, string location,WfsFeatureCollection featureCollection)
         {
-            // The property is spelled BoundeBy; callers depend on that spelling.
-            BoundeBy = boundedBy;
+            BoundedBy = boundedBy;
             Location = location;
             FeatureCollection = featureCollection;
         }
@@ -20,7 +19,7 @@ namespace RaldaDor.WfsServiceClient.WfsEntities
         /// <summary>
         /// the gml:boundby element in the document
         /// </summary>
-        public GmlBoundedBy BoundeBy
+        public GmlBoundedBy BoundedBy
         {
             get;
             private set;
