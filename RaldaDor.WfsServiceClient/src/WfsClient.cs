@@ -73,8 +73,7 @@ namespace RaldaDor.WfsServiceClient
             // parser both need the property layout, which costs one extra request per download.
             var wfsDescribeFeatureTypeReader = new WfsDescribeFeatureTypeReader(Url, _version);
             var wfsDescribeBuilder = new WfsDescribeFeatureTypeBuilder();
-            var describeDocument = wfsDescribeFeatureTypeReader.Read(typeName);
-            var wfsDescribeFeatureType = wfsDescribeBuilder.Build(describeDocument);
+            var wfsDescribeFeatureType = wfsDescribeBuilder.Build(wfsDescribeFeatureTypeReader.Read(typeName));
 
             var wfsFeatureReader = new WfsFeatureReader(Url, _version);
             var wfsFeatureBuilder = new WfsFeatureBuilder();

@@ -61,8 +61,7 @@ namespace RaldaDor.WfsServiceClient.Readers
             if (filter != null && filter.FilterOperators.Count > 0)
             {
                 var builder = new WfsFilterRequestBuilder();
-                string xmlFilter = builder.Build(filter);
-                request.AddParameter("FILTER", xmlFilter);
+                request.AddParameter("FILTER", builder.Build(filter));
             }
             return request;
         }
