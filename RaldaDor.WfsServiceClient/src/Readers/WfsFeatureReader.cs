@@ -60,9 +60,8 @@ namespace RaldaDor.WfsServiceClient.Readers
             // all.
             if (filter != null && filter.FilterOperators.Count > 0)
             {
-                var builder = new WsFilterRequestBuilder();
-                string xmlFilter = builder.Build(filter);
-                request.AddParameter("FILTER", xmlFilter);
+                var builder = new WfsFilterRequestBuilder();
+                request.AddParameter("FILTER", builder.Build(filter));
             }
             return request;
         }
