@@ -17,9 +17,9 @@ namespace RaldaDor.GmlLib.Builders
         /// Reads the srsName, srsDimension, axisLabels and uomLabels attributes from any element,
         /// not only from envelopes.
         /// </summary>
-        private static GmlSRSReferenceGroup BuildSRSReferenceGroup(XElement envelopeElement)
+        private static GmlSRSReferenceGroup BuildSRSReferenceGroup(XElement element)
         {
-            var srsName = envelopeElement.Attribute(GmlAttributes.SRSName);
+            var srsName = element.Attribute(GmlAttributes.SRSName);
             Uri uri = null;
 
             if (srsName != null)
@@ -29,7 +29,7 @@ namespace RaldaDor.GmlLib.Builders
                 uri = new Uri(srsName.Value);
             }
 
-            var srsDimension = envelopeElement.Attribute(GmlAttributes.SRSDimension);
+            var srsDimension = element.Attribute(GmlAttributes.SRSDimension);
             int dimension = 0;
 
             if (srsDimension != null)
@@ -38,7 +38,7 @@ namespace RaldaDor.GmlLib.Builders
                 int.TryParse(srsDimension.Value, out dimension);
             }
 
-            var axisLabels = envelopeElement.Attribute(GmlAttributes.AxisLabels);
+            var axisLabels = element.Attribute(GmlAttributes.AxisLabels);
             GmlAxisLabels labels = null;
 
             if (axisLabels != null)
@@ -47,7 +47,7 @@ namespace RaldaDor.GmlLib.Builders
                 labels = new GmlAxisLabels(axisLabels.Value.Split(WhiteSpace).ToList());
             }
 
-            var uomLabels = envelopeElement.Attribute(GmlAttributes.UomLabels);
+            var uomLabels = element.Attribute(GmlAttributes.UomLabels);
             GmlUomLabels uom = null;
 
             if (uomLabels != null)
@@ -60,9 +60,7 @@ namespace RaldaDor.GmlLib.Builders
             if (srsName == null && srsDimension == null) 
                 return null;
 
-            var g = new GmlSRSReferenceGroup(uri, dimension, labels, uom);
-
-            return g;
+            return new GmlSRSReferenceGroup(uri, dimension, labels, uom);
         }
 
         private static GmlEnvelope BuildCoord(XElement coordElement)
@@ -162,10 +160,10 @@ namespace RaldaDor.GmlLib.Builders
         /// </summary>
         public static GmlGrid BuildRectifiedGrid(XElement rectifiedGridElement)
         {
-            var dimensionElement = rectifiedGridElement.Attribute(GmlAttributes.Dimension);
+            var dimensionAttribute = rectifiedGridElement.Attribute(GmlAttributes.Dimension);
             int dimension = 0;
-            if (dimensionElement != null)
-                int.TryParse(dimensionElement.Value, out dimension);
+            if (dimensionAttribute != null)
+                int.TryParse(dimensionAttribute.Value, out dimension);
 
             var vectors = rectifiedGridElement.Elements(GmlElements.OffsetVector).Select(e => BuildVector(e)).ToList();
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace RaldaDor.WfsServiceClient.Definitions
+namespace RaldaDor.GmlLib.Definitions
 {
     /// <summary>
     /// Qualified type names that a WFS schema may give a geometry property, with the "gml" prefix
