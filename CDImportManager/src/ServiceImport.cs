@@ -147,8 +147,8 @@ namespace CDImportManager
 
             WcsLonLatEnvelope env = (offering != null ? offering.LonLatEnvelope : null) ?? brief.LonLatEnvelope;
             double[] box = null;
-            if (env != null && env.Lon != null && env.Lat != null)
-                box = new double[] { env.Lon.Point[0], env.Lon.Point[1], env.Lat.Point[0], env.Lat.Point[1] };
+            if (env != null && env.LowerCorner != null && env.UpperCorner != null)
+                box = new double[] { env.LowerCorner.Point[0], env.LowerCorner.Point[1], env.UpperCorner.Point[0], env.UpperCorner.Point[1] };
             box = AskBox("EPSG:4326", box);
             if (box == null)
                 throw new InvalidDataException("la copertura " + brief.Name + " non ha un riquadro");

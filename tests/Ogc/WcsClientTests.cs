@@ -22,8 +22,8 @@ namespace Tests.Ogc
             Assert.Equal("Prova OGC", cap.Service.Label);
             var brief = cap.ContentMetadata.CoverageOfferingBriefs.Items.Single();
             Assert.Equal(("dem", "DEM"), (brief.Name, brief.Label));
-            Assert.Equal(new[] { 9, 45.153 }, brief.LonLatEnvelope.Lon.Point.Select(v => System.Math.Round(v, 3)));
-            Assert.Equal(new[] { 9.013, 45.162 }, brief.LonLatEnvelope.Lat.Point.Select(v => System.Math.Round(v, 3)));
+            Assert.Equal(new[] { 9, 45.153 }, brief.LonLatEnvelope.LowerCorner.Point.Select(v => System.Math.Round(v, 3)));
+            Assert.Equal(new[] { 9.013, 45.162 }, brief.LonLatEnvelope.UpperCorner.Point.Select(v => System.Math.Round(v, 3)));
         }
 
         [Fact]

@@ -9,15 +9,15 @@ namespace RaldaDor.WcsServiceClient.WcsEntities
     {
         public string SRSName { get; private set; }
 
-        public GmlDirectPosition Lon { get; private set; }
+        public GmlDirectPosition LowerCorner { get; private set; }
 
-        public GmlDirectPosition Lat { get; private set; }
+        public GmlDirectPosition UpperCorner { get; private set; }
 
-        public WcsLonLatEnvelope(string sRSName, GmlDirectPosition lon, GmlDirectPosition lat)
+        public WcsLonLatEnvelope(string sRSName, GmlDirectPosition lowerCorner, GmlDirectPosition upperCorner)
         {
             SRSName = sRSName;
-            Lon = lon;
-            Lat = lat;
+            LowerCorner = lowerCorner;
+            UpperCorner = upperCorner;
         }
     }
 }
