@@ -106,14 +106,14 @@ namespace RaldaDor.WcsServiceClient
                 this.OnProgressEvent.Invoke(ProgressStatus.Processing);
             }
 
-            WcsCoverageDescription wcsCapabilities = builder.Build(reader.Read(coverage));
+            WcsCoverageDescription wcsCoverageDescription = builder.Build(reader.Read(coverage));
 
             if (OnProgressEvent != null)
             {
                 this.OnProgressEvent.Invoke(ProgressStatus.Terminate);
             }
 
-            return wcsCapabilities;
+            return wcsCoverageDescription;
         }
 
         /// <summary>

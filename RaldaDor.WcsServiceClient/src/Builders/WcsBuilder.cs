@@ -66,9 +66,9 @@ namespace RaldaDor.WcsServiceClient.Builders
 
 		protected virtual void CheckApiError(XElement element)
         {
-			XNamespace wcs = "http://www.opengis.net/ogc";
+			XNamespace ogc = WcsNamespaces.Ogc;
 
-			XElement serviceException = element.Element(wcs + "ServiceException");
+			XElement serviceException = element.Element(ogc + WcsElements.ServiceException);
 			if (serviceException != null)
 			{
 				XAttribute codeAttribute = serviceException.Attribute(WcsAttributes.Code);

@@ -11,12 +11,12 @@ namespace RaldaDor.WcsServiceClient.Builders
 			XNamespace wcs = "http://www.opengis.net/wcs";
 
 			XElement phoneElement = contactInfoElement.Element(wcs + "phone");
-			string voicePhone = string.Empty, fecsimilePhone = string.Empty;
+			string voicePhone = string.Empty, facsimilePhone = string.Empty;
 			if (phoneElement != null)
             {
 				Tuple<string, string> phoneContact = RetrievePhone(phoneElement);
 				voicePhone = phoneContact.Item1;
-				fecsimilePhone = phoneContact.Item2;
+				facsimilePhone = phoneContact.Item2;
 			}
 
 			WcsAddress wcsAddress = null;
@@ -27,7 +27,7 @@ namespace RaldaDor.WcsServiceClient.Builders
 				wcsAddress = addressBuilder.Build(addressElement);
 			}
 
-			return new WcsContactInfo(voicePhone, fecsimilePhone, wcsAddress);
+			return new WcsContactInfo(voicePhone, facsimilePhone, wcsAddress);
 		}
 
 		private Tuple<string, string> RetrievePhone(XElement phoneElement)
@@ -41,11 +41,11 @@ namespace RaldaDor.WcsServiceClient.Builders
 				voicePhone = voiceElement.Value;
 			}
 
-			XElement fecsimileElement = phoneElement.Element(wcs + "facsimile");
+			XElement facsimileElement = phoneElement.Element(wcs + "facsimile");
 			string faxPhone = string.Empty;
-			if (fecsimileElement != null)
+			if (facsimileElement != null)
 			{
-				faxPhone = fecsimileElement.Value;
+				faxPhone = facsimileElement.Value;
 			}
 
 			return new Tuple<string, string>(voicePhone, faxPhone);

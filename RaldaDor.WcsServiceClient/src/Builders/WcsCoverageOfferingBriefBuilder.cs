@@ -16,11 +16,11 @@ namespace RaldaDor.WcsServiceClient.Builders
 				metadataLink = metadataLinkElement.Value;
 			}
 
-			XElement decriptionElement = coverageOfferingBriefElement.Element(wcs + "description");
+			XElement descriptionElement = coverageOfferingBriefElement.Element(wcs + "description");
 			string description = string.Empty;
-			if (decriptionElement != null)
+			if (descriptionElement != null)
 			{
-				description = decriptionElement.Value;
+				description = descriptionElement.Value;
 			}
 
 			XElement nameElement = coverageOfferingBriefElement.Element(wcs + "name");

@@ -5,7 +5,7 @@ namespace RaldaDor.WcsServiceClient.Builders
 {
     public class WcsCoverageOfferingBuilder
     {
-		private WcsCoverageOffering BuildCoverageDescription(XElement coverageOfferingElement)
+		private WcsCoverageOffering BuildCoverageOffering(XElement coverageOfferingElement)
 		{
 			XNamespace xmlns = "http://www.opengis.net/wcs";
 
@@ -30,11 +30,11 @@ namespace RaldaDor.WcsServiceClient.Builders
 				wcsLonLatEnvelope = BuildLonLatEnvelope(lonLatEnvelopeElement);
 			}
 
-			XElement doaminSetElement = coverageOfferingElement.Element(xmlns + "domainSet");
+			XElement domainSetElement = coverageOfferingElement.Element(xmlns + "domainSet");
 			WcsDomainSet wcsDomainSet = null;
-			if (doaminSetElement != null)
+			if (domainSetElement != null)
             {
-				wcsDomainSet = BuildDomainSet(doaminSetElement);
+				wcsDomainSet = BuildDomainSet(domainSetElement);
 			}
 
 			WcsSupportedCRSs wcsSupportedCRSs = null;
@@ -84,7 +84,7 @@ namespace RaldaDor.WcsServiceClient.Builders
 
 		public WcsCoverageOffering Build(XElement coverageElement)
 		{
-			return BuildCoverageDescription(coverageElement);
+			return BuildCoverageOffering(coverageElement);
         }
 	}
 }

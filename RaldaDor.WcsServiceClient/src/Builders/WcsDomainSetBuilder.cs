@@ -21,7 +21,7 @@ namespace RaldaDor.WcsServiceClient.Builders
 
             if (spatialDomainElement != null)
             {
-                spatialDomain = BuildSpatialDomain(spatialDomainElement); ;
+                spatialDomain = BuildSpatialDomain(spatialDomainElement);
             }
 
             return new WcsDomainSet(spatialDomain);

@@ -9,9 +9,9 @@ namespace RaldaDor.WcsServiceClient.WcsEntities
     {
         public List<WcsCoverageOfferingBrief> Items { get; private set; }
 
-        public WcsCoverageOfferingBriefs(List<WcsCoverageOfferingBrief> WcsCoverageOfferingBriefs)
+        public WcsCoverageOfferingBriefs(List<WcsCoverageOfferingBrief> coverageOfferingBriefs)
         {
-            Items = WcsCoverageOfferingBriefs;
+            Items = coverageOfferingBriefs;
         }
     }
 }
