@@ -151,7 +151,7 @@ namespace Quatania.raccordiProfiloForm
         private System.Windows.Forms.DataGridTableStyle raccordiTableStyle;
         private System.Data.DataView dataViewRaccordi;
 		private DataGridTextBoxColumn N;
-		private DataGrigCustomColumns.DataGridComboBoxColumn tipoRaccordo;
+		private DataGridCustomColumns.DataGridComboBoxColumn tipoRaccordo;
 		private DataGridTextBoxColumn RaggioVer;
 		private DataGridTextBoxColumn DeltaI;
 		private DataGridTextBoxColumn Sviluppo;
@@ -243,7 +243,7 @@ namespace Quatania.raccordiProfiloForm
 			dtRaccordi.Columns.Add(new DataColumn("Name"));
 			dtRaccordi.Rows.Add(new Object[] { "Circ", diz.TrMsg("Circolare") });
 			dtRaccordi.Rows.Add(new Object[] { "Par", diz.TrMsg("Parabolico") });
-			tipoRaccordo = new DataGrigCustomColumns.DataGridComboBoxColumn("Tipo", dtRaccordi, "Name", "Number", dataGridRaccordi);
+			tipoRaccordo = new DataGridCustomColumns.DataGridComboBoxColumn("Tipo", dtRaccordi, "Name", "Number", dataGridRaccordi);
 			tipoRaccordo.HeaderText = diz.TrMsg("Tipo");
 			tipoRaccordo.NullText = "3";
 

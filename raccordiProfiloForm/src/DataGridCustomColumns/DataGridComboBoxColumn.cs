@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DataGrigCustomColumns
+namespace DataGridCustomColumns
 {
 	/// <summary>
 	/// A DataGrid column whose cells hold a value of valueMember and show the matching
