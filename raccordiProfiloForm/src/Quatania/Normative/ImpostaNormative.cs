@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Quatania.CDFoundationMix;
 using Quatania.CDEngineeringMix.Norma;
 using Quatania.PaletteNormativaTracciato;
 
@@ -13,7 +12,7 @@ namespace Quatania.Normative
 	{
 		public static DialogResult ImpostaNormativaFactory(ref INormaMgd norma)
 		{
-			if (norma == null || !((ICDObjectMgd)norma).isValido()) return DialogResult.Abort;
+			if (norma == null || !norma.isValido()) return DialogResult.Abort;
 			INormaMgd copia = (INormaMgd)norma.getCopia();
 			NormativaCtrl ctrl = new NormativaCtrl { ChangeNormaAllowed = 1 };
 			NormativaTracciatoForm form = new NormativaTracciatoForm { Text = "Imposta Normativa" };

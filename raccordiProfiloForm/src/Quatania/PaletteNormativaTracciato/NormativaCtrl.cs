@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Quatania.CDTranslatorMgd;
-using Quatania.CDFoundationMix;
 using Quatania.GenericDatoMgd;
 using Quatania.CDEngineeringMix.Norma;
 using Quatania.CDEngineeringMix.Tracciato;
@@ -25,7 +24,7 @@ namespace Quatania.PaletteNormativaTracciato
 		public ComboBox comboBoxNorma;
 		public Label labelDati;
 		protected INormaMgd norma;
-		protected IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+		protected IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
 		public NormativaCtrl()
 		{
@@ -44,7 +43,7 @@ namespace Quatania.PaletteNormativaTracciato
 		{
 			norma = n;
 			comboBoxNorma.Items.Clear();
-			if (n == null || !((ICDObjectMgd)n).isValido()) { labelDati.Text = diz.TrMsg("Nessuna norma"); return; }
+			if (n == null || !n.isValido()) { labelDati.Text = diz.TrMsg("Nessuna norma"); return; }
 			int cod = n.getCodNorma();
 			foreach (DatoMgd d in n.getLISTATIPI())
 			{

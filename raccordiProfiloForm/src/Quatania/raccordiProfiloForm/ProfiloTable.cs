@@ -40,7 +40,7 @@ namespace Quatania.raccordiProfiloForm
         /// </summary>
         private static ArrayList _tipiRaccordo=new ArrayList();
 
-        public IDizionarioMgd _diz=(IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+        public IDizionarioMgd _diz=IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
 
         #endregion

@@ -24,7 +24,7 @@ namespace Quatania.raccordiProfiloForm
 		public TextBox textBoxFile;
 		public Button buttonEsporta, buttonImporta, buttonOk, buttonAnnulla;
 		private ArrayList codici = new ArrayList();
-		private IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+		private IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
 		public ProfiloTable ProfTable { get { return _profTable; } }
 

@@ -15,7 +15,7 @@ namespace Quatania.raccordiProfiloForm
 		private Button buttonChiudi;
 		private DataView vista;
 		private string filtroPrec;
-		private IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+		private IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
 		public VerificheForm(DataView verifiche, int n)
 		{

@@ -25,7 +25,7 @@ namespace Quatania.raccordiProfiloForm
 		public CheckBox checkBoxSorpasso, checkBoxCambioCorsia;
 		public Label labelIntervallo;
 		public Button buttonOk, buttonAnnulla;
-		private IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+		private IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
 		public impostaRaccordiForm()
 		{

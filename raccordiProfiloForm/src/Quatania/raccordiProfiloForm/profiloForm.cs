@@ -119,7 +119,7 @@ namespace Quatania.raccordiProfiloForm
         private System.Data.DataView dataViewVertici;
         private System.Data.DataColumn dataColumn15;
 
-        public IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+        public IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
         /// <summary>
         /// Reentrancy guard. The ColumnChanged handlers and comboBoxTipo_SelectedIndexChanged do
@@ -2139,7 +2139,7 @@ namespace Quatania.raccordiProfiloForm
 						else _normaPolilinea = profilo.getNorma();
 
 
-						if (((ICDObjectMgd)_normaPolilinea).isValido())
+						if (_normaPolilinea.isValido())
 						{
 							// The inputs must stay in this order: speed, overtaking flag, check
 							// type 0, previous grade, current grade. The first output, if there is
@@ -2630,13 +2630,13 @@ namespace Quatania.raccordiProfiloForm
 				if (tipoProfilo.intero == 3103)
 				{
 					INormaMgd normativaStradale = (INormaMgd)normativaFactory.getNorma(999);
-					if (((ICDObjectMgd)normativaStradale).isValido())
+					if (normativaStradale.isValido())
 						profilo.setNorma(normativaStradale);
 				}
 				else if (tipoProfilo.intero == 3105)
 				{
 					INormaMgd normativaFerroviaria = (INormaMgd)normativaFactory.getNorma(-1);
-					if (((ICDObjectMgd)normativaFerroviaria).isValido())
+					if (normativaFerroviaria.isValido())
 						profilo.setNorma(normativaFerroviaria);
 				}
 
@@ -2805,14 +2805,14 @@ namespace Quatania.raccordiProfiloForm
 
 				return true;
 			}
-			else if (((ICDObjectMgd)profilo.getNorma()).isValido())
+			else if (profilo.getNorma().isValido())
 			{
 				INormaMgd normativa = profilo.getNorma();
 
 				DatoMgd velSpeMax = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22302, velSpeMax);
+				normativa.getDato(22302, velSpeMax);
 				DatoMgd velSpeCost = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22301, velSpeCost);
+				normativa.getDato(22301, velSpeCost);
 				impRacForm.vpDiag = false;
 				impRacForm.vpCost = velSpeCost.reale;
 
@@ -2822,16 +2822,16 @@ namespace Quatania.raccordiProfiloForm
 				}
 
 				DatoMgd datoRaccordo = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22185, datoRaccordo);
+				normativa.getDato(22185, datoRaccordo);
 				impRacForm.tipoRaccordo = datoRaccordo.intero;
 
-				if (((ICDObjectMgd)normativa).isA(2004) == 1)
+				if (normativa.isA(2004) == 1)
 				{
 					impRacForm.sorpasso = true;
 				}
 				else impRacForm.sorpasso = false;
 
-				if (((ICDObjectMgd)normativa).isA(2002) == 1)
+				if (normativa.isA(2002) == 1)
 				{
 					impRacForm.cambiamentoCorsia = true;
 				}
@@ -2915,10 +2915,10 @@ namespace Quatania.raccordiProfiloForm
 
 												
 
-						if (((ICDObjectMgd)_normaPolilinea).isValido())
+						if (_normaPolilinea.isValido())
 						{
-							int autostradale = ((ICDObjectMgd)_normaPolilinea).isA(2002);
-							int convex = ((ICDObjectMgd)_normaPolilinea).isA(2004);
+							int autostradale = _normaPolilinea.isA(2002);
+							int convex = _normaPolilinea.isA(2004);
 							// A lane-change flag applies to norms answering isA(2002), and an
 							// overtaking flag to those answering isA(2004). 1001 is written only
 							// when the norm is valid.
@@ -3067,10 +3067,10 @@ namespace Quatania.raccordiProfiloForm
 
 				NormativaTracciatoForm ntf = new NormativaTracciatoForm();
 				ntf.panel1.Controls.Add(panelNormativa);
-				((NormativaCtrl)panelNormativa).ReadOnlyDato = 516;
-				((NormativaCtrl)panelNormativa).AddPiattaformaAllowed = 1;
-				((NormativaCtrl)panelNormativa).RemovePiattaformaAllowed = 2;
-				((NormativaCtrl)panelNormativa).ChangeNormaAllowed = 6;
+				panelNormativa.ReadOnlyDato = 516;
+				panelNormativa.AddPiattaformaAllowed = 1;
+				panelNormativa.RemovePiattaformaAllowed = 2;
+				panelNormativa.ChangeNormaAllowed = 6;
 
 				panelNormativa.aggiorna(tracciatoCopy);
 				ntf.Text = panelNormativa.Name;
@@ -3078,7 +3078,7 @@ namespace Quatania.raccordiProfiloForm
 
 				if (dr == DialogResult.OK)
 				{
-                    ((ICDObjectMgd)tracciatoAssociato).liberaPtr();
+                    tracciatoAssociato.liberaPtr();
                     tracciatoAssociato = tracciatoCopy;
                     String iniPath1 = CDProjectManager.Utils().GetCDPath();
                     this.profilo.verificaNormativa(iniPath1, tracciatoAssociato);
@@ -3092,13 +3092,13 @@ namespace Quatania.raccordiProfiloForm
 				}
 				else if (dr == DialogResult.Cancel)
 				{
-					((ICDObjectMgd)tracciatoCopy).liberaPtr();
+					tracciatoCopy.liberaPtr();
 				}
 			}
 			else
 			{
 				INormaMgd _norma = this.profilo.getNorma();
-				if (!((ICDObjectMgd)_norma).isValido())
+				if (!_norma.isValido())
 				{
 					// With no valid norm on the profile, the default for the selected type is
 					// offered: 999 for Stradale and -1 for Ferroviario, the same codes as in
@@ -3116,7 +3116,7 @@ namespace Quatania.raccordiProfiloForm
 				}
 				
 					DialogResult dr = Quatania.Normative.ImpostaNormative.ImpostaNormativaFactory(ref _norma);
-					if (dr == DialogResult.OK && _norma != null && ((ICDObjectMgd)_norma).isValido())
+					if (dr == DialogResult.OK && _norma != null && _norma.isValido())
 					{
                         profilo.setNorma(_norma);
                         String iniPath = CDProjectManager.Utils().GetCDPath();
@@ -3387,7 +3387,7 @@ namespace Quatania.raccordiProfiloForm
 					}
 					profilo = profiloTemp;
 					INormaMgd _norma = profilo.getNorma();
-					if (_norma == null || !((ICDObjectMgd)_norma).isValido())
+					if (_norma == null || !_norma.isValido())
 					{
 						INormaMgd _normativaStradale = (INormaMgd)INormaFactoryMgd.getFactory(0).getNorma(999);
 						profilo.setNorma(_normativaStradale);

@@ -20,7 +20,7 @@ namespace Quatania.raccordiProfiloForm
 
         public raccordiProfilo()
         {
-            IDizionarioMgd dizionario = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
             // Without the dictionary no message could be translated, so the add-in stops before
             // touching the drawing.
             if (dizionario == null)
