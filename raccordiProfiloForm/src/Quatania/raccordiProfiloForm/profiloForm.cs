@@ -447,7 +447,7 @@ namespace Quatania.raccordiProfiloForm
 			this.buttonSeleziona.Size = new System.Drawing.Size(88, 23);
 			this.buttonSeleziona.TabIndex = 0;
 			this.buttonSeleziona.Text = "Seleziona <";
-			this.buttonSeleziona.Click += new System.EventHandler(this.button1_Click);
+			this.buttonSeleziona.Click += new System.EventHandler(this.buttonSeleziona_Click);
 			// 
 			// TextBoxLayer
 			// 
@@ -1347,7 +1347,7 @@ namespace Quatania.raccordiProfiloForm
 		/// <summary>
 		/// Seleziona is true only when the form closes through this button, and Load resets it.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonSeleziona_Click(object sender, System.EventArgs e)
 		{
 			seleziona = true;
 			Close();
@@ -1558,14 +1558,14 @@ namespace Quatania.raccordiProfiloForm
 			//Verifica il profilo
 			String iniPath = CDProjectManager.Utils().GetCDPath();
 			// The norm checks must be re-run before they are read from the vertices below.
-			profilo.verificaNormativa(iniPath.ToString(), this.tracciatoAssociato);
+			profilo.verificaNormativa(iniPath, this.tracciatoAssociato);
 
 
 			//Un unico ciclo riempie la table dei vertici e quella dei raccordi, con le relative verifiche
 
 			int countVertici = 0;
 			int esitoTotale = -1,
-				esitoTotale2 = -1;
+				esitoRaccordo = -1;
             vertPrec = null;
 			vert = profilo.getPrimoVertice();
 			while (vert.IsValido())
@@ -1607,10 +1607,10 @@ namespace Quatania.raccordiProfiloForm
 					Row["IdVert"] = vert.getCopia();
 
 					double raggioMinimo;
-					esitoTotale2 = popolaVerificheRaccordi(vert, countVertici, out raggioMinimo);
+					esitoRaccordo = popolaVerificheRaccordi(vert, countVertici, out raggioMinimo);
 
 
-					aggiornaRigaRaccordi(Row, esitoTotale2, raggioMinimo);
+					aggiornaRigaRaccordi(Row, esitoRaccordo, raggioMinimo);
 
 					dataTableRaccordi.Rows.Add(Row);
 				}
@@ -2147,9 +2147,7 @@ namespace Quatania.raccordiProfiloForm
 							_normaPolilinea.calcolaDato(13, datiIn, datiOut);
 							if (datiOut.Count > 0)
 							{
-								DatoMgd _dato = new DatoMgd();
-								_dato = (DatoMgd)datiOut[0];
-								Row["Raggio Min"] = _dato.reale;
+								Row["Raggio Min"] = ((DatoMgd)datiOut[0]).reale;
 							}
 						}
 					}
@@ -3007,8 +3005,8 @@ namespace Quatania.raccordiProfiloForm
 		/// </summary>
 		private int inserisciRaccordo(IVerticeMgd iVert, int tipo, double raggio)
 		{
-			int _inserisciRaccordo2 = profilo.inserisciRaccordo(iVert, tipo, raggio);
-			if (_inserisciRaccordo2 == 1)
+			int esito = profilo.inserisciRaccordo(iVert, tipo, raggio);
+			if (esito == 1)
 			{
 				if (profilo.verifica() == false)
 				{
@@ -3047,7 +3045,7 @@ namespace Quatania.raccordiProfiloForm
 					dataTableRaccordi.AcceptChanges();
 				}
 			}
-			return _inserisciRaccordo2;
+			return esito;
 		}
 
 
@@ -3080,8 +3078,8 @@ namespace Quatania.raccordiProfiloForm
 				{
                     tracciatoAssociato.liberaPtr();
                     tracciatoAssociato = tracciatoCopy;
-                    String iniPath1 = CDProjectManager.Utils().GetCDPath();
-                    this.profilo.verificaNormativa(iniPath1, tracciatoAssociato);
+                    String iniPath = CDProjectManager.Utils().GetCDPath();
+                    this.profilo.verificaNormativa(iniPath, tracciatoAssociato);
 
                     this.dataGridsInPopolamento++;
                     aggiornaDataGrids();
