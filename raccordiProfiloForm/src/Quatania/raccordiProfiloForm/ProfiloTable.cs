@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Quatania.CDTranslatorMgd;
 using Quatania.GenericDatoMgd;
+using Quatania.CDEngineeringMix.Profilo;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
@@ -67,11 +68,11 @@ namespace Quatania.raccordiProfiloForm
             // created; each new table rebuilds it with its own translations.
             _tipiRaccordo.Clear();
             DatoMgd dato = new DatoMgd();
-            dato.intero = 3114;
+            dato.intero = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
             dato.stringa = _diz.TrMsg( "Parabolico" );
             _tipiRaccordo.Add(dato);
             dato = new DatoMgd();
-            dato.intero = 3113;
+            dato.intero = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
             dato.stringa = _diz.TrMsg( "Circolare" );
             _tipiRaccordo.Add(dato);    
         }
@@ -129,22 +130,22 @@ namespace Quatania.raccordiProfiloForm
         {
             DatoMgd dato = new DatoMgd();
             dato.tipo = 3;
-            dato.intero = 3139;
+            dato.intero = (int)COSTANTI.PROG_VERTICE;
             dato.stringa = _diz.TrMsg( "Progressiva" );
             arrayCodiciMgd.Add(dato);
             dato = new DatoMgd();
             dato.tipo = 3;
-            dato.intero = 3148;
+            dato.intero = (int)COSTANTI.QUOTA;
             dato.stringa = _diz.TrMsg( "Quota" );
             arrayCodiciMgd.Add(dato);
             dato = new DatoMgd();
             dato.tipo = 3;
-            dato.intero = 3117;
+            dato.intero = (int)COSTANTI.RAGGIO;
             dato.stringa = _diz.TrMsg( "Raggio" );
             arrayCodiciMgd.Add(dato);
             dato = new DatoMgd();
             dato.tipo = 4;
-            dato.intero = 3143;
+            dato.intero = (int)COSTANTI.TIPO_RACCORDO;
             dato.stringa = _diz.TrMsg( "Tipo Raccordo" );
             TipoRaccCombo combo = new TipoRaccCombo();
             dato.cdObj = combo;

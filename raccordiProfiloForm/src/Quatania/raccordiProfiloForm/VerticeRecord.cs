@@ -3,6 +3,7 @@ using System.Collections;
 
 using Quatania.GenericForms;
 using Quatania.GenericDatoMgd;
+using Quatania.CDEngineeringMix.Profilo;
 
 
 namespace Quatania.raccordiProfiloForm
@@ -35,7 +36,7 @@ namespace Quatania.raccordiProfiloForm
         /// New vertices start with curve type 3114, the code that ProfiloTable pairs with
         /// "Parabolico" in TipiRaccordo.
         /// </summary>
-        private int _tipoRacc=3114;
+        private int _tipoRacc=(int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
         #endregion
 
         #region Accessors
@@ -98,21 +99,21 @@ namespace Quatania.raccordiProfiloForm
             // code yields an empty string.
             switch(tipo_dato)
             {
-                case 3139:
+                case (int)COSTANTI.PROG_VERTICE:
                     return this.Prog.ToString();
-                case 3148:
+                case (int)COSTANTI.QUOTA:
                     return this.Quota.ToString();
-                case 3117:
+                case (int)COSTANTI.RAGGIO:
                     return this.Raggio.ToString();
-                case 3143:
+                case (int)COSTANTI.TIPO_RACCORDO:
                     // The indexes 1 and 0 assume ProfiloTable's constructor order, circular second
                     // and parabolic first; reordering TipiRaccordo would swap the labels shown
                     // here.
-                    if(this.TipoRacc==3113)
+                    if(this.TipoRacc==(int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE)
                     {
                         return ( ProfiloTable.TipiRaccordo[1] as DatoMgd ).stringa;
                     }
-                    else if(this.TipoRacc==3114)
+                    else if(this.TipoRacc==(int)COSTANTI.RACCORDO_PARABOLICO_STRADALE)
                     {
                         return ( ProfiloTable.TipiRaccordo[0] as DatoMgd ).stringa;
                     }
@@ -150,16 +151,16 @@ namespace Quatania.raccordiProfiloForm
         {
             switch(tipo_dato)
             {
-                case 3139:
+                case (int)COSTANTI.PROG_VERTICE:
                     datoMgd.reale = Prog;
                     return 1;
-                case 3148:
+                case (int)COSTANTI.QUOTA:
                     datoMgd.reale = Quota;
                     return 1;
-                case 3117:
+                case (int)COSTANTI.RAGGIO:
                     datoMgd.reale = Raggio;
                     return 1;
-                case 3143:
+                case (int)COSTANTI.TIPO_RACCORDO:
                     // Unlike getDescrizioneDato, this looks the label up by code, so it does not
                     // depend on the list order.
                     foreach(DatoMgd dt in ProfiloTable.TipiRaccordo)
@@ -180,16 +181,16 @@ namespace Quatania.raccordiProfiloForm
         {
             switch(dato.tipo)
             {
-                case 3139:
+                case (int)COSTANTI.PROG_VERTICE:
                     Prog = dato.reale;
                     return 1;
-                case 3148:
+                case (int)COSTANTI.QUOTA:
                     Quota = dato.reale;
                     return 1;
-                case 3117:
+                case (int)COSTANTI.RAGGIO:
                     Raggio = dato.reale;
                     return 1;
-                case 3143:
+                case (int)COSTANTI.TIPO_RACCORDO:
                     // The curve type is matched by its translated label, so the text must equal an
                     // entry of TipiRaccordo exactly; an unmatched label leaves TipoRacc unchanged
                     // and returns 0.

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Quatania.CDTranslatorMgd;
+using Quatania.CDEngineeringMix.Profilo;
 
 namespace Quatania.raccordiProfiloForm
 {
@@ -13,7 +14,7 @@ namespace Quatania.raccordiProfiloForm
 	/// </summary>
 	public class impostaRaccordiForm : Form
 	{
-		public int tipoRaccordo = 3112;
+		public int tipoRaccordo = (int)COSTANTI.RACCORDO_PARABOLICO;
 		public bool vpDiag;
 		public double vpCost;
 		public string intervalloVelocita = "";
@@ -53,7 +54,7 @@ namespace Quatania.raccordiProfiloForm
 			CancelButton = buttonAnnulla;
 			Load += (s, e) =>
 			{
-				radioCircolare.Checked = tipoRaccordo == 3111 || tipoRaccordo == 3113;
+				radioCircolare.Checked = tipoRaccordo == (int)COSTANTI.RACCORDO_CIRCOLARE || tipoRaccordo == (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
 				radioParabolico.Checked = !radioCircolare.Checked;
 				radioDiagramma.Checked = vpDiag;
 				radioCostante.Checked = !vpDiag;
@@ -72,7 +73,7 @@ namespace Quatania.raccordiProfiloForm
 				MessageBox.Show(diz.TrMsg("Velocità non valida"));
 				return;
 			}
-			tipoRaccordo = radioCircolare.Checked ? 3111 : 3112;
+			tipoRaccordo = radioCircolare.Checked ? (int)COSTANTI.RACCORDO_CIRCOLARE : (int)COSTANTI.RACCORDO_PARABOLICO;
 			vpDiag = radioDiagramma.Checked;
 			vpCost = v;
 			sorpasso = checkBoxSorpasso.Checked;

@@ -1399,10 +1399,10 @@ namespace Quatania.raccordiProfiloForm
 			if (tracciatoAssociato.isValido())
 			{
 				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = 3144;
+				datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
 				profilo.getDato(null, datotmp);
 				DatoMgd tipoTracciato = new DatoMgd();
-				tipoTracciato.tipo = 3144;
+				tipoTracciato.tipo = (int)COSTANTI.TIPO_PROFILO;
 
 				if (tracciatoAssociato.hasDiagrammaVelocita() == 1)
 				{
@@ -1417,12 +1417,12 @@ namespace Quatania.raccordiProfiloForm
 				if (tracciatoAssociato.getTipoTracciato() == 0)
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Ferroviario");
-					tipoTracciato.intero = 3105;
+					tipoTracciato.intero = (int)COSTANTI.PROFILO_FERROVIARIO;
 				}
 				else
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Stradale");
-					tipoTracciato.intero = 3103;
+					tipoTracciato.intero = (int)COSTANTI.PROFILO_STRADALE;
 				}
 
 
@@ -1440,9 +1440,9 @@ namespace Quatania.raccordiProfiloForm
 
 				labelDiagVel.Text = diz.TrMsg("Assente");
 				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = 3144;
+				datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
 				profilo.getDato(null, datotmp);
-				if (datotmp.intero == 3105)
+				if (datotmp.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Ferroviario");
 					menuItemImpostaRaccordi.Enabled = false;
@@ -1458,7 +1458,7 @@ namespace Quatania.raccordiProfiloForm
 			//gestisco la visibilità della colonna raccordi
 			//dato2 mi dice se posso inserire i raccordi nella polilinea
 			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = 1003;
+			dato2.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
 			profilo.getDato(null, dato2);
 			// 1003 tells whether SorpDc may be set. A width of 0 hides the column, which also
 			// leaves it out of clipboard copies.
@@ -1833,7 +1833,7 @@ namespace Quatania.raccordiProfiloForm
 		public int aggiornaRigaVertici(DataRow Row, int esitoTotale)
 		{
 			DatoMgd vertiCorr = new DatoMgd();
-			vertiCorr.tipo = 3107; // progressiva e quota vertice corrente
+			vertiCorr.tipo = (int)COSTANTI.VERTICE; // progressiva e quota vertice corrente
 			if (profilo.getDato((IVerticeMgd)Row["IdVert"], vertiCorr) == 0)
 				return 0;
 
@@ -1842,18 +1842,18 @@ namespace Quatania.raccordiProfiloForm
 			if (Row["IdVertPrec"] != DBNull.Value)
 			{
 				DatoMgd vertPrec = new DatoMgd();
-				vertPrec.tipo = 3107; // progressiva e quota vertice precedente
+				vertPrec.tipo = (int)COSTANTI.VERTICE; // progressiva e quota vertice precedente
 				if (profilo.getDato((IVerticeMgd)Row["IdVertPrec"], vertPrec) == 0)
 					return 0;
 
 				//Parte relativa ai parziali.
 				DatoMgd raccPrecFinale = new DatoMgd();
-				raccPrecFinale.tipo = 3120; //fine del raccordo precedente 
+				raccPrecFinale.tipo = (int)COSTANTI.PUNTO_FINE_RAC; //fine del raccordo precedente 
 				if (profilo.getDato((IVerticeMgd)Row["IdVertPrec"], raccPrecFinale) == 0)
 					raccPrecFinale.punto = vertPrec.punto;
 
 				DatoMgd raccCorrInizio = new DatoMgd();
-				raccCorrInizio.tipo = 3119;
+				raccCorrInizio.tipo = (int)COSTANTI.PUNTO_INIZIO_RAC;
 				if (profilo.getDato((IVerticeMgd)Row["IdVert"], raccCorrInizio) == 0)
 					raccCorrInizio.punto = vertiCorr.punto;
 
@@ -1931,17 +1931,17 @@ namespace Quatania.raccordiProfiloForm
 				dato4 = new DatoMgd();
 
 
-				if (vert.IsValido() && vert.hasRaccordo(3109))
+				if (vert.IsValido() && vert.hasRaccordo((int)COSTANTI.RACCORDO))
 				{
-					if (vert.hasRaccordo(3111))// RACCORDO CIRCOLARE
+					if (vert.hasRaccordo((int)COSTANTI.RACCORDO_CIRCOLARE))
 					{
 						Row["Tipo"] = "Circ";
-						raccordoCorr.tipo = 3117;
+						raccordoCorr.tipo = (int)COSTANTI.RAGGIO;
 					}
-					else if (vert.hasRaccordo(3112))// RACCORDO PARABOLICO
+					else if (vert.hasRaccordo((int)COSTANTI.RACCORDO_PARABOLICO))
 					{
 						Row["Tipo"] = "Par";
-						raccordoCorr.tipo = 3118;
+						raccordoCorr.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 					}
 
 					profilo.getDato(vert, raccordoCorr);
@@ -1950,7 +1950,7 @@ namespace Quatania.raccordiProfiloForm
 					Row["Raggio Ver"] = raccordoCorr.reale;
 
 					//prendo delta i per il caso in cui sia strada o ferrovia
-					raccordoDelta.tipo = 3129;
+					raccordoDelta.tipo = (int)COSTANTI.DIFFERENZA_PENDENZA;
 					profilo.getDato(vert, raccordoDelta);
 
 					// Delta i comes as a ratio: ×1000 gives per mille for Ferroviario and ×100
@@ -1962,16 +1962,16 @@ namespace Quatania.raccordiProfiloForm
 
 
 					//Prendo sviluppo del raccordo
-					raccordoLunghezza.tipo = 3142;
+					raccordoLunghezza.tipo = (int)COSTANTI.SVILUPPO;
 					profilo.getDato(vert, raccordoLunghezza);
 					Row["Sviluppo"] = raccordoLunghezza.reale;
 
 					//Prendo inizio del raccordo
-					raccordoCorrInizio.tipo = 3119;
+					raccordoCorrInizio.tipo = (int)COSTANTI.PUNTO_INIZIO_RAC;
 					profilo.getDato(vert, raccordoCorrInizio);
 
 					//Prendo fine del raccordo
-					raccordoCorrFine.tipo = 3120;
+					raccordoCorrFine.tipo = (int)COSTANTI.PUNTO_FINE_RAC;
 					profilo.getDato(vert, raccordoCorrFine);
 
 					Row["Prog Iniziale"] = raccordoCorrInizio.punto.x;
@@ -1981,7 +1981,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 					//Prendo il tipo di curvatura
-					dato2.tipo = 1001;
+					dato2.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 					profilo.getDato(vert, dato2);
 					if (dato2.intero == 0)
 					{
@@ -1993,12 +1993,12 @@ namespace Quatania.raccordiProfiloForm
 					}
 
 					//prendo la velocita del raccordo
-					dato3.tipo = 1000;
+					dato3.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 					profilo.getDato(vert, dato3);
 					Row["Vel"] = dato3.reale;
 
 					//prendo la velocita da diagramma (solo se il diag vel esiste)
-					dato4.tipo = 1002;
+					dato4.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 					profilo.getDato(vert, dato4);
 
 					// For 1002, 0 means speed from the diagram and 1 means constant speed. The box
@@ -2041,12 +2041,12 @@ namespace Quatania.raccordiProfiloForm
 
 					if (inizializzaImpostaRaccordiForm(ref imp))
 					{
-						if (imp.tipoRaccordo == 3111)
+						if (imp.tipoRaccordo == (int)COSTANTI.RACCORDO_CIRCOLARE)
 							Row["Tipo"] = "Circ";
-						else if (imp.tipoRaccordo == 3112)
+						else if (imp.tipoRaccordo == (int)COSTANTI.RACCORDO_PARABOLICO)
 							Row["Tipo"] = "Par";
 
-						raccordoDelta.tipo = 3129;
+						raccordoDelta.tipo = (int)COSTANTI.DIFFERENZA_PENDENZA;
 						profilo.getDato(vert, raccordoDelta); // prendo delta i
 
 						if (comboBoxTipo.SelectedIndex == 1)
@@ -2055,7 +2055,7 @@ namespace Quatania.raccordiProfiloForm
 							Row["Delta i"] = raccordoDelta.reale * 100;
 
 						//prendo la posizione del vertice corrente
-						dato3.tipo = 3107;
+						dato3.tipo = (int)COSTANTI.VERTICE;
 						profilo.getDato(vert, dato3);
 
 						// Start and end both sit at the vertex progressive, giving a zero-length
@@ -2096,7 +2096,7 @@ namespace Quatania.raccordiProfiloForm
 
 						//PARAMETRO 2
 						DatoMgd sorpasso_par_2 = new DatoMgd(); //verifica di sorpasso
-						sorpasso_par_2.tipo = 3126;
+						sorpasso_par_2.tipo = (int)COSTANTI.IS_CONCAVO;
 						profilo.getDato(vert, sorpasso_par_2);
 						// The flag is read as a 3126 boolean, then retyped as 100 and passed to
 						// calcolaDato as 0 or 1.
@@ -2116,14 +2116,14 @@ namespace Quatania.raccordiProfiloForm
 						IVerticeMgd _vertPrev1 = vert.getCopia();
 						_vertPrev1.Prec();
 						DatoMgd pendPrev_2 = new DatoMgd();
-						pendPrev_2.tipo = 3128;
+						pendPrev_2.tipo = (int)COSTANTI.PENDENZA;
 						profilo.getDato(_vertPrev1, pendPrev_2);// pendenza vertice precedente
 						pendPrev_2.tipo = 1000;
 						datiIn.Add(pendPrev_2);
 
 						//PARAMETRO 5
 						DatoMgd pendCorr_2 = new DatoMgd(); //pendenza vertice corrente
-						pendCorr_2.tipo = 3128;
+						pendCorr_2.tipo = (int)COSTANTI.PENDENZA;
 						profilo.getDato(vert, pendCorr_2);
 						pendCorr_2.tipo = 1000;
 						datiIn.Add(pendCorr_2);
@@ -2144,7 +2144,7 @@ namespace Quatania.raccordiProfiloForm
 							// The inputs must stay in this order: speed, overtaking flag, check
 							// type 0, previous grade, current grade. The first output, if there is
 							// one, is the minimum radius.
-							_normaPolilinea.calcolaDato(13, datiIn, datiOut);
+							_normaPolilinea.calcolaDato((int)CALCOLADATO.F_CalcolaRaggioMinimoProfilo, datiIn, datiOut);
 							if (datiOut.Count > 0)
 							{
 								Row["Raggio Min"] = ((DatoMgd)datiOut[0]).reale;
@@ -2191,25 +2191,25 @@ namespace Quatania.raccordiProfiloForm
 			DatoMgd vertCopy = new DatoMgd();
 			if (e.Column.ColumnName == "Progressiva")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
-				vert.tipo = 3107;
+				vert.tipo = (int)COSTANTI.VERTICE;
 				vert.punto.x = (double)e.ProposedValue;
 				vert.punto.y = (double)e.Row["Quota"];
 			}
 			else if (e.Column.ColumnName == "Quota")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
-				vert.tipo = 3107;
+				vert.tipo = (int)COSTANTI.VERTICE;
 				vert.punto.x = (double)e.Row["Progressiva"];
 				vert.punto.y = (double)e.ProposedValue;
 			}
 			else if (e.Column.ColumnName == "i [x100]")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
 
@@ -2218,11 +2218,11 @@ namespace Quatania.raccordiProfiloForm
 				if (vertP.IsValido())
 				{
 					DatoMgd vertPrec = new DatoMgd();
-					vertPrec.tipo = 3107;
+					vertPrec.tipo = (int)COSTANTI.VERTICE;
 					profilo.getDato(vertP, vertPrec);
 
 
-					vert.tipo = 3107;
+					vert.tipo = (int)COSTANTI.VERTICE;
 					vert.punto.x = (double)e.Row["Progressiva"];
 					// The typed grade becomes a new quota measured from the previous vertex: y =
 					// yP + i·(x − xP)/100, or /1000 for Ferroviario. For example, previous (100,
@@ -2236,7 +2236,7 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Dislivello")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
 
@@ -2245,10 +2245,10 @@ namespace Quatania.raccordiProfiloForm
 				if (vertP.IsValido())
 				{
 					DatoMgd vertPrec = new DatoMgd();
-					vertPrec.tipo = 3107;
+					vertPrec.tipo = (int)COSTANTI.VERTICE;
 					profilo.getDato(vertP, vertPrec);
 
-					vert.tipo = 3107;
+					vert.tipo = (int)COSTANTI.VERTICE;
 					vert.punto.x = (double)e.Row["Progressiva"];
 					// The new quota is the previous quota plus the typed rise.
 					vert.punto.y = vertPrec.punto.y + (double)e.ProposedValue;
@@ -2317,7 +2317,7 @@ namespace Quatania.raccordiProfiloForm
 
 			// Se è assente un raccordo nel vertice lo inseriamo automaticamente
 			int esitoInserRacc = 0;
-			if (!vert.hasRaccordo(3109))
+			if (!vert.hasRaccordo((int)COSTANTI.RACCORDO))
 			{
 				if (e.Column.ColumnName == "Raggio Ver" || e.Column.ColumnName == "Prog Iniziale" || e.Column.ColumnName == "Prog Finale" || e.Column.ColumnName == "Parziale R")
 				{
@@ -2330,9 +2330,9 @@ namespace Quatania.raccordiProfiloForm
 					string tipoRaccor = e.Row["Tipo"].ToString();
 					// verifichiamo la tipologia di raccordo
 					if (tipoRaccor == "Circ")
-						esitoInserRacc = inserisciRaccordo(vert, 3113, raggioRacc); //RACCORDO CIRCOLARE
+						esitoInserRacc = inserisciRaccordo(vert, (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE, raggioRacc);
 					else if (tipoRaccor == "Par")
-						esitoInserRacc = inserisciRaccordo(vert, 3114, raggioRacc); //RACCORDO PARABOLICO
+						esitoInserRacc = inserisciRaccordo(vert, (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE, raggioRacc);
 
 				}
 
@@ -2350,14 +2350,14 @@ namespace Quatania.raccordiProfiloForm
 			DatoMgd vertiCorrCopy = new DatoMgd();
 			if (e.Column.ColumnName == "Tipo")
 			{
-				vertiCorrCopy.tipo = 3143;
+				vertiCorrCopy.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 3143;
+				vertiCorr.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				if (e.ProposedValue.ToString() == "Circ")
-					vertiCorr.intero = 3113;
+					vertiCorr.intero = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
 				else if (e.ProposedValue.ToString() == "Par")
-					vertiCorr.intero = 3114;
+					vertiCorr.intero = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
 			}
 			else if (e.Column.ColumnName == "Raggio Ver")
 			{
@@ -2370,19 +2370,19 @@ namespace Quatania.raccordiProfiloForm
 				}
 
 				DatoMgd tipoRaccordoCorr = new DatoMgd();
-				tipoRaccordoCorr.tipo = 3143;
+				tipoRaccordoCorr.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], tipoRaccordoCorr);
 
 				//Prendo il tipo di raccordo
-				if (tipoRaccordoCorr.intero == 3113)
+				if (tipoRaccordoCorr.intero == (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE)
 				{
-					vertiCorrCopy.tipo = 3117;
-					vertiCorr.tipo = 3117;
+					vertiCorrCopy.tipo = (int)COSTANTI.RAGGIO;
+					vertiCorr.tipo = (int)COSTANTI.RAGGIO;
 				}
-				if (tipoRaccordoCorr.intero == 3114)
+				if (tipoRaccordoCorr.intero == (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE)
 				{
-					vertiCorrCopy.tipo = 3118;
-					vertiCorr.tipo = 3118;
+					vertiCorrCopy.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
+					vertiCorr.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 				}
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
@@ -2390,18 +2390,18 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Prog Iniziale")
 			{
-				vertiCorrCopy.tipo = 3136;
+				vertiCorrCopy.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
 				IVerticeMgd vertiCopy = ((IVerticeMgd)e.Row["IdVert"]).getCopia();
-				DatoMgd coordVertCorr = new DatoMgd(3107);
+				DatoMgd coordVertCorr = new DatoMgd((int)COSTANTI.VERTICE);
 				profilo.getDato(vertiCopy, coordVertCorr);
 				vertiCopy.Prec();
-				DatoMgd pendVertPrec = new DatoMgd(3128);
+				DatoMgd pendVertPrec = new DatoMgd((int)COSTANTI.PENDENZA);
 				profilo.getDato(vertiCopy, pendVertPrec);
 
 				double parz = (double)e.ProposedValue;
-				vertiCorr.tipo = 3136; // prog inizio
+				vertiCorr.tipo = (int)COSTANTI.PUNTO_PASSAGGIO; // prog inizio
 				vertiCorr.punto.x = parz;
 				// The new start is placed on the incoming grade: y = yV − p·(xV − x), with the
 				// grade used as a ratio. For example, vertex (500, 20), previous grade 0.02 and
@@ -2411,17 +2411,17 @@ namespace Quatania.raccordiProfiloForm
 			else if (e.Column.ColumnName == "Prog Finale")
 			{
 
-				vertiCorrCopy.tipo = 3136;
+				vertiCorrCopy.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				DatoMgd coordVertCorr = new DatoMgd(3107);
+				DatoMgd coordVertCorr = new DatoMgd((int)COSTANTI.VERTICE);
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], coordVertCorr);
 
-				DatoMgd pendVertCorr = new DatoMgd(3128);
+				DatoMgd pendVertCorr = new DatoMgd((int)COSTANTI.PENDENZA);
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], pendVertCorr);
 
 				double parz = (double)e.ProposedValue;
-				vertiCorr.tipo = 3136;
+				vertiCorr.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				vertiCorr.punto.x = parz;
 				// The new end lies on the outgoing grade: y = yV + p·(x − xV). For example, vertex
 				// (500, 20), grade −0.01 and end at 560 give y = 19.4.
@@ -2430,18 +2430,18 @@ namespace Quatania.raccordiProfiloForm
 			else if (e.Column.ColumnName == "Parziale R")
 			{
 
-				vertiCorrCopy.tipo = 3147;
+				vertiCorrCopy.tipo = (int)COSTANTI.DELTA_X_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 3147;
+				vertiCorr.tipo = (int)COSTANTI.DELTA_X_RACCORDO;
 				vertiCorr.reale = (double)e.ProposedValue;
 			}
 			else if (e.Column.ColumnName == "SorpDc")
 			{
-				vertiCorrCopy.tipo = 1001;
+				vertiCorrCopy.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1001;
+				vertiCorr.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 				if ((bool)e.ProposedValue == true)
 					vertiCorr.intero = 1;
 				else
@@ -2449,15 +2449,15 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Vel")
 			{
-				vertiCorrCopy.tipo = 1000;
+				vertiCorrCopy.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1000;
+				vertiCorr.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 				vertiCorr.reale = (double)e.ProposedValue;
 
 				//Se cambio Vel allora Vel da Trac va impostata a false
 				DatoMgd tipo1002 = new DatoMgd();
-				tipo1002.tipo = 1002;
+				tipo1002.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				tipo1002.intero = 1;
 				// Typing a speed switches the curve to constant speed (1002 = 1) before the speed
 				// itself is written.
@@ -2465,10 +2465,10 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Vel da Trac")
 			{
-				vertiCorrCopy.tipo = 1002;
+				vertiCorrCopy.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1002;
+				vertiCorr.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				if ((bool)e.ProposedValue == true)
 					vertiCorr.intero = 0;
 				else
@@ -2566,20 +2566,20 @@ namespace Quatania.raccordiProfiloForm
 		{
 			if (dataGridsInPopolamento > 0) return;
             DatoMgd datotmp = new DatoMgd();
-			datotmp.tipo = 3144;
+			datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
 			profilo.getDato(null, datotmp);
 
 			DatoMgd tipoProfilo = new DatoMgd();
-			tipoProfilo.tipo = 3144;
+			tipoProfilo.tipo = (int)COSTANTI.TIPO_PROFILO;
             if (comboBoxTipo.SelectedIndex == 0)
             { 
-				tipoProfilo.intero = 3103;
+				tipoProfilo.intero = (int)COSTANTI.PROFILO_STRADALE;
                 menuItemImpostaRaccordi.Enabled = true;
 
             }
             else if (comboBoxTipo.SelectedIndex == 1)
             { 
-				tipoProfilo.intero = 3105;
+				tipoProfilo.intero = (int)COSTANTI.PROFILO_FERROVIARIO;
                 menuItemImpostaRaccordi.Enabled = false;
             }
 
@@ -2597,12 +2597,12 @@ namespace Quatania.raccordiProfiloForm
 					return;
 				}
 
-				if (datotmp.intero == 3103)
+				if (datotmp.intero == (int)COSTANTI.PROFILO_STRADALE)
 				{
 					comboBoxTipo.SelectedIndex = 0;
 					return;
 				}
-				if (datotmp.intero == 3105)
+				if (datotmp.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 					comboBoxTipo.SelectedIndex = 1;
 			}
 		}
@@ -2625,15 +2625,15 @@ namespace Quatania.raccordiProfiloForm
 				//Imposto la normativa corretta
 				INormaFactoryMgd normativaFactory = INormaFactoryMgd.getFactory(0);
 
-				if (tipoProfilo.intero == 3103)
+				if (tipoProfilo.intero == (int)COSTANTI.PROFILO_STRADALE)
 				{
-					INormaMgd normativaStradale = (INormaMgd)normativaFactory.getNorma(999);
+					INormaMgd normativaStradale = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_STR);
 					if (normativaStradale.isValido())
 						profilo.setNorma(normativaStradale);
 				}
-				else if (tipoProfilo.intero == 3105)
+				else if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 				{
-					INormaMgd normativaFerroviaria = (INormaMgd)normativaFactory.getNorma(-1);
+					INormaMgd normativaFerroviaria = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_FERROVIARIA);
 					if (normativaFerroviaria.isValido())
 						profilo.setNorma(normativaFerroviaria);
 				}
@@ -2653,7 +2653,7 @@ namespace Quatania.raccordiProfiloForm
 			//gestisco la visibilità della colonna raccordi
 			//dato2 mi dice se posso inserire i raccordi nella polilinea
 			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = 1003;
+			dato2.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
 			profilo.getDato(null, dato2);
 			if (dato2.booleano)
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 50;//larghezza tabella da normativa
@@ -2662,11 +2662,11 @@ namespace Quatania.raccordiProfiloForm
 
 
 			//Gestisco menù
-			if (tipoProfilo.intero == 3103)
+			if (tipoProfilo.intero == (int)COSTANTI.PROFILO_STRADALE)
 			{
 				menuItemImpostaRaccordi.Enabled = true;
 			}
-			else if (tipoProfilo.intero == 3105)
+			else if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 			{
 				menuItemImpostaRaccordi.Enabled = false;
 			}
@@ -2780,7 +2780,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 				DatoMgd datoConvex = new DatoMgd();
-				datoConvex.tipo = 2004;
+				datoConvex.tipo = (int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO;
 				tracciatoAssociato.getDato(datoConvex);
 				if (datoConvex.intero == 1)
 				{
@@ -2792,7 +2792,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 				DatoMgd datoCambCorsia = new DatoMgd();
-				datoCambCorsia.tipo = 2002;
+				datoCambCorsia.tipo = (int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA;
 				tracciatoAssociato.getDato(datoCambCorsia);
 				if (datoCambCorsia.intero == 1)
 				{
@@ -2823,13 +2823,13 @@ namespace Quatania.raccordiProfiloForm
 				normativa.getDato(22185, datoRaccordo);
 				impRacForm.tipoRaccordo = datoRaccordo.intero;
 
-				if (normativa.isA(2004) == 1)
+				if (normativa.isA((int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO) == 1)
 				{
 					impRacForm.sorpasso = true;
 				}
 				else impRacForm.sorpasso = false;
 
-				if (normativa.isA(2002) == 1)
+				if (normativa.isA((int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA) == 1)
 				{
 					impRacForm.cambiamentoCorsia = true;
 				}
@@ -2876,7 +2876,7 @@ namespace Quatania.raccordiProfiloForm
 				}
 
 				DatoMgd dato = new DatoMgd();
-				dato.tipo = 1002;
+				dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				// For 1002, 0 means speed from the diagram and 1 means constant speed. The
 				// constant speed is written only in the second case.
 				if (impRacForm.vpDiag == true)
@@ -2884,18 +2884,18 @@ namespace Quatania.raccordiProfiloForm
 				else dato.intero = 1;
 
 				DatoMgd dato2 = new DatoMgd();
-				dato2.tipo = 1000;
+				dato2.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 				dato2.reale = impRacForm.vpCost;
 
 				DatoMgd dato3 = new DatoMgd();
-				dato3.tipo = 1001;
+				dato3.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 				DatoMgd dato4 = new DatoMgd();
-				dato4.tipo = 3107;
+				dato4.tipo = (int)COSTANTI.VERTICE;
 
 				IVerticeMgd vert = profiloCopy.getPrimoVertice();
 				while (vert.IsValido())
 				{
-					if (vert.hasRaccordo(3109))
+					if (vert.hasRaccordo((int)COSTANTI.RACCORDO))
 					{
 						profiloCopy.setDato(vert, dato);
 						if (impRacForm.vpDiag == false)
@@ -2915,8 +2915,8 @@ namespace Quatania.raccordiProfiloForm
 
 						if (_normaPolilinea.isValido())
 						{
-							int autostradale = _normaPolilinea.isA(2002);
-							int convex = _normaPolilinea.isA(2004);
+							int autostradale = _normaPolilinea.isA((int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA);
+							int convex = _normaPolilinea.isA((int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO);
 							// A lane-change flag applies to norms answering isA(2002), and an
 							// overtaking flag to those answering isA(2004). 1001 is written only
 							// when the norm is valid.
@@ -2988,7 +2988,7 @@ namespace Quatania.raccordiProfiloForm
 		private void eliminaRaccordo(IVerticeMgd iVert)
 		{
 			// Does nothing on a vertex without a curve.
-			if (iVert.hasRaccordo(3109))
+			if (iVert.hasRaccordo((int)COSTANTI.RACCORDO))
 			{
 				profilo.eliminaRaccordo(iVert);
 				aggiornaDataGrids();
@@ -3020,17 +3020,17 @@ namespace Quatania.raccordiProfiloForm
 					inizializzaImpostaRaccordiForm(ref impRacForm);
 
 					DatoMgd dato = new DatoMgd();
-					dato.tipo = 1001;
+					dato.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 					dato.intero = 0;
 					// A new curve gets SorpDc off, with speed and 1002 taken from the same
 					// defaults as the Imposta Raccordi dialog.
 					profilo.setDato(iVert, dato);
 
-					dato.tipo = 1000;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 					dato.reale = impRacForm.vpCost;
 					profilo.setDato(iVert, dato);
 
-					dato.tipo = 1002;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 					if (impRacForm.vpDiag == true)
 						dato.intero = 0;
 					else dato.intero = 1;
@@ -3105,11 +3105,11 @@ namespace Quatania.raccordiProfiloForm
 
 					if (comboBoxTipo.SelectedIndex == 0)
 					{
-						_norma = (INormaMgd)normativaFactory.getNorma(999);
+						_norma = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_STR);
 					}
 					else if (comboBoxTipo.SelectedIndex == 1)
 					{
-						_norma = (INormaMgd)normativaFactory.getNorma(-1);
+						_norma = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_FERROVIARIA);
 					}
 				}
 				
@@ -3296,27 +3296,27 @@ namespace Quatania.raccordiProfiloForm
 				VerticeRecord vr = ptForm.ProfTable.addNew(null) as VerticeRecord;
 
 				DatoMgd dato = new DatoMgd();
-				dato.tipo = 3107;
+				dato.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato(iVert, dato);
 				vr.Prog = dato.punto.x;	
 				vr.Quota = dato.punto.y;
 				
 
 
-				if (iVert.IsValido() && iVert.hasRaccordo(3109))
+				if (iVert.IsValido() && iVert.hasRaccordo((int)COSTANTI.RACCORDO))
 				{
 					DatoMgd dato2 = new DatoMgd();
-					if (iVert.hasRaccordo(3111))// RACCORDO CIRCOLARE
+					if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_CIRCOLARE))
 					{
 						// The import table takes the insertion codes 3113 and 3114, which match
 						// inserisciRaccordo below.
-						vr.TipoRacc = 3113;
-						dato2.tipo = 3117;
+						vr.TipoRacc = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
+						dato2.tipo = (int)COSTANTI.RAGGIO;
 					}
-					else if (iVert.hasRaccordo(3112))// RACCORDO PARABOLICO
+					else if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_PARABOLICO))
 					{
-						vr.TipoRacc = 3114;
-						dato2.tipo = 3118;
+						vr.TipoRacc = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
+						dato2.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 					}
 					profilo.getDato(iVert, dato2);
 
@@ -3338,7 +3338,7 @@ namespace Quatania.raccordiProfiloForm
 				{
 					//vuol dire che non c'è un polilinea associata
 					//in questo caso assegno al profilo i dati provenienti dall'import
-					profiloTemp = (IProfilo)IProfiloFactoryMgd.getFactory(3102).getProfilo(3103);
+					profiloTemp = (IProfilo)IProfiloFactoryMgd.getFactory((int)COSTANTI.PROFILO).getProfilo((int)COSTANTI.PROFILO_STRADALE);
 				}
 				else
 				{
@@ -3387,7 +3387,7 @@ namespace Quatania.raccordiProfiloForm
 					INormaMgd _norma = profilo.getNorma();
 					if (_norma == null || !_norma.isValido())
 					{
-						INormaMgd _normativaStradale = (INormaMgd)INormaFactoryMgd.getFactory(0).getNorma(999);
+						INormaMgd _normativaStradale = (INormaMgd)INormaFactoryMgd.getFactory(0).getNorma((int)TIPONORMA.NORMA_STR);
 						profilo.setNorma(_normativaStradale);
 					}
 

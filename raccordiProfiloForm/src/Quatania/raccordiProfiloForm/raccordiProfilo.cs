@@ -66,11 +66,11 @@ namespace Quatania.raccordiProfiloForm
                 }
             }
 
-            IProfiloFactoryMgd profiloFactory = IProfiloFactoryMgd.getFactory(3102);
-            dialog.profilo = (IProfilo)profiloFactory.getProfilo(3103);
+            IProfiloFactoryMgd profiloFactory = IProfiloFactoryMgd.getFactory((int)COSTANTI.PROFILO);
+            dialog.profilo = (IProfilo)profiloFactory.getProfilo((int)COSTANTI.PROFILO_STRADALE);
             dialog.profilo.setCartiglio(cgo);
             INormaFactoryMgd normaFactory = INormaFactoryMgd.getFactory(0);
-            INormaMgd norma = (INormaMgd)normaFactory.getNorma(999);
+            INormaMgd norma = (INormaMgd)normaFactory.getNorma((int)TIPONORMA.NORMA_STR);
             dialog.profilo.setNorma(norma);
 
             dialog.tracciatoAssociato = dialog.profilo.getCartiglio().getTracciatoAssociato();
@@ -87,7 +87,7 @@ namespace Quatania.raccordiProfiloForm
                 if (id != null)
                 {
                     IProfilo profilo;
-                    profilo = (IProfilo)profiloFactory.getProfilo(3103);
+                    profilo = (IProfilo)profiloFactory.getProfilo((int)COSTANTI.PROFILO_STRADALE);
                     errore = profilo.caricaDaId(id);
                     // A positive result means the pick loaded; the previous profile and alignment
                     // are released before being replaced so their references are not left behind.
@@ -106,7 +106,7 @@ namespace Quatania.raccordiProfiloForm
                         // Result 2 gets a fresh standard set, the same code 999 used at start-up.
                         if (errore == 2)
                         {
-                            INormaMgd norma2 = (INormaMgd)normaFactory.getNorma(999);
+                            INormaMgd norma2 = (INormaMgd)normaFactory.getNorma((int)TIPONORMA.NORMA_STR);
                             dialog.profilo.setNorma(norma2);
 
                         }
@@ -149,7 +149,7 @@ namespace Quatania.raccordiProfiloForm
                 // chosen layer.
                 if (!dialog.MantieniOriginale() && id != null)
                 {
-                    DatoMgd dato = new DatoMgd(3145);
+                    DatoMgd dato = new DatoMgd((int)COSTANTI.LAYER);
                     dato.stringa = dialog.Layer();
                     // Field 3145 carries the target layer name.
                     ret = dialog.profilo.setDato(null, dato);
