@@ -1398,9 +1398,9 @@ namespace Quatania.raccordiProfiloForm
 			//Verifica
 			if (tracciatoAssociato.isValido())
 			{
-				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
-				profilo.getDato(null, datotmp);
+				DatoMgd tipoProfiloPrec = new DatoMgd();
+				tipoProfiloPrec.tipo = (int)COSTANTI.TIPO_PROFILO;
+				profilo.getDato(null, tipoProfiloPrec);
 				DatoMgd tipoTracciato = new DatoMgd();
 				tipoTracciato.tipo = (int)COSTANTI.TIPO_PROFILO;
 
@@ -1427,7 +1427,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 
-				cambiaTipoProfilo(tipoTracciato, datotmp);
+				cambiaTipoProfilo(tipoTracciato, tipoProfiloPrec);
 
 
 				comboBoxTipo.Enabled = false;
@@ -1439,10 +1439,10 @@ namespace Quatania.raccordiProfiloForm
 
 
 				labelDiagVel.Text = diz.TrMsg("Assente");
-				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
-				profilo.getDato(null, datotmp);
-				if (datotmp.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
+				DatoMgd tipoProfilo = new DatoMgd();
+				tipoProfilo.tipo = (int)COSTANTI.TIPO_PROFILO;
+				profilo.getDato(null, tipoProfilo);
+				if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Ferroviario");
 					menuItemImpostaRaccordi.Enabled = false;
@@ -1456,13 +1456,13 @@ namespace Quatania.raccordiProfiloForm
 			}
 
 			//gestisco la visibilità della colonna raccordi
-			//dato2 mi dice se posso inserire i raccordi nella polilinea
-			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
-			profilo.getDato(null, dato2);
+			//permettiSorpasso mi dice se posso inserire i raccordi nella polilinea
+			DatoMgd permettiSorpasso = new DatoMgd();
+			permettiSorpasso.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
+			profilo.getDato(null, permettiSorpasso);
 			// 1003 tells whether SorpDc may be set. A width of 0 hides the column, which also
 			// leaves it out of clipboard copies.
-			if (dato2.booleano)
+			if (permettiSorpasso.booleano)
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 50;//larghezza tabella da normativa
 			else
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 0;
@@ -1918,17 +1918,17 @@ namespace Quatania.raccordiProfiloForm
 				DatoMgd raccordoCorrFine;
 				DatoMgd raccordoDelta;
 				DatoMgd raccordoLunghezza;
-				DatoMgd dato2;
-				DatoMgd dato3;
-				DatoMgd dato4;
+				DatoMgd sorpDc;
+				DatoMgd dato;
+				DatoMgd velUtente;
                 raccordoCorr = new DatoMgd();
 				raccordoCorrInizio = new DatoMgd();
 				raccordoCorrFine = new DatoMgd();
 				raccordoDelta = new DatoMgd();
 				raccordoLunghezza = new DatoMgd();
-				dato2 = new DatoMgd();
-				dato3 = new DatoMgd();
-				dato4 = new DatoMgd();
+				sorpDc = new DatoMgd();
+				dato = new DatoMgd();
+				velUtente = new DatoMgd();
 
 
 				if (vert.IsValido() && vert.hasRaccordo((int)COSTANTI.RACCORDO))
@@ -1981,30 +1981,30 @@ namespace Quatania.raccordiProfiloForm
 
 
 					//Prendo il tipo di curvatura
-					dato2.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
-					profilo.getDato(vert, dato2);
-					if (dato2.intero == 0)
+					sorpDc.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
+					profilo.getDato(vert, sorpDc);
+					if (sorpDc.intero == 0)
 					{
 						Row["SorpDc"] = false;
 					}
-					else if (dato2.intero == 1)
+					else if (sorpDc.intero == 1)
 					{
 						Row["SorpDc"] = true;
 					}
 
 					//prendo la velocita del raccordo
-					dato3.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
-					profilo.getDato(vert, dato3);
-					Row["Vel"] = dato3.reale;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
+					profilo.getDato(vert, dato);
+					Row["Vel"] = dato.reale;
 
 					//prendo la velocita da diagramma (solo se il diag vel esiste)
-					dato4.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
-					profilo.getDato(vert, dato4);
+					velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
+					profilo.getDato(vert, velUtente);
 
 					// For 1002, 0 means speed from the diagram and 1 means constant speed. The box
 					// is ticked only when a valid alignment also has a speed diagram.
 					Row["Vel da Trac"] = false;
-					if (this.tracciatoAssociato.isValido() && this.tracciatoAssociato.hasDiagrammaVelocita() == 1 && dato4.intero == 0)
+					if (this.tracciatoAssociato.isValido() && this.tracciatoAssociato.hasDiagrammaVelocita() == 1 && velUtente.intero == 0)
 						Row["Vel da Trac"] = true;
 
 					Row["Raggio Min"] = valoreMinimo;
@@ -2055,13 +2055,13 @@ namespace Quatania.raccordiProfiloForm
 							Row["Delta i"] = raccordoDelta.reale * 100;
 
 						//prendo la posizione del vertice corrente
-						dato3.tipo = (int)COSTANTI.VERTICE;
-						profilo.getDato(vert, dato3);
+						dato.tipo = (int)COSTANTI.VERTICE;
+						profilo.getDato(vert, dato);
 
 						// Start and end both sit at the vertex progressive, giving a zero-length
 						// curve.
-						Row["Prog Iniziale"] = dato3.punto.x;
-						Row["Prog Finale"] = dato3.punto.x;
+						Row["Prog Iniziale"] = dato.punto.x;
+						Row["Prog Finale"] = dato.punto.x;
 
 						Row["SorpDc"] = false;
 
@@ -2070,7 +2070,7 @@ namespace Quatania.raccordiProfiloForm
 							if (this.tracciatoAssociato.isValido())
 							{
 								double velTemp = 0;
-								if (this.tracciatoAssociato.calcolaVelDaProg(ref velTemp, dato3.punto.x) != 0)
+								if (this.tracciatoAssociato.calcolaVelDaProg(ref velTemp, dato.punto.x) != 0)
 									Row["Vel"] = velTemp;
 							}
 						}
@@ -2113,11 +2113,11 @@ namespace Quatania.raccordiProfiloForm
 						datiIn.Add(tipoVer);
 
 						//PARAMETRO 4
-						IVerticeMgd _vertPrev1 = vert.getCopia();
-						_vertPrev1.Prec();
+						IVerticeMgd vertPrec = vert.getCopia();
+						vertPrec.Prec();
 						DatoMgd pendPrev_2 = new DatoMgd();
 						pendPrev_2.tipo = (int)COSTANTI.PENDENZA;
-						profilo.getDato(_vertPrev1, pendPrev_2);// pendenza vertice precedente
+						profilo.getDato(vertPrec, pendPrev_2);// pendenza vertice precedente
 						pendPrev_2.tipo = 1000;
 						datiIn.Add(pendPrev_2);
 
@@ -2134,7 +2134,7 @@ namespace Quatania.raccordiProfiloForm
 						// Otherwise the profile's own norm is used.
 						if (tracciatoAssociato.isValido())
 						{
-							_normaPolilinea = tracciatoAssociato.getNormativa(dato3.punto.x);
+							_normaPolilinea = tracciatoAssociato.getNormativa(dato.punto.x);
 						}
 						else _normaPolilinea = profilo.getNorma();
 
@@ -2456,12 +2456,12 @@ namespace Quatania.raccordiProfiloForm
 				vertiCorr.reale = (double)e.ProposedValue;
 
 				//Se cambio Vel allora Vel da Trac va impostata a false
-				DatoMgd tipo1002 = new DatoMgd();
-				tipo1002.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
-				tipo1002.intero = 1;
+				DatoMgd velUtente = new DatoMgd();
+				velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
+				velUtente.intero = 1;
 				// Typing a speed switches the curve to constant speed (1002 = 1) before the speed
 				// itself is written.
-				profilo.setDato((IVerticeMgd)e.Row["IdVert"], tipo1002);
+				profilo.setDato((IVerticeMgd)e.Row["IdVert"], velUtente);
 			}
 			else if (e.Column.ColumnName == "Vel da Trac")
 			{
@@ -2565,9 +2565,9 @@ namespace Quatania.raccordiProfiloForm
 		private void comboBoxTipo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if (dataGridsInPopolamento > 0) return;
-            DatoMgd datotmp = new DatoMgd();
-			datotmp.tipo = (int)COSTANTI.TIPO_PROFILO;
-			profilo.getDato(null, datotmp);
+            DatoMgd tipoProfiloPrec = new DatoMgd();
+			tipoProfiloPrec.tipo = (int)COSTANTI.TIPO_PROFILO;
+			profilo.getDato(null, tipoProfiloPrec);
 
 			DatoMgd tipoProfilo = new DatoMgd();
 			tipoProfilo.tipo = (int)COSTANTI.TIPO_PROFILO;
@@ -2586,23 +2586,23 @@ namespace Quatania.raccordiProfiloForm
 
 			// Re-selecting the old index below runs this handler again. The types then match, so
 			// no second prompt appears.
-			if (tipoProfilo.intero != datotmp.intero)
+			if (tipoProfilo.intero != tipoProfiloPrec.intero)
 			{
 				string messaggio = diz.TrMsg("I dati della normativa corrente verranno perduti. Continuare?");
 				string titolo = diz.TrMsg("Attenzione");
 				if (MessageBox.Show(messaggio, titolo, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					//azzero il profilo e lo setto con il nuovo tipo e la relativa normativa
-					cambiaTipoProfilo(tipoProfilo, datotmp);
+					cambiaTipoProfilo(tipoProfilo, tipoProfiloPrec);
 					return;
 				}
 
-				if (datotmp.intero == (int)COSTANTI.PROFILO_STRADALE)
+				if (tipoProfiloPrec.intero == (int)COSTANTI.PROFILO_STRADALE)
 				{
 					comboBoxTipo.SelectedIndex = 0;
 					return;
 				}
-				if (datotmp.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
+				if (tipoProfiloPrec.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 					comboBoxTipo.SelectedIndex = 1;
 			}
 		}
@@ -2651,11 +2651,11 @@ namespace Quatania.raccordiProfiloForm
 
 
 			//gestisco la visibilità della colonna raccordi
-			//dato2 mi dice se posso inserire i raccordi nella polilinea
-			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
-			profilo.getDato(null, dato2);
-			if (dato2.booleano)
+			//permettiSorpasso mi dice se posso inserire i raccordi nella polilinea
+			DatoMgd permettiSorpasso = new DatoMgd();
+			permettiSorpasso.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
+			profilo.getDato(null, permettiSorpasso);
+			if (permettiSorpasso.booleano)
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 50;//larghezza tabella da normativa
 			else
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 0;
@@ -2875,38 +2875,38 @@ namespace Quatania.raccordiProfiloForm
 					return;
 				}
 
-				DatoMgd dato = new DatoMgd();
-				dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
+				DatoMgd velUtente = new DatoMgd();
+				velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				// For 1002, 0 means speed from the diagram and 1 means constant speed. The
 				// constant speed is written only in the second case.
 				if (impRacForm.vpDiag == true)
-					dato.intero = 0;
-				else dato.intero = 1;
+					velUtente.intero = 0;
+				else velUtente.intero = 1;
 
-				DatoMgd dato2 = new DatoMgd();
-				dato2.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
-				dato2.reale = impRacForm.vpCost;
+				DatoMgd velocita = new DatoMgd();
+				velocita.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
+				velocita.reale = impRacForm.vpCost;
 
-				DatoMgd dato3 = new DatoMgd();
-				dato3.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
-				DatoMgd dato4 = new DatoMgd();
-				dato4.tipo = (int)COSTANTI.VERTICE;
+				DatoMgd sorpDc = new DatoMgd();
+				sorpDc.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
+				DatoMgd posizione = new DatoMgd();
+				posizione.tipo = (int)COSTANTI.VERTICE;
 
 				IVerticeMgd vert = profiloCopy.getPrimoVertice();
 				while (vert.IsValido())
 				{
 					if (vert.hasRaccordo((int)COSTANTI.RACCORDO))
 					{
-						profiloCopy.setDato(vert, dato);
+						profiloCopy.setDato(vert, velUtente);
 						if (impRacForm.vpDiag == false)
-							profiloCopy.setDato(vert, dato2);
+							profiloCopy.setDato(vert, velocita);
 
-						profiloCopy.getDato(vert, dato4);
+						profiloCopy.getDato(vert, posizione);
 
 						INormaMgd _normaPolilinea;
 						if (this.tracciatoAssociato.isValido())
 						{
-							_normaPolilinea = this.tracciatoAssociato.getNormativa(dato4.punto.x);
+							_normaPolilinea = this.tracciatoAssociato.getNormativa(posizione.punto.x);
 						}
 						else
 							_normaPolilinea = profilo.getNorma();
@@ -2923,17 +2923,17 @@ namespace Quatania.raccordiProfiloForm
 							if (autostradale == 1)
 							{
 								if (impRacForm.cambiamentoCorsia == true)
-									dato3.intero = 1;
+									sorpDc.intero = 1;
 
-								else dato3.intero = 0;
+								else sorpDc.intero = 0;
 							}
 							else if (convex == 1)
 							{
 								if (impRacForm.sorpasso == true)
-									dato3.intero = 1;
-								else dato3.intero = 0;
+									sorpDc.intero = 1;
+								else sorpDc.intero = 0;
 							}
-							profiloCopy.setDato(vert, dato3);
+							profiloCopy.setDato(vert, sorpDc);
 						}
 					}
 					vert.Next();
@@ -3305,22 +3305,22 @@ namespace Quatania.raccordiProfiloForm
 
 				if (iVert.IsValido() && iVert.hasRaccordo((int)COSTANTI.RACCORDO))
 				{
-					DatoMgd dato2 = new DatoMgd();
+					DatoMgd raggio = new DatoMgd();
 					if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_CIRCOLARE))
 					{
 						// The import table takes the insertion codes 3113 and 3114, which match
 						// inserisciRaccordo below.
 						vr.TipoRacc = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
-						dato2.tipo = (int)COSTANTI.RAGGIO;
+						raggio.tipo = (int)COSTANTI.RAGGIO;
 					}
 					else if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_PARABOLICO))
 					{
 						vr.TipoRacc = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
-						dato2.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
+						raggio.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 					}
-					profilo.getDato(iVert, dato2);
+					profilo.getDato(iVert, raggio);
 
-					vr.Raggio = dato2.reale;
+					vr.Raggio = raggio.reale;
 				}
 				iVert.Next();
 			}
