@@ -119,7 +119,7 @@ namespace Quatania.raccordiProfiloForm
         private System.Data.DataView dataViewVertici;
         private System.Data.DataColumn dataColumn15;
 
-        public IDizionarioMgd diz = (IDizionarioMgd)IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
+        public IDizionarioMgd diz = IDizionarioFactoryMgd.getFactory().getDizionario("raccordiProfiloForm.dll");
 
         /// <summary>
         /// Reentrancy guard. The ColumnChanged handlers and comboBoxTipo_SelectedIndexChanged do
@@ -151,7 +151,7 @@ namespace Quatania.raccordiProfiloForm
         private System.Windows.Forms.DataGridTableStyle raccordiTableStyle;
         private System.Data.DataView dataViewRaccordi;
 		private DataGridTextBoxColumn N;
-		private DataGrigCustomColumns.DataGridComboBoxColumn tipoRaccordo;
+		private DataGridCustomColumns.DataGridComboBoxColumn tipoRaccordo;
 		private DataGridTextBoxColumn RaggioVer;
 		private DataGridTextBoxColumn DeltaI;
 		private DataGridTextBoxColumn Sviluppo;
@@ -243,7 +243,7 @@ namespace Quatania.raccordiProfiloForm
 			dtRaccordi.Columns.Add(new DataColumn("Name"));
 			dtRaccordi.Rows.Add(new Object[] { "Circ", diz.TrMsg("Circolare") });
 			dtRaccordi.Rows.Add(new Object[] { "Par", diz.TrMsg("Parabolico") });
-			tipoRaccordo = new DataGrigCustomColumns.DataGridComboBoxColumn("Tipo", dtRaccordi, "Name", "Number", dataGridRaccordi);
+			tipoRaccordo = new DataGridCustomColumns.DataGridComboBoxColumn("Tipo", dtRaccordi, "Name", "Number", dataGridRaccordi);
 			tipoRaccordo.HeaderText = diz.TrMsg("Tipo");
 			tipoRaccordo.NullText = "3";
 
@@ -447,7 +447,7 @@ namespace Quatania.raccordiProfiloForm
 			this.buttonSeleziona.Size = new System.Drawing.Size(88, 23);
 			this.buttonSeleziona.TabIndex = 0;
 			this.buttonSeleziona.Text = "Seleziona <";
-			this.buttonSeleziona.Click += new System.EventHandler(this.button1_Click);
+			this.buttonSeleziona.Click += new System.EventHandler(this.buttonSeleziona_Click);
 			// 
 			// TextBoxLayer
 			// 
@@ -1347,7 +1347,7 @@ namespace Quatania.raccordiProfiloForm
 		/// <summary>
 		/// Seleziona is true only when the form closes through this button, and Load resets it.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonSeleziona_Click(object sender, System.EventArgs e)
 		{
 			seleziona = true;
 			Close();
@@ -1398,11 +1398,11 @@ namespace Quatania.raccordiProfiloForm
 			//Verifica
 			if (tracciatoAssociato.isValido())
 			{
-				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = 3144;
-				profilo.getDato(null, datotmp);
+				DatoMgd tipoProfiloPrec = new DatoMgd();
+				tipoProfiloPrec.tipo = (int)COSTANTI.TIPO_PROFILO;
+				profilo.getDato(null, tipoProfiloPrec);
 				DatoMgd tipoTracciato = new DatoMgd();
-				tipoTracciato.tipo = 3144;
+				tipoTracciato.tipo = (int)COSTANTI.TIPO_PROFILO;
 
 				if (tracciatoAssociato.hasDiagrammaVelocita() == 1)
 				{
@@ -1417,17 +1417,17 @@ namespace Quatania.raccordiProfiloForm
 				if (tracciatoAssociato.getTipoTracciato() == 0)
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Ferroviario");
-					tipoTracciato.intero = 3105;
+					tipoTracciato.intero = (int)COSTANTI.PROFILO_FERROVIARIO;
 				}
 				else
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Stradale");
-					tipoTracciato.intero = 3103;
+					tipoTracciato.intero = (int)COSTANTI.PROFILO_STRADALE;
 				}
 
 
 
-				cambiaTipoProfilo(tipoTracciato, datotmp);
+				cambiaTipoProfilo(tipoTracciato, tipoProfiloPrec);
 
 
 				comboBoxTipo.Enabled = false;
@@ -1439,10 +1439,10 @@ namespace Quatania.raccordiProfiloForm
 
 
 				labelDiagVel.Text = diz.TrMsg("Assente");
-				DatoMgd datotmp = new DatoMgd();
-				datotmp.tipo = 3144;
-				profilo.getDato(null, datotmp);
-				if (datotmp.intero == 3105)
+				DatoMgd tipoProfilo = new DatoMgd();
+				tipoProfilo.tipo = (int)COSTANTI.TIPO_PROFILO;
+				profilo.getDato(null, tipoProfilo);
+				if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 				{
 					comboBoxTipo.SelectedItem = diz.TrMsg("Ferroviario");
 					menuItemImpostaRaccordi.Enabled = false;
@@ -1456,13 +1456,13 @@ namespace Quatania.raccordiProfiloForm
 			}
 
 			//gestisco la visibilità della colonna raccordi
-			//dato2 mi dice se posso inserire i raccordi nella polilinea
-			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = 1003;
-			profilo.getDato(null, dato2);
+			//permettiSorpasso mi dice se posso inserire i raccordi nella polilinea
+			DatoMgd permettiSorpasso = new DatoMgd();
+			permettiSorpasso.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
+			profilo.getDato(null, permettiSorpasso);
 			// 1003 tells whether SorpDc may be set. A width of 0 hides the column, which also
 			// leaves it out of clipboard copies.
-			if (dato2.booleano)
+			if (permettiSorpasso.booleano)
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 50;//larghezza tabella da normativa
 			else
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 0;
@@ -1558,14 +1558,14 @@ namespace Quatania.raccordiProfiloForm
 			//Verifica il profilo
 			String iniPath = CDProjectManager.Utils().GetCDPath();
 			// The norm checks must be re-run before they are read from the vertices below.
-			profilo.verificaNormativa(iniPath.ToString(), this.tracciatoAssociato);
+			profilo.verificaNormativa(iniPath, this.tracciatoAssociato);
 
 
 			//Un unico ciclo riempie la table dei vertici e quella dei raccordi, con le relative verifiche
 
 			int countVertici = 0;
 			int esitoTotale = -1,
-				esitoTotale2 = -1;
+				esitoRaccordo = -1;
             vertPrec = null;
 			vert = profilo.getPrimoVertice();
 			while (vert.IsValido())
@@ -1607,10 +1607,10 @@ namespace Quatania.raccordiProfiloForm
 					Row["IdVert"] = vert.getCopia();
 
 					double raggioMinimo;
-					esitoTotale2 = popolaVerificheRaccordi(vert, countVertici, out raggioMinimo);
+					esitoRaccordo = popolaVerificheRaccordi(vert, countVertici, out raggioMinimo);
 
 
-					aggiornaRigaRaccordi(Row, esitoTotale2, raggioMinimo);
+					aggiornaRigaRaccordi(Row, esitoRaccordo, raggioMinimo);
 
 					dataTableRaccordi.Rows.Add(Row);
 				}
@@ -1833,7 +1833,7 @@ namespace Quatania.raccordiProfiloForm
 		public int aggiornaRigaVertici(DataRow Row, int esitoTotale)
 		{
 			DatoMgd vertiCorr = new DatoMgd();
-			vertiCorr.tipo = 3107; // progressiva e quota vertice corrente
+			vertiCorr.tipo = (int)COSTANTI.VERTICE; // progressiva e quota vertice corrente
 			if (profilo.getDato((IVerticeMgd)Row["IdVert"], vertiCorr) == 0)
 				return 0;
 
@@ -1842,18 +1842,18 @@ namespace Quatania.raccordiProfiloForm
 			if (Row["IdVertPrec"] != DBNull.Value)
 			{
 				DatoMgd vertPrec = new DatoMgd();
-				vertPrec.tipo = 3107; // progressiva e quota vertice precedente
+				vertPrec.tipo = (int)COSTANTI.VERTICE; // progressiva e quota vertice precedente
 				if (profilo.getDato((IVerticeMgd)Row["IdVertPrec"], vertPrec) == 0)
 					return 0;
 
 				//Parte relativa ai parziali.
 				DatoMgd raccPrecFinale = new DatoMgd();
-				raccPrecFinale.tipo = 3120; //fine del raccordo precedente 
+				raccPrecFinale.tipo = (int)COSTANTI.PUNTO_FINE_RAC; //fine del raccordo precedente 
 				if (profilo.getDato((IVerticeMgd)Row["IdVertPrec"], raccPrecFinale) == 0)
 					raccPrecFinale.punto = vertPrec.punto;
 
 				DatoMgd raccCorrInizio = new DatoMgd();
-				raccCorrInizio.tipo = 3119;
+				raccCorrInizio.tipo = (int)COSTANTI.PUNTO_INIZIO_RAC;
 				if (profilo.getDato((IVerticeMgd)Row["IdVert"], raccCorrInizio) == 0)
 					raccCorrInizio.punto = vertiCorr.punto;
 
@@ -1918,30 +1918,30 @@ namespace Quatania.raccordiProfiloForm
 				DatoMgd raccordoCorrFine;
 				DatoMgd raccordoDelta;
 				DatoMgd raccordoLunghezza;
-				DatoMgd dato2;
-				DatoMgd dato3;
-				DatoMgd dato4;
+				DatoMgd sorpDc;
+				DatoMgd dato;
+				DatoMgd velUtente;
                 raccordoCorr = new DatoMgd();
 				raccordoCorrInizio = new DatoMgd();
 				raccordoCorrFine = new DatoMgd();
 				raccordoDelta = new DatoMgd();
 				raccordoLunghezza = new DatoMgd();
-				dato2 = new DatoMgd();
-				dato3 = new DatoMgd();
-				dato4 = new DatoMgd();
+				sorpDc = new DatoMgd();
+				dato = new DatoMgd();
+				velUtente = new DatoMgd();
 
 
-				if (vert.IsValido() && vert.hasRaccordo(3109))
+				if (vert.IsValido() && vert.hasRaccordo((int)COSTANTI.RACCORDO))
 				{
-					if (vert.hasRaccordo(3111))// RACCORDO CIRCOLARE
+					if (vert.hasRaccordo((int)COSTANTI.RACCORDO_CIRCOLARE))
 					{
 						Row["Tipo"] = "Circ";
-						raccordoCorr.tipo = 3117;
+						raccordoCorr.tipo = (int)COSTANTI.RAGGIO;
 					}
-					else if (vert.hasRaccordo(3112))// RACCORDO PARABOLICO
+					else if (vert.hasRaccordo((int)COSTANTI.RACCORDO_PARABOLICO))
 					{
 						Row["Tipo"] = "Par";
-						raccordoCorr.tipo = 3118;
+						raccordoCorr.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 					}
 
 					profilo.getDato(vert, raccordoCorr);
@@ -1950,7 +1950,7 @@ namespace Quatania.raccordiProfiloForm
 					Row["Raggio Ver"] = raccordoCorr.reale;
 
 					//prendo delta i per il caso in cui sia strada o ferrovia
-					raccordoDelta.tipo = 3129;
+					raccordoDelta.tipo = (int)COSTANTI.DIFFERENZA_PENDENZA;
 					profilo.getDato(vert, raccordoDelta);
 
 					// Delta i comes as a ratio: ×1000 gives per mille for Ferroviario and ×100
@@ -1962,16 +1962,16 @@ namespace Quatania.raccordiProfiloForm
 
 
 					//Prendo sviluppo del raccordo
-					raccordoLunghezza.tipo = 3142;
+					raccordoLunghezza.tipo = (int)COSTANTI.SVILUPPO;
 					profilo.getDato(vert, raccordoLunghezza);
 					Row["Sviluppo"] = raccordoLunghezza.reale;
 
 					//Prendo inizio del raccordo
-					raccordoCorrInizio.tipo = 3119;
+					raccordoCorrInizio.tipo = (int)COSTANTI.PUNTO_INIZIO_RAC;
 					profilo.getDato(vert, raccordoCorrInizio);
 
 					//Prendo fine del raccordo
-					raccordoCorrFine.tipo = 3120;
+					raccordoCorrFine.tipo = (int)COSTANTI.PUNTO_FINE_RAC;
 					profilo.getDato(vert, raccordoCorrFine);
 
 					Row["Prog Iniziale"] = raccordoCorrInizio.punto.x;
@@ -1981,30 +1981,30 @@ namespace Quatania.raccordiProfiloForm
 
 
 					//Prendo il tipo di curvatura
-					dato2.tipo = 1001;
-					profilo.getDato(vert, dato2);
-					if (dato2.intero == 0)
+					sorpDc.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
+					profilo.getDato(vert, sorpDc);
+					if (sorpDc.intero == 0)
 					{
 						Row["SorpDc"] = false;
 					}
-					else if (dato2.intero == 1)
+					else if (sorpDc.intero == 1)
 					{
 						Row["SorpDc"] = true;
 					}
 
 					//prendo la velocita del raccordo
-					dato3.tipo = 1000;
-					profilo.getDato(vert, dato3);
-					Row["Vel"] = dato3.reale;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
+					profilo.getDato(vert, dato);
+					Row["Vel"] = dato.reale;
 
 					//prendo la velocita da diagramma (solo se il diag vel esiste)
-					dato4.tipo = 1002;
-					profilo.getDato(vert, dato4);
+					velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
+					profilo.getDato(vert, velUtente);
 
 					// For 1002, 0 means speed from the diagram and 1 means constant speed. The box
 					// is ticked only when a valid alignment also has a speed diagram.
 					Row["Vel da Trac"] = false;
-					if (this.tracciatoAssociato.isValido() && this.tracciatoAssociato.hasDiagrammaVelocita() == 1 && dato4.intero == 0)
+					if (this.tracciatoAssociato.isValido() && this.tracciatoAssociato.hasDiagrammaVelocita() == 1 && velUtente.intero == 0)
 						Row["Vel da Trac"] = true;
 
 					Row["Raggio Min"] = valoreMinimo;
@@ -2041,12 +2041,12 @@ namespace Quatania.raccordiProfiloForm
 
 					if (inizializzaImpostaRaccordiForm(ref imp))
 					{
-						if (imp.tipoRaccordo == 3111)
+						if (imp.tipoRaccordo == (int)COSTANTI.RACCORDO_CIRCOLARE)
 							Row["Tipo"] = "Circ";
-						else if (imp.tipoRaccordo == 3112)
+						else if (imp.tipoRaccordo == (int)COSTANTI.RACCORDO_PARABOLICO)
 							Row["Tipo"] = "Par";
 
-						raccordoDelta.tipo = 3129;
+						raccordoDelta.tipo = (int)COSTANTI.DIFFERENZA_PENDENZA;
 						profilo.getDato(vert, raccordoDelta); // prendo delta i
 
 						if (comboBoxTipo.SelectedIndex == 1)
@@ -2055,13 +2055,13 @@ namespace Quatania.raccordiProfiloForm
 							Row["Delta i"] = raccordoDelta.reale * 100;
 
 						//prendo la posizione del vertice corrente
-						dato3.tipo = 3107;
-						profilo.getDato(vert, dato3);
+						dato.tipo = (int)COSTANTI.VERTICE;
+						profilo.getDato(vert, dato);
 
 						// Start and end both sit at the vertex progressive, giving a zero-length
 						// curve.
-						Row["Prog Iniziale"] = dato3.punto.x;
-						Row["Prog Finale"] = dato3.punto.x;
+						Row["Prog Iniziale"] = dato.punto.x;
+						Row["Prog Finale"] = dato.punto.x;
 
 						Row["SorpDc"] = false;
 
@@ -2070,7 +2070,7 @@ namespace Quatania.raccordiProfiloForm
 							if (this.tracciatoAssociato.isValido())
 							{
 								double velTemp = 0;
-								if (this.tracciatoAssociato.calcolaVelDaProg(ref velTemp, dato3.punto.x) != 0)
+								if (this.tracciatoAssociato.calcolaVelDaProg(ref velTemp, dato.punto.x) != 0)
 									Row["Vel"] = velTemp;
 							}
 						}
@@ -2096,7 +2096,7 @@ namespace Quatania.raccordiProfiloForm
 
 						//PARAMETRO 2
 						DatoMgd sorpasso_par_2 = new DatoMgd(); //verifica di sorpasso
-						sorpasso_par_2.tipo = 3126;
+						sorpasso_par_2.tipo = (int)COSTANTI.IS_CONCAVO;
 						profilo.getDato(vert, sorpasso_par_2);
 						// The flag is read as a 3126 boolean, then retyped as 100 and passed to
 						// calcolaDato as 0 or 1.
@@ -2113,17 +2113,17 @@ namespace Quatania.raccordiProfiloForm
 						datiIn.Add(tipoVer);
 
 						//PARAMETRO 4
-						IVerticeMgd _vertPrev1 = vert.getCopia();
-						_vertPrev1.Prec();
+						IVerticeMgd vertPrec = vert.getCopia();
+						vertPrec.Prec();
 						DatoMgd pendPrev_2 = new DatoMgd();
-						pendPrev_2.tipo = 3128;
-						profilo.getDato(_vertPrev1, pendPrev_2);// pendenza vertice precedente
+						pendPrev_2.tipo = (int)COSTANTI.PENDENZA;
+						profilo.getDato(vertPrec, pendPrev_2);// pendenza vertice precedente
 						pendPrev_2.tipo = 1000;
 						datiIn.Add(pendPrev_2);
 
 						//PARAMETRO 5
 						DatoMgd pendCorr_2 = new DatoMgd(); //pendenza vertice corrente
-						pendCorr_2.tipo = 3128;
+						pendCorr_2.tipo = (int)COSTANTI.PENDENZA;
 						profilo.getDato(vert, pendCorr_2);
 						pendCorr_2.tipo = 1000;
 						datiIn.Add(pendCorr_2);
@@ -2134,22 +2134,20 @@ namespace Quatania.raccordiProfiloForm
 						// Otherwise the profile's own norm is used.
 						if (tracciatoAssociato.isValido())
 						{
-							_normaPolilinea = tracciatoAssociato.getNormativa(dato3.punto.x);
+							_normaPolilinea = tracciatoAssociato.getNormativa(dato.punto.x);
 						}
 						else _normaPolilinea = profilo.getNorma();
 
 
-						if (((ICDObjectMgd)_normaPolilinea).isValido())
+						if (_normaPolilinea.isValido())
 						{
 							// The inputs must stay in this order: speed, overtaking flag, check
 							// type 0, previous grade, current grade. The first output, if there is
 							// one, is the minimum radius.
-							_normaPolilinea.calcolaDato(13, datiIn, datiOut);
+							_normaPolilinea.calcolaDato((int)CALCOLADATO.F_CalcolaRaggioMinimoProfilo, datiIn, datiOut);
 							if (datiOut.Count > 0)
 							{
-								DatoMgd _dato = new DatoMgd();
-								_dato = (DatoMgd)datiOut[0];
-								Row["Raggio Min"] = _dato.reale;
+								Row["Raggio Min"] = ((DatoMgd)datiOut[0]).reale;
 							}
 						}
 					}
@@ -2193,25 +2191,25 @@ namespace Quatania.raccordiProfiloForm
 			DatoMgd vertCopy = new DatoMgd();
 			if (e.Column.ColumnName == "Progressiva")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
-				vert.tipo = 3107;
+				vert.tipo = (int)COSTANTI.VERTICE;
 				vert.punto.x = (double)e.ProposedValue;
 				vert.punto.y = (double)e.Row["Quota"];
 			}
 			else if (e.Column.ColumnName == "Quota")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
-				vert.tipo = 3107;
+				vert.tipo = (int)COSTANTI.VERTICE;
 				vert.punto.x = (double)e.Row["Progressiva"];
 				vert.punto.y = (double)e.ProposedValue;
 			}
 			else if (e.Column.ColumnName == "i [x100]")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
 
@@ -2220,11 +2218,11 @@ namespace Quatania.raccordiProfiloForm
 				if (vertP.IsValido())
 				{
 					DatoMgd vertPrec = new DatoMgd();
-					vertPrec.tipo = 3107;
+					vertPrec.tipo = (int)COSTANTI.VERTICE;
 					profilo.getDato(vertP, vertPrec);
 
 
-					vert.tipo = 3107;
+					vert.tipo = (int)COSTANTI.VERTICE;
 					vert.punto.x = (double)e.Row["Progressiva"];
 					// The typed grade becomes a new quota measured from the previous vertex: y =
 					// yP + i·(x − xP)/100, or /1000 for Ferroviario. For example, previous (100,
@@ -2238,7 +2236,7 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Dislivello")
 			{
-				vertCopy.tipo = 3107;
+				vertCopy.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertCopy);
 
 
@@ -2247,10 +2245,10 @@ namespace Quatania.raccordiProfiloForm
 				if (vertP.IsValido())
 				{
 					DatoMgd vertPrec = new DatoMgd();
-					vertPrec.tipo = 3107;
+					vertPrec.tipo = (int)COSTANTI.VERTICE;
 					profilo.getDato(vertP, vertPrec);
 
-					vert.tipo = 3107;
+					vert.tipo = (int)COSTANTI.VERTICE;
 					vert.punto.x = (double)e.Row["Progressiva"];
 					// The new quota is the previous quota plus the typed rise.
 					vert.punto.y = vertPrec.punto.y + (double)e.ProposedValue;
@@ -2319,7 +2317,7 @@ namespace Quatania.raccordiProfiloForm
 
 			// Se è assente un raccordo nel vertice lo inseriamo automaticamente
 			int esitoInserRacc = 0;
-			if (!vert.hasRaccordo(3109))
+			if (!vert.hasRaccordo((int)COSTANTI.RACCORDO))
 			{
 				if (e.Column.ColumnName == "Raggio Ver" || e.Column.ColumnName == "Prog Iniziale" || e.Column.ColumnName == "Prog Finale" || e.Column.ColumnName == "Parziale R")
 				{
@@ -2332,9 +2330,9 @@ namespace Quatania.raccordiProfiloForm
 					string tipoRaccor = e.Row["Tipo"].ToString();
 					// verifichiamo la tipologia di raccordo
 					if (tipoRaccor == "Circ")
-						esitoInserRacc = inserisciRaccordo(vert, 3113, raggioRacc); //RACCORDO CIRCOLARE
+						esitoInserRacc = inserisciRaccordo(vert, (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE, raggioRacc);
 					else if (tipoRaccor == "Par")
-						esitoInserRacc = inserisciRaccordo(vert, 3114, raggioRacc); //RACCORDO PARABOLICO
+						esitoInserRacc = inserisciRaccordo(vert, (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE, raggioRacc);
 
 				}
 
@@ -2352,14 +2350,14 @@ namespace Quatania.raccordiProfiloForm
 			DatoMgd vertiCorrCopy = new DatoMgd();
 			if (e.Column.ColumnName == "Tipo")
 			{
-				vertiCorrCopy.tipo = 3143;
+				vertiCorrCopy.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 3143;
+				vertiCorr.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				if (e.ProposedValue.ToString() == "Circ")
-					vertiCorr.intero = 3113;
+					vertiCorr.intero = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
 				else if (e.ProposedValue.ToString() == "Par")
-					vertiCorr.intero = 3114;
+					vertiCorr.intero = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
 			}
 			else if (e.Column.ColumnName == "Raggio Ver")
 			{
@@ -2372,19 +2370,19 @@ namespace Quatania.raccordiProfiloForm
 				}
 
 				DatoMgd tipoRaccordoCorr = new DatoMgd();
-				tipoRaccordoCorr.tipo = 3143;
+				tipoRaccordoCorr.tipo = (int)COSTANTI.TIPO_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], tipoRaccordoCorr);
 
 				//Prendo il tipo di raccordo
-				if (tipoRaccordoCorr.intero == 3113)
+				if (tipoRaccordoCorr.intero == (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE)
 				{
-					vertiCorrCopy.tipo = 3117;
-					vertiCorr.tipo = 3117;
+					vertiCorrCopy.tipo = (int)COSTANTI.RAGGIO;
+					vertiCorr.tipo = (int)COSTANTI.RAGGIO;
 				}
-				if (tipoRaccordoCorr.intero == 3114)
+				if (tipoRaccordoCorr.intero == (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE)
 				{
-					vertiCorrCopy.tipo = 3118;
-					vertiCorr.tipo = 3118;
+					vertiCorrCopy.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
+					vertiCorr.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 				}
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
@@ -2392,18 +2390,18 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Prog Iniziale")
 			{
-				vertiCorrCopy.tipo = 3136;
+				vertiCorrCopy.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
 				IVerticeMgd vertiCopy = ((IVerticeMgd)e.Row["IdVert"]).getCopia();
-				DatoMgd coordVertCorr = new DatoMgd(3107);
+				DatoMgd coordVertCorr = new DatoMgd((int)COSTANTI.VERTICE);
 				profilo.getDato(vertiCopy, coordVertCorr);
 				vertiCopy.Prec();
-				DatoMgd pendVertPrec = new DatoMgd(3128);
+				DatoMgd pendVertPrec = new DatoMgd((int)COSTANTI.PENDENZA);
 				profilo.getDato(vertiCopy, pendVertPrec);
 
 				double parz = (double)e.ProposedValue;
-				vertiCorr.tipo = 3136; // prog inizio
+				vertiCorr.tipo = (int)COSTANTI.PUNTO_PASSAGGIO; // prog inizio
 				vertiCorr.punto.x = parz;
 				// The new start is placed on the incoming grade: y = yV − p·(xV − x), with the
 				// grade used as a ratio. For example, vertex (500, 20), previous grade 0.02 and
@@ -2413,17 +2411,17 @@ namespace Quatania.raccordiProfiloForm
 			else if (e.Column.ColumnName == "Prog Finale")
 			{
 
-				vertiCorrCopy.tipo = 3136;
+				vertiCorrCopy.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				DatoMgd coordVertCorr = new DatoMgd(3107);
+				DatoMgd coordVertCorr = new DatoMgd((int)COSTANTI.VERTICE);
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], coordVertCorr);
 
-				DatoMgd pendVertCorr = new DatoMgd(3128);
+				DatoMgd pendVertCorr = new DatoMgd((int)COSTANTI.PENDENZA);
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], pendVertCorr);
 
 				double parz = (double)e.ProposedValue;
-				vertiCorr.tipo = 3136;
+				vertiCorr.tipo = (int)COSTANTI.PUNTO_PASSAGGIO;
 				vertiCorr.punto.x = parz;
 				// The new end lies on the outgoing grade: y = yV + p·(x − xV). For example, vertex
 				// (500, 20), grade −0.01 and end at 560 give y = 19.4.
@@ -2432,18 +2430,18 @@ namespace Quatania.raccordiProfiloForm
 			else if (e.Column.ColumnName == "Parziale R")
 			{
 
-				vertiCorrCopy.tipo = 3147;
+				vertiCorrCopy.tipo = (int)COSTANTI.DELTA_X_RACCORDO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 3147;
+				vertiCorr.tipo = (int)COSTANTI.DELTA_X_RACCORDO;
 				vertiCorr.reale = (double)e.ProposedValue;
 			}
 			else if (e.Column.ColumnName == "SorpDc")
 			{
-				vertiCorrCopy.tipo = 1001;
+				vertiCorrCopy.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1001;
+				vertiCorr.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 				if ((bool)e.ProposedValue == true)
 					vertiCorr.intero = 1;
 				else
@@ -2451,26 +2449,26 @@ namespace Quatania.raccordiProfiloForm
 			}
 			else if (e.Column.ColumnName == "Vel")
 			{
-				vertiCorrCopy.tipo = 1000;
+				vertiCorrCopy.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1000;
+				vertiCorr.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 				vertiCorr.reale = (double)e.ProposedValue;
 
 				//Se cambio Vel allora Vel da Trac va impostata a false
-				DatoMgd tipo1002 = new DatoMgd();
-				tipo1002.tipo = 1002;
-				tipo1002.intero = 1;
+				DatoMgd velUtente = new DatoMgd();
+				velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
+				velUtente.intero = 1;
 				// Typing a speed switches the curve to constant speed (1002 = 1) before the speed
 				// itself is written.
-				profilo.setDato((IVerticeMgd)e.Row["IdVert"], tipo1002);
+				profilo.setDato((IVerticeMgd)e.Row["IdVert"], velUtente);
 			}
 			else if (e.Column.ColumnName == "Vel da Trac")
 			{
-				vertiCorrCopy.tipo = 1002;
+				vertiCorrCopy.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				profilo.getDato((IVerticeMgd)e.Row["IdVert"], vertiCorrCopy);
 
-				vertiCorr.tipo = 1002;
+				vertiCorr.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				if ((bool)e.ProposedValue == true)
 					vertiCorr.intero = 0;
 				else
@@ -2567,44 +2565,44 @@ namespace Quatania.raccordiProfiloForm
 		private void comboBoxTipo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if (dataGridsInPopolamento > 0) return;
-            DatoMgd datotmp = new DatoMgd();
-			datotmp.tipo = 3144;
-			profilo.getDato(null, datotmp);
+            DatoMgd tipoProfiloPrec = new DatoMgd();
+			tipoProfiloPrec.tipo = (int)COSTANTI.TIPO_PROFILO;
+			profilo.getDato(null, tipoProfiloPrec);
 
 			DatoMgd tipoProfilo = new DatoMgd();
-			tipoProfilo.tipo = 3144;
+			tipoProfilo.tipo = (int)COSTANTI.TIPO_PROFILO;
             if (comboBoxTipo.SelectedIndex == 0)
             { 
-				tipoProfilo.intero = 3103;
+				tipoProfilo.intero = (int)COSTANTI.PROFILO_STRADALE;
                 menuItemImpostaRaccordi.Enabled = true;
 
             }
             else if (comboBoxTipo.SelectedIndex == 1)
             { 
-				tipoProfilo.intero = 3105;
+				tipoProfilo.intero = (int)COSTANTI.PROFILO_FERROVIARIO;
                 menuItemImpostaRaccordi.Enabled = false;
             }
 
 
 			// Re-selecting the old index below runs this handler again. The types then match, so
 			// no second prompt appears.
-			if (tipoProfilo.intero != datotmp.intero)
+			if (tipoProfilo.intero != tipoProfiloPrec.intero)
 			{
 				string messaggio = diz.TrMsg("I dati della normativa corrente verranno perduti. Continuare?");
 				string titolo = diz.TrMsg("Attenzione");
 				if (MessageBox.Show(messaggio, titolo, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
 					//azzero il profilo e lo setto con il nuovo tipo e la relativa normativa
-					cambiaTipoProfilo(tipoProfilo, datotmp);
+					cambiaTipoProfilo(tipoProfilo, tipoProfiloPrec);
 					return;
 				}
 
-				if (datotmp.intero == 3103)
+				if (tipoProfiloPrec.intero == (int)COSTANTI.PROFILO_STRADALE)
 				{
 					comboBoxTipo.SelectedIndex = 0;
 					return;
 				}
-				if (datotmp.intero == 3105)
+				if (tipoProfiloPrec.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 					comboBoxTipo.SelectedIndex = 1;
 			}
 		}
@@ -2627,16 +2625,16 @@ namespace Quatania.raccordiProfiloForm
 				//Imposto la normativa corretta
 				INormaFactoryMgd normativaFactory = INormaFactoryMgd.getFactory(0);
 
-				if (tipoProfilo.intero == 3103)
+				if (tipoProfilo.intero == (int)COSTANTI.PROFILO_STRADALE)
 				{
-					INormaMgd normativaStradale = (INormaMgd)normativaFactory.getNorma(999);
-					if (((ICDObjectMgd)normativaStradale).isValido())
+					INormaMgd normativaStradale = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_STR);
+					if (normativaStradale.isValido())
 						profilo.setNorma(normativaStradale);
 				}
-				else if (tipoProfilo.intero == 3105)
+				else if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 				{
-					INormaMgd normativaFerroviaria = (INormaMgd)normativaFactory.getNorma(-1);
-					if (((ICDObjectMgd)normativaFerroviaria).isValido())
+					INormaMgd normativaFerroviaria = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_FERROVIARIA);
+					if (normativaFerroviaria.isValido())
 						profilo.setNorma(normativaFerroviaria);
 				}
 
@@ -2653,22 +2651,22 @@ namespace Quatania.raccordiProfiloForm
 
 
 			//gestisco la visibilità della colonna raccordi
-			//dato2 mi dice se posso inserire i raccordi nella polilinea
-			DatoMgd dato2 = new DatoMgd();
-			dato2.tipo = 1003;
-			profilo.getDato(null, dato2);
-			if (dato2.booleano)
+			//permettiSorpasso mi dice se posso inserire i raccordi nella polilinea
+			DatoMgd permettiSorpasso = new DatoMgd();
+			permettiSorpasso.tipo = (int)COSTANTI.PERMETTI_VERIFICA_SORPASSO;
+			profilo.getDato(null, permettiSorpasso);
+			if (permettiSorpasso.booleano)
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 50;//larghezza tabella da normativa
 			else
 				raccordiTableStyle.GridColumnStyles["SorpDc"].Width = 0;
 
 
 			//Gestisco menù
-			if (tipoProfilo.intero == 3103)
+			if (tipoProfilo.intero == (int)COSTANTI.PROFILO_STRADALE)
 			{
 				menuItemImpostaRaccordi.Enabled = true;
 			}
-			else if (tipoProfilo.intero == 3105)
+			else if (tipoProfilo.intero == (int)COSTANTI.PROFILO_FERROVIARIO)
 			{
 				menuItemImpostaRaccordi.Enabled = false;
 			}
@@ -2782,7 +2780,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 				DatoMgd datoConvex = new DatoMgd();
-				datoConvex.tipo = 2004;
+				datoConvex.tipo = (int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO;
 				tracciatoAssociato.getDato(datoConvex);
 				if (datoConvex.intero == 1)
 				{
@@ -2794,7 +2792,7 @@ namespace Quatania.raccordiProfiloForm
 
 
 				DatoMgd datoCambCorsia = new DatoMgd();
-				datoCambCorsia.tipo = 2002;
+				datoCambCorsia.tipo = (int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA;
 				tracciatoAssociato.getDato(datoCambCorsia);
 				if (datoCambCorsia.intero == 1)
 				{
@@ -2805,14 +2803,14 @@ namespace Quatania.raccordiProfiloForm
 
 				return true;
 			}
-			else if (((ICDObjectMgd)profilo.getNorma()).isValido())
+			else if (profilo.getNorma().isValido())
 			{
 				INormaMgd normativa = profilo.getNorma();
 
 				DatoMgd velSpeMax = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22302, velSpeMax);
+				normativa.getDato(22302, velSpeMax);
 				DatoMgd velSpeCost = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22301, velSpeCost);
+				normativa.getDato(22301, velSpeCost);
 				impRacForm.vpDiag = false;
 				impRacForm.vpCost = velSpeCost.reale;
 
@@ -2822,16 +2820,16 @@ namespace Quatania.raccordiProfiloForm
 				}
 
 				DatoMgd datoRaccordo = new DatoMgd();
-				((ICDObjectMgd)normativa).getDato(22185, datoRaccordo);
+				normativa.getDato(22185, datoRaccordo);
 				impRacForm.tipoRaccordo = datoRaccordo.intero;
 
-				if (((ICDObjectMgd)normativa).isA(2004) == 1)
+				if (normativa.isA((int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO) == 1)
 				{
 					impRacForm.sorpasso = true;
 				}
 				else impRacForm.sorpasso = false;
 
-				if (((ICDObjectMgd)normativa).isA(2002) == 1)
+				if (normativa.isA((int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA) == 1)
 				{
 					impRacForm.cambiamentoCorsia = true;
 				}
@@ -2877,65 +2875,65 @@ namespace Quatania.raccordiProfiloForm
 					return;
 				}
 
-				DatoMgd dato = new DatoMgd();
-				dato.tipo = 1002;
+				DatoMgd velUtente = new DatoMgd();
+				velUtente.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 				// For 1002, 0 means speed from the diagram and 1 means constant speed. The
 				// constant speed is written only in the second case.
 				if (impRacForm.vpDiag == true)
-					dato.intero = 0;
-				else dato.intero = 1;
+					velUtente.intero = 0;
+				else velUtente.intero = 1;
 
-				DatoMgd dato2 = new DatoMgd();
-				dato2.tipo = 1000;
-				dato2.reale = impRacForm.vpCost;
+				DatoMgd velocita = new DatoMgd();
+				velocita.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
+				velocita.reale = impRacForm.vpCost;
 
-				DatoMgd dato3 = new DatoMgd();
-				dato3.tipo = 1001;
-				DatoMgd dato4 = new DatoMgd();
-				dato4.tipo = 3107;
+				DatoMgd sorpDc = new DatoMgd();
+				sorpDc.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
+				DatoMgd posizione = new DatoMgd();
+				posizione.tipo = (int)COSTANTI.VERTICE;
 
 				IVerticeMgd vert = profiloCopy.getPrimoVertice();
 				while (vert.IsValido())
 				{
-					if (vert.hasRaccordo(3109))
+					if (vert.hasRaccordo((int)COSTANTI.RACCORDO))
 					{
-						profiloCopy.setDato(vert, dato);
+						profiloCopy.setDato(vert, velUtente);
 						if (impRacForm.vpDiag == false)
-							profiloCopy.setDato(vert, dato2);
+							profiloCopy.setDato(vert, velocita);
 
-						profiloCopy.getDato(vert, dato4);
+						profiloCopy.getDato(vert, posizione);
 
 						INormaMgd _normaPolilinea;
 						if (this.tracciatoAssociato.isValido())
 						{
-							_normaPolilinea = this.tracciatoAssociato.getNormativa(dato4.punto.x);
+							_normaPolilinea = this.tracciatoAssociato.getNormativa(posizione.punto.x);
 						}
 						else
 							_normaPolilinea = profilo.getNorma();
 
 												
 
-						if (((ICDObjectMgd)_normaPolilinea).isValido())
+						if (_normaPolilinea.isValido())
 						{
-							int autostradale = ((ICDObjectMgd)_normaPolilinea).isA(2002);
-							int convex = ((ICDObjectMgd)_normaPolilinea).isA(2004);
+							int autostradale = _normaPolilinea.isA((int)COSTANTI_IS_A.ST_STRADA_2_O_PIU_CORSIE_SENSO_MARCIA);
+							int convex = _normaPolilinea.isA((int)COSTANTI_IS_A.IS_POSSIBILE_SORPASSO);
 							// A lane-change flag applies to norms answering isA(2002), and an
 							// overtaking flag to those answering isA(2004). 1001 is written only
 							// when the norm is valid.
 							if (autostradale == 1)
 							{
 								if (impRacForm.cambiamentoCorsia == true)
-									dato3.intero = 1;
+									sorpDc.intero = 1;
 
-								else dato3.intero = 0;
+								else sorpDc.intero = 0;
 							}
 							else if (convex == 1)
 							{
 								if (impRacForm.sorpasso == true)
-									dato3.intero = 1;
-								else dato3.intero = 0;
+									sorpDc.intero = 1;
+								else sorpDc.intero = 0;
 							}
-							profiloCopy.setDato(vert, dato3);
+							profiloCopy.setDato(vert, sorpDc);
 						}
 					}
 					vert.Next();
@@ -2990,7 +2988,7 @@ namespace Quatania.raccordiProfiloForm
 		private void eliminaRaccordo(IVerticeMgd iVert)
 		{
 			// Does nothing on a vertex without a curve.
-			if (iVert.hasRaccordo(3109))
+			if (iVert.hasRaccordo((int)COSTANTI.RACCORDO))
 			{
 				profilo.eliminaRaccordo(iVert);
 				aggiornaDataGrids();
@@ -3007,8 +3005,8 @@ namespace Quatania.raccordiProfiloForm
 		/// </summary>
 		private int inserisciRaccordo(IVerticeMgd iVert, int tipo, double raggio)
 		{
-			int _inserisciRaccordo2 = profilo.inserisciRaccordo(iVert, tipo, raggio);
-			if (_inserisciRaccordo2 == 1)
+			int esito = profilo.inserisciRaccordo(iVert, tipo, raggio);
+			if (esito == 1)
 			{
 				if (profilo.verifica() == false)
 				{
@@ -3022,17 +3020,17 @@ namespace Quatania.raccordiProfiloForm
 					inizializzaImpostaRaccordiForm(ref impRacForm);
 
 					DatoMgd dato = new DatoMgd();
-					dato.tipo = 1001;
+					dato.tipo = (int)COSTANTI.VERIFICA_SORPASSO;
 					dato.intero = 0;
 					// A new curve gets SorpDc off, with speed and 1002 taken from the same
 					// defaults as the Imposta Raccordi dialog.
 					profilo.setDato(iVert, dato);
 
-					dato.tipo = 1000;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO;
 					dato.reale = impRacForm.vpCost;
 					profilo.setDato(iVert, dato);
 
-					dato.tipo = 1002;
+					dato.tipo = (int)COSTANTI.VELOCITA_PROGETTO_UTENTE;
 					if (impRacForm.vpDiag == true)
 						dato.intero = 0;
 					else dato.intero = 1;
@@ -3047,7 +3045,7 @@ namespace Quatania.raccordiProfiloForm
 					dataTableRaccordi.AcceptChanges();
 				}
 			}
-			return _inserisciRaccordo2;
+			return esito;
 		}
 
 
@@ -3067,10 +3065,10 @@ namespace Quatania.raccordiProfiloForm
 
 				NormativaTracciatoForm ntf = new NormativaTracciatoForm();
 				ntf.panel1.Controls.Add(panelNormativa);
-				((NormativaCtrl)panelNormativa).ReadOnlyDato = 516;
-				((NormativaCtrl)panelNormativa).AddPiattaformaAllowed = 1;
-				((NormativaCtrl)panelNormativa).RemovePiattaformaAllowed = 2;
-				((NormativaCtrl)panelNormativa).ChangeNormaAllowed = 6;
+				panelNormativa.ReadOnlyDato = 516;
+				panelNormativa.AddPiattaformaAllowed = 1;
+				panelNormativa.RemovePiattaformaAllowed = 2;
+				panelNormativa.ChangeNormaAllowed = 6;
 
 				panelNormativa.aggiorna(tracciatoCopy);
 				ntf.Text = panelNormativa.Name;
@@ -3078,10 +3076,10 @@ namespace Quatania.raccordiProfiloForm
 
 				if (dr == DialogResult.OK)
 				{
-                    ((ICDObjectMgd)tracciatoAssociato).liberaPtr();
+                    tracciatoAssociato.liberaPtr();
                     tracciatoAssociato = tracciatoCopy;
-                    String iniPath1 = CDProjectManager.Utils().GetCDPath();
-                    this.profilo.verificaNormativa(iniPath1, tracciatoAssociato);
+                    String iniPath = CDProjectManager.Utils().GetCDPath();
+                    this.profilo.verificaNormativa(iniPath, tracciatoAssociato);
 
                     this.dataGridsInPopolamento++;
                     aggiornaDataGrids();
@@ -3092,13 +3090,13 @@ namespace Quatania.raccordiProfiloForm
 				}
 				else if (dr == DialogResult.Cancel)
 				{
-					((ICDObjectMgd)tracciatoCopy).liberaPtr();
+					tracciatoCopy.liberaPtr();
 				}
 			}
 			else
 			{
 				INormaMgd _norma = this.profilo.getNorma();
-				if (!((ICDObjectMgd)_norma).isValido())
+				if (!_norma.isValido())
 				{
 					// With no valid norm on the profile, the default for the selected type is
 					// offered: 999 for Stradale and -1 for Ferroviario, the same codes as in
@@ -3107,16 +3105,16 @@ namespace Quatania.raccordiProfiloForm
 
 					if (comboBoxTipo.SelectedIndex == 0)
 					{
-						_norma = (INormaMgd)normativaFactory.getNorma(999);
+						_norma = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_STR);
 					}
 					else if (comboBoxTipo.SelectedIndex == 1)
 					{
-						_norma = (INormaMgd)normativaFactory.getNorma(-1);
+						_norma = (INormaMgd)normativaFactory.getNorma((int)TIPONORMA.NORMA_FERROVIARIA);
 					}
 				}
 				
 					DialogResult dr = Quatania.Normative.ImpostaNormative.ImpostaNormativaFactory(ref _norma);
-					if (dr == DialogResult.OK && _norma != null && ((ICDObjectMgd)_norma).isValido())
+					if (dr == DialogResult.OK && _norma != null && _norma.isValido())
 					{
                         profilo.setNorma(_norma);
                         String iniPath = CDProjectManager.Utils().GetCDPath();
@@ -3298,31 +3296,31 @@ namespace Quatania.raccordiProfiloForm
 				VerticeRecord vr = ptForm.ProfTable.addNew(null) as VerticeRecord;
 
 				DatoMgd dato = new DatoMgd();
-				dato.tipo = 3107;
+				dato.tipo = (int)COSTANTI.VERTICE;
 				profilo.getDato(iVert, dato);
 				vr.Prog = dato.punto.x;	
 				vr.Quota = dato.punto.y;
 				
 
 
-				if (iVert.IsValido() && iVert.hasRaccordo(3109))
+				if (iVert.IsValido() && iVert.hasRaccordo((int)COSTANTI.RACCORDO))
 				{
-					DatoMgd dato2 = new DatoMgd();
-					if (iVert.hasRaccordo(3111))// RACCORDO CIRCOLARE
+					DatoMgd raggio = new DatoMgd();
+					if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_CIRCOLARE))
 					{
 						// The import table takes the insertion codes 3113 and 3114, which match
 						// inserisciRaccordo below.
-						vr.TipoRacc = 3113;
-						dato2.tipo = 3117;
+						vr.TipoRacc = (int)COSTANTI.RACCORDO_CIRCOLARE_STRADALE;
+						raggio.tipo = (int)COSTANTI.RAGGIO;
 					}
-					else if (iVert.hasRaccordo(3112))// RACCORDO PARABOLICO
+					else if (iVert.hasRaccordo((int)COSTANTI.RACCORDO_PARABOLICO))
 					{
-						vr.TipoRacc = 3114;
-						dato2.tipo = 3118;
+						vr.TipoRacc = (int)COSTANTI.RACCORDO_PARABOLICO_STRADALE;
+						raggio.tipo = (int)COSTANTI.RAGGIO_OSCULATORE;
 					}
-					profilo.getDato(iVert, dato2);
+					profilo.getDato(iVert, raggio);
 
-					vr.Raggio = dato2.reale;
+					vr.Raggio = raggio.reale;
 				}
 				iVert.Next();
 			}
@@ -3340,7 +3338,7 @@ namespace Quatania.raccordiProfiloForm
 				{
 					//vuol dire che non c'è un polilinea associata
 					//in questo caso assegno al profilo i dati provenienti dall'import
-					profiloTemp = (IProfilo)IProfiloFactoryMgd.getFactory(3102).getProfilo(3103);
+					profiloTemp = (IProfilo)IProfiloFactoryMgd.getFactory((int)COSTANTI.PROFILO).getProfilo((int)COSTANTI.PROFILO_STRADALE);
 				}
 				else
 				{
@@ -3387,9 +3385,9 @@ namespace Quatania.raccordiProfiloForm
 					}
 					profilo = profiloTemp;
 					INormaMgd _norma = profilo.getNorma();
-					if (_norma == null || !((ICDObjectMgd)_norma).isValido())
+					if (_norma == null || !_norma.isValido())
 					{
-						INormaMgd _normativaStradale = (INormaMgd)INormaFactoryMgd.getFactory(0).getNorma(999);
+						INormaMgd _normativaStradale = (INormaMgd)INormaFactoryMgd.getFactory(0).getNorma((int)TIPONORMA.NORMA_STR);
 						profilo.setNorma(_normativaStradale);
 					}
 
