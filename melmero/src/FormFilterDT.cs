@@ -140,17 +140,16 @@ namespace melmero
         /// </summary>
         private void cb_operatore_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int selIndex = this.cb_operatore.SelectedIndex;
-            switch (selIndex)
+            switch (this.cb_operatore.SelectedIndex)
             {
-                case 0:
-                case 1:
-                case 2:
+                case (int)OPERATORS.UGUALE:
+                case (int)OPERATORS.MAGGIORE:
+                case (int)OPERATORS.MINORE:
                     this.l_valore2.Visible = false;
                     this.tb_valore2.Visible = false;
                     this.l_valore1.Text = diz.TrMsg("Valore");
                     break;
-                case 3:
+                case (int)OPERATORS.COMPRESO:
                     this.l_valore1.Text = diz.TrMsg("Valore min.");
                     this.l_valore2.Text = diz.TrMsg("Valore max.");
                     this.tb_valore2.Visible = true;
@@ -165,7 +164,7 @@ namespace melmero
 
             // Only "Compreso fra" (index 3) needs the second value. Emptiness is the only check
             // here; parsing happens per entity in GetEntityIDArray.
-            if (this.cb_operatore.SelectedIndex != 3)
+            if (this.cb_operatore.SelectedIndex != (int)OPERATORS.COMPRESO)
             {
                 if (this.tb_valore1.Text == "")
                 {
@@ -381,10 +380,10 @@ namespace melmero
             GenericDataTable gdt = this.gdt_list[this.cb_tabelle.SelectedIndex];
             CADDatoArrayMgd filterlst = new CADDatoArrayMgd();
             filterlst.Add((int)Quatania.CADInterfaceMgd.IIdMgd.EType.EE_DT_Name, ShapeIO.DATA_TABLE_Name);
-            CADDatoArrayMgd pp = new CADDatoArrayMgd();
-            CADFactory.GetEntityUtils().SSGetEntity(pp, "_X", null, null, filterlst, 10003);
+            CADDatoArrayMgd ids = new CADDatoArrayMgd();
+            CADFactory.GetEntityUtils().SSGetEntity(ids, "_X", null, null, filterlst, (int)TIPO_SSGET.WITH_ALL_PROPERTY);
 
-            foreach (CADDatoArrayMgd.CADDato eid in pp)
+            foreach (CADDatoArrayMgd.CADDato eid in ids)
             {
                 IEntityIDMgd id = eid.GetEntityID();
 
@@ -558,13 +557,13 @@ namespace melmero
 
         private void _SetActiveMainWindow()
         {
-            IntPtr zeroPoint = SetActiveWindow(this._CADWindowHandle);
+            SetActiveWindow(this._CADWindowHandle);
 
         }
 
         private void _SetFocusMainWindow()
         {
-            IntPtr zeroPoint = SetFocus(this._CADWindowHandle);
+            SetFocus(this._CADWindowHandle);
         }
 
         private void FormFilterDT_HelpButtonClicked(object sender, CancelEventArgs e)
