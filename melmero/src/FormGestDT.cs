@@ -228,14 +228,14 @@ namespace melmero
             {
                 item = new ListViewItem( tb_nome_campo.Text );
                 // controllo se è stringa
-                if( cb_tipo.SelectedIndex == 0 )
+                if( cb_tipo.SelectedIndex == (int)TIPO_CAMPO.STRIGA )
                 {
                     // The column stores Type.Name ("String", "Int32", "Double"). SaveDT and the
                     // selection handler match on that text.
                     item.SubItems.Add( typeof( string ).Name );
 
                 }// se è intero
-                else if( cb_tipo.SelectedIndex == 1 )
+                else if( cb_tipo.SelectedIndex == (int)TIPO_CAMPO.INTERO )
                 {
                     item.SubItems.Add( typeof( int ).Name );
 
@@ -277,11 +277,11 @@ namespace melmero
                 item = lv_campi.SelectedItems[0];
 
                 item.SubItems[0].Text = tb_nome_campo.Text;
-                if( cb_tipo.SelectedIndex == 0 )
+                if( cb_tipo.SelectedIndex == (int)TIPO_CAMPO.STRIGA )
                 {
                     item.SubItems[1].Text = typeof( string ).Name;
                 }
-                else if( cb_tipo.SelectedIndex == 1 )
+                else if( cb_tipo.SelectedIndex == (int)TIPO_CAMPO.INTERO )
                 {
                     item.SubItems[1].Text = typeof( int ).Name;
                 }
@@ -348,16 +348,16 @@ namespace melmero
             tb_nome_campo.Text = item.Text;
             if( item.SubItems[1].Text == typeof( string ).Name )
             {
-                cb_tipo.SelectedIndex = 0;
+                cb_tipo.SelectedIndex = (int)TIPO_CAMPO.STRIGA;
             }
             else if( item.SubItems[1].Text == typeof( int ).Name )
             {
-                cb_tipo.SelectedIndex = 1;
+                cb_tipo.SelectedIndex = (int)TIPO_CAMPO.INTERO;
             }
             else
             {
                 // Any type text that is neither string nor int is read as decimal.
-                cb_tipo.SelectedIndex = 2;
+                cb_tipo.SelectedIndex = (int)TIPO_CAMPO.REALE;
             }
 
             if( (int) item.Tag == 1 )
