@@ -297,7 +297,6 @@ namespace melmero
             if (e.ColumnIndex != 2)
                 return;
 
-            object newVal = dgv[e.ColumnIndex, e.RowIndex].Value;
             string tmp = e.FormattedValue.ToString();
             if (tmp == "") // empty value, skip checks;
                 return;
@@ -465,7 +464,7 @@ namespace melmero
         private void importaDaEntita_Click(object sender, EventArgs e)
         {
             IEntityUtilsMgd UT;
-            IEntityIDMgd _INTEROggetto;
+            IEntityIDMgd oggetto;
             Point3DMgd _pt;
             UT = CADFactory.GetEntityUtils();
             _pt = null;
@@ -476,22 +475,22 @@ namespace melmero
             _SetActiveMainWindow();
             this.Visible = false;
             _SetFocusMainWindow();
-            UT.SelEntity(diz.TrMsg("Selezionare un entità...\n"), out _INTEROggetto, out _pt);
+            UT.SelEntity(diz.TrMsg("Selezionare un entità...\n"), out oggetto, out _pt);
             this.Visible = true;
             _EnableMainWindow(false);
 
-            if (_INTEROggetto.IsValid())
+            if (oggetto.IsValid())
             {
                 // Determino Etichetta sellata
                 CADDatoArrayMgd dato = new CADDatoArrayMgd();
                 CADDatoArrayMgd datotable = new CADDatoArrayMgd();
-                _INTEROggetto.GetXData(ShapeIO.DATA_TABLE_Name, datotable);
-                _INTEROggetto.GetXData(ShapeIO.SHP_Application_Name, dato);
+                oggetto.GetXData(ShapeIO.DATA_TABLE_Name, datotable);
+                oggetto.GetXData(ShapeIO.SHP_Application_Name, dato);
 
                 // The entity must carry both XData groups to be treated as having a data table.
                 if (datotable.GetCount() > 0 && dato.GetCount() > 0)
                 {
-                    GenericDataTable tmp_gdt = new GenericDataTable(_INTEROggetto, diz);
+                    GenericDataTable tmp_gdt = new GenericDataTable(oggetto, diz);
                     int err = 0;
                     if (tmp_gdt != null)
                     {
