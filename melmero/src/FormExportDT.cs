@@ -146,21 +146,21 @@ namespace melmero
                 // The combo box is bound to gdt_list, so SelectedIndex indexes that list in the
                 // same order.
                 gdt = gdt_list[cb_tabelle.SelectedIndex];
-                int ret_read = 0;
+                int ret_export = 0;
 
                 if (ck_xls.Checked)
                 {
-                    ret_read = gdt.ExportTablesXLS(tb_file.Text,diz);
+                    ret_export = gdt.ExportTablesXLS(tb_file.Text,diz);
                 }
                 else
                 {
                     // The template path is the label text set by b_loadDOCX_Click.
-                    ret_read = gdt.ExportTablesDOCX(l_pathDOCXmodel.Text, tb_file.Text, diz);
+                    ret_export = gdt.ExportTablesDOCX(l_pathDOCXmodel.Text, tb_file.Text, diz);
                 }
 
                 // Only 0 counts as failure. Neither outcome cancels the close, so the dialog still
                 // returns OK after a failed export.
-                if (ret_read == 0)
+                if (ret_export == 0)
                 {
                     MessageBox.Show(null, diz.TrMsg("Problemi durante l'esportazione!"), diz.TrMsg("Attenzione"));
                     return;
