@@ -16,7 +16,7 @@ using Quatania.CDFoundationMix;
 using Quatania.CDFoundationMix.Group;
 using Quatania.GenericDatoMgd;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal class ModuleUninitializer : Stack
 	{
@@ -232,7 +232,7 @@ internal struct OpaqueRecord8
 {
 	private long fa;
 }
-namespace b
+namespace CrtImplementationDetails
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
 	internal struct LanguageSupport
