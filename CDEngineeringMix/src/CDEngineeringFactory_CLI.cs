@@ -30,14 +30,14 @@ namespace Quatania.CDEngineeringMix
 
 		
 		/// <summary>
-		/// A null manager wrapper is allowed and is passed to Module1.lb as a null native pointer.
+		/// A null manager wrapper is allowed and is passed to Module1.creaOggetto as a null native pointer.
 		/// </summary>
 		public unsafe static ICDObjectMgd allocaICDObject(ICDObjectMgd.CdIstanceTypes type, Quatania.CDEngineeringMix.GestOggetto.IGestioneOggettoMgd objCartiglioMgd) 
 		{
 			ICGestioneOggetto * objCartiglio=null;
 			if(objCartiglioMgd!=null)
 				objCartiglio = ((Quatania.CDEngineeringMix.GestOggetto.GestioneOggettoMgd) objCartiglioMgd).getPtr();
-			return getICDObjectWrapper( Module1.lb( (ICDOBJECT.cdistancetypes) type,objCartiglio )) ;
+			return getICDObjectWrapper( Module1.creaOggetto( (ICDOBJECT.cdistancetypes) type,objCartiglio )) ;
 		}
 		
 		/// <summary>
@@ -45,7 +45,7 @@ namespace Quatania.CDEngineeringMix
 		/// </summary>
 		public unsafe static ICDObjectMgd allocaICDObject(int type) 
 		{
-			return getICDObjectWrapper( Module1.lb( (ICDOBJECT.cdistancetypes) type,null )) ;
+			return getICDObjectWrapper( Module1.creaOggetto( (ICDOBJECT.cdistancetypes) type,null )) ;
 		}
 	}
 }

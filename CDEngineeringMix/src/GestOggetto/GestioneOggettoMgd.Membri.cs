@@ -10,7 +10,7 @@ namespace Quatania.CDEngineeringMix.GestOggetto
 {
 	partial class GestioneOggettoMgd
 	{
-		public unsafe GestioneOggettoMgd() { _cdObj = Module1.lb(ICDOBJECT.cdistancetypes.GESTIONE_OGGETTO, null); }
+		public unsafe GestioneOggettoMgd() { _cdObj = Module1.creaOggetto(ICDOBJECT.cdistancetypes.GESTIONE_OGGETTO, null); }
 		public unsafe GestioneOggettoMgd(ICGestioneOggetto* p) { _cdObj = p; }
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }

@@ -8,7 +8,7 @@ namespace Quatania.CDEngineeringMix.Norma
 	partial class NormaMgd
 	{
 		public unsafe NormaMgd(NORME_NAMESPACE.CNorma* p) { _cdObj = p; }
-		public unsafe NormaMgd(int type) { _cdObj = Module1.lb((ICDOBJECT.cdistancetypes)type, null); }
+		public unsafe NormaMgd(int type) { _cdObj = Module1.creaOggetto((ICDOBJECT.cdistancetypes)type, null); }
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (isValido()) getPtr()->release(); _cdObj = null; }

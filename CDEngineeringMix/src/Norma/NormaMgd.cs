@@ -17,11 +17,11 @@ namespace Quatania.CDEngineeringMix.Norma
 
 
 		/// <summary>
-		/// The copy wraps whatever pointer Module1.lm returns, not this instance's pointer.
+		/// The copy wraps whatever pointer Module1.copiaNorma returns, not this instance's pointer.
 		/// </summary>
 		public override unsafe ICDObjectMgd getCopia()
 		{
-			return new NormaMgd( Module1.lm( getPtr() ) );
+			return new NormaMgd( Module1.copiaNorma( getPtr() ) );
 		}
 
 		public override ICDFactory getCDObjectFactory(){return new CDEngineeringFactory();}

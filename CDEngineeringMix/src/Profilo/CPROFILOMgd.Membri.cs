@@ -12,7 +12,7 @@ namespace Quatania.CDEngineeringMix.Profilo
 {
 	partial class CPROFILOMgd
 	{
-		public unsafe CPROFILOMgd(int type) { _cdObj = Module1.lb((ICDOBJECT.cdistancetypes)type, null); }
+		public unsafe CPROFILOMgd(int type) { _cdObj = Module1.creaOggetto((ICDOBJECT.cdistancetypes)type, null); }
 		public unsafe CPROFILOMgd(ICPROFILO* p) { _cdObj = p; }
 
 		public unsafe ICPROFILO* getPtr() { return (ICPROFILO*)_cdObj; }

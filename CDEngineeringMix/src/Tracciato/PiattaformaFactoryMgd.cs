@@ -15,10 +15,10 @@ namespace Quatania.CDEngineeringMix.Tracciato
 	partial class PiattaformaFactoryMgd:IPiattaformaFactoryMgd
 	{
 		/// <summary>
-		/// Module1.lt supplies the native object for tipo_piatt; the iterator only wraps it.
+		/// Module1.creaPiattaforma supplies the native object for tipo_piatt; the iterator only wraps it.
 		/// </summary>
 		public override unsafe object getPiattaforma(int tipo_piatt)
-		{return new PiattaformaIterator(Module1.lt(tipo_piatt));}
+		{return new PiattaformaIterator(Module1.creaPiattaforma(tipo_piatt));}
 	}
 
 }

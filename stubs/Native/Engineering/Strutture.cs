@@ -187,7 +187,7 @@ public static unsafe class Module1
 	/// A new native object of the given type (a frame manager may be handed in; the profile then
 	/// takes it as its frame). Unknown types give a plain object of that type.
 	/// </summary>
-	public static void* lb(ICDOBJECT.cdistancetypes type, ICGestioneOggetto* cartiglio)
+	public static void* creaOggetto(ICDOBJECT.cdistancetypes type, ICGestioneOggetto* cartiglio)
 	{
 		int t = (int)type;
 		switch (t)
@@ -201,9 +201,9 @@ public static unsafe class Module1
 		return new Generico(t).P;
 	}
 	/// <summary>A copy of a norm.</summary>
-	public static NORME_NAMESPACE.CNorma* lm(NORME_NAMESPACE.CNorma* n) { return n == null || n->O == null ? null : n->getCopia(); }
+	public static NORME_NAMESPACE.CNorma* copiaNorma(NORME_NAMESPACE.CNorma* n) { return n == null || n->O == null ? null : n->getCopia(); }
 	/// <summary>A new platform (control point of the axis) of the given type.</summary>
-	public static ASSE_PUNTI_CONTROLLO.ICAsseCPoint* lt(int tipo) { return (ASSE_PUNTI_CONTROLLO.ICAsseCPoint*)new Generico(tipo).P; }
+	public static ASSE_PUNTI_CONTROLLO.ICAsseCPoint* creaPiattaforma(int tipo) { return (ASSE_PUNTI_CONTROLLO.ICAsseCPoint*)new Generico(tipo).P; }
 	/// <summary>A new geometry object (polyline, point) of the given type.</summary>
 	public static void* CreateNativeObject(int type) { return new Generico(type).P; }
 	/// <summary>Per-call set-up of the point-cloud module: nothing to prepare here.</summary>
