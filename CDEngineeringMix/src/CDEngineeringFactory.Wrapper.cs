@@ -36,18 +36,18 @@ namespace Quatania.CDEngineeringMix
 			cdObjMgd = null;
 			IEntityIDMgd id = NativeCore.Disegno.Seleziona(message, pntMgd);
 			if (id == null) return null;
-			if (ICDObjectType == 4)
+			if (ICDObjectType == (int)ICDObjectMgd.CdIstanceTypes.GESTIONE_OGGETTO)
 			{
 				GestioneOggettoMgd g = new GestioneOggettoMgd();
 				if (g.caricaDaId(id) > 0 && g.isValido()) cdObjMgd = g;
 			}
-			else if (ICDObjectType >= 3102 && ICDObjectType <= 3105)
+			else if (ICDObjectType >= (int)ICDObjectMgd.CdIstanceTypes.PROFILO && ICDObjectType <= (int)ICDObjectMgd.CdIstanceTypes.PROFILO_FERROVIARIO)
 			{
-				IProfilo p = (IProfilo)IProfiloFactoryMgd.getFactory(3102).getProfilo(ICDObjectType);
+				IProfilo p = (IProfilo)IProfiloFactoryMgd.getFactory((int)COSTANTI.PROFILO).getProfilo(ICDObjectType);
 				if (objCartiglioMgd != null) p.setCartiglio(objCartiglioMgd);
 				if (p.caricaDaId(id) > 0) cdObjMgd = p;
 			}
-			else if (ICDObjectType == 22000)
+			else if (ICDObjectType == (int)ICDObjectMgd.CdIstanceTypes.TRACCIATO)
 			{
 				unsafe { TracciatoMgd t = new TracciatoMgd(ICTRACCIATO.caricaDaId(id)); if (t.isValido()) cdObjMgd = t; }
 			}

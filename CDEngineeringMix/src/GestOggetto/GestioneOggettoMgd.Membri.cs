@@ -15,7 +15,7 @@ namespace Quatania.CDEngineeringMix.GestOggetto
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (_cdObj != null) getPtr()->release(); _cdObj = null; }
-		public override int isA(int tipo) { return tipo == 4 || (isValido() && tipo == getTipoCartiglio()) ? 1 : 0; }
+		public override int isA(int tipo) { return tipo == (int)ICDObjectMgd.CdIstanceTypes.GESTIONE_OGGETTO || (isValido() && tipo == getTipoCartiglio()) ? 1 : 0; }
 		public unsafe int caricaDaId(IEntityIDMgd objIDMgd) { return getPtr()->caricaDaId(objIDMgd); }
 		public unsafe Point3DMgd getOrigine() { return getPtr()->getOrigine(); }
 		public unsafe double getProgressivaIniziale() { return getPtr()->getProgressivaIniziale(); }

@@ -10,7 +10,7 @@ namespace Quatania.CDEngineeringMix.GestOggetto
 		/// </summary>
 		public static IGestioneOggettoFactoryMgd getFactory(int  type  )
 		{
-			if(type == 4)
+			if(type == (int)ICDObjectMgd.CdIstanceTypes.GESTIONE_OGGETTO)
 				return new GestioneOggettoFactoryMgd();
 			return null;
 		}

@@ -35,7 +35,7 @@ namespace Quatania.CDEngineeringMix.Norma
 			DatoMgd d = new DatoMgd(tipo_dato);
 			if (getDato(tipo_dato, d) == 0) return "";
 			string nome = tipo_dato == 22301 ? "Velocità massima" : tipo_dato == 22302 ? "Velocità minima" : tipo_dato == 22185 ? "Tipo raccordo"
-				: tipo_dato == 1006 ? "Pendenza longitudinale massima" : "Norma";
+				: tipo_dato == (int)STDATO.STPENDENZALONGITUDINALEMASSIMA ? "Pendenza longitudinale massima" : "Norma";
 			string valore = d.stringa != "" ? d.stringa : tipo_dato == 22185 ? d.intero.ToString() : d.reale.ToString("F" + decimali);
 			if (tipo_descrizione == (int)TIPO_DESCRIZIONE_DATO.STRINGA_VALORE) return valore;
 			return nome + ": " + valore;

@@ -20,7 +20,7 @@ namespace Quatania.CDEngineeringMix.Profilo
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (isValido()) getPtr()->release(); _cdObj = null; }
-		public override unsafe int isA(int tipo) { DatoMgd d = new DatoMgd(3144); getPtr()->getDato(null, d); return tipo == 3102 || tipo == d.intero ? 1 : 0; }
+		public override unsafe int isA(int tipo) { DatoMgd d = new DatoMgd((int)COSTANTI.TIPO_PROFILO); getPtr()->getDato(null, d); return tipo == (int)COSTANTI.PROFILO || tipo == d.intero ? 1 : 0; }
 		public override int getDato(int tipo_dato, DatoMgd datoMgd) { datoMgd.tipo = tipo_dato; return getDato((IVerticeMgd)null, datoMgd); }
 		public override ICDObjectMgd getCopia() { return ((IProfilo)this).getCopia(); }
 		unsafe IProfilo IProfilo.getCopia() { return new CPROFILOMgd(getPtr()->getCopia()); }

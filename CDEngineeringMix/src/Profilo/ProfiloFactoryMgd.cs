@@ -9,7 +9,7 @@ namespace Quatania.CDEngineeringMix.Profilo
 		/// </summary>
 		public static IProfiloFactoryMgd getFactory(int  type  )
 		{
-			if(type == 3102)
+			if(type == (int)COSTANTI.PROFILO)
 				return new ProfiloFactoryMgd();
 			return null;
 		}

@@ -12,7 +12,7 @@ namespace Quatania.CDEngineeringMix.Tracciato
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (isValido()) getPtr()->release(); _cdObj = null; }
-		public override unsafe int isA(int tipo) { return tipo == 22000 ? 1 : 0; }
+		public override unsafe int isA(int tipo) { return tipo == (int)ICDObjectMgd.CdIstanceTypes.TRACCIATO ? 1 : 0; }
 		public override int getDato(int tipo_dato, DatoMgd datoMgd) { datoMgd.tipo = tipo_dato; return getDato(datoMgd); }
 		public override ICDObjectMgd getCopia() { return ((ITracciato)this).getCopia(); }
 		unsafe ITracciato ITracciato.getCopia() { return new TracciatoMgd(getPtr()->getCopia()); }
