@@ -27,13 +27,13 @@ namespace Quatania.CDEngineeringMix.GestOggetto
 		public unsafe ITracciato getTracciatoAssociato() { return new TracciatoMgd(_cdObj == null ? null : getPtr()->getTracciatoAssociato()); }
 		public unsafe IGroup GetGruppoICPolilinee() { return (IGroup)CDEngineeringFactory.getICDObjectWrapper(getPtr()->getGruppoPolilinee()); }
 		public unsafe IPolilinea GetICPolilinea(String nome) { return (IPolilinea)CDGeometryFactory.getICDObjectWrapper(getPtr()->getPolilinea(nome)); }
-		static unsafe ICSezioni* S(Sezione.ISezioniMgd s) { return s == null ? null : ((Sezione.SezioniMgd)s).getPtr(); }
-		public unsafe int caricaSezioniProfilo(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(S(sezioni), 1); }
-		public unsafe int CalcolaQuotaSezioniProfiloSuPolilinea(Sezione.ISezioniMgd sezioni, int tipoSerieQuota, bool all) { return getPtr()->sezioni(S(sezioni), 2); }
-		public unsafe int SezioniProfiloSuPolilinea(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(S(sezioni), 3); }
-		public unsafe int SezioniProfiloDaTracciato(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(S(sezioni), 4); }
-		public unsafe int DisegnaSezioniProfilo(Sezione.ISezioniMgd sezioni) { return getPtr()->sezioni(S(sezioni), 5); }
-		public unsafe int caricaSezioneProfilo(Sezione.ISezioniMgd sezioni, IEntityIDMgd id_mgd, double pointX, double pointY) { return getPtr()->sezioni(S(sezioni), 6); }
+		static unsafe ICSezioni* ptrSezioni(Sezione.ISezioniMgd s) { return s == null ? null : ((Sezione.SezioniMgd)s).getPtr(); }
+		public unsafe int caricaSezioniProfilo(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(ptrSezioni(sezioni), 1); }
+		public unsafe int CalcolaQuotaSezioniProfiloSuPolilinea(Sezione.ISezioniMgd sezioni, int tipoSerieQuota, bool all) { return getPtr()->sezioni(ptrSezioni(sezioni), 2); }
+		public unsafe int SezioniProfiloSuPolilinea(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(ptrSezioni(sezioni), 3); }
+		public unsafe int SezioniProfiloDaTracciato(Sezione.ISezioniMgd sezioni, int ver_ridotta) { return getPtr()->sezioni(ptrSezioni(sezioni), 4); }
+		public unsafe int DisegnaSezioniProfilo(Sezione.ISezioniMgd sezioni) { return getPtr()->sezioni(ptrSezioni(sezioni), 5); }
+		public unsafe int caricaSezioneProfilo(Sezione.ISezioniMgd sezioni, IEntityIDMgd id_mgd, double pointX, double pointY) { return getPtr()->sezioni(ptrSezioni(sezioni), 6); }
 		public unsafe bool Attiva() { return getPtr()->attiva(); }
 		public unsafe void AttivaWCS() { getPtr()->attivaWCS(); }
 	}

@@ -16,7 +16,7 @@ namespace Quatania.CDEngineeringMix.Profilo
 		public unsafe CPROFILOMgd(ICPROFILO* p) { _cdObj = p; }
 
 		public unsafe ICPROFILO* getPtr() { return (ICPROFILO*)_cdObj; }
-		static unsafe ICVertice* V(IVerticeMgd v) { return v == null ? null : ((CVerticeMgd)v).getPtr(); }
+		static unsafe ICVertice* ptrVertice(IVerticeMgd v) { return v == null ? null : ((CVerticeMgd)v).getPtr(); }
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (isValido()) getPtr()->release(); _cdObj = null; }
@@ -29,8 +29,8 @@ namespace Quatania.CDEngineeringMix.Profilo
 		public unsafe int caricaDaId(IEntityIDMgd profIdMgd) { return getPtr()->caricaDaId(profIdMgd); }
 		public unsafe IEntityIDMgd disegna(string layer) { return getPtr()->disegna(layer); }
 		public unsafe int getDato(double prog, DatoMgd datoMgd) { return getPtr()->getDato(prog, datoMgd); }
-		public unsafe int getDato(IVerticeMgd vert, DatoMgd dato) { return getPtr()->getDato(V(vert), dato); }
-		public unsafe int setDato(IVerticeMgd vert, DatoMgd dato) { return getPtr()->setDato(V(vert), dato); }
+		public unsafe int getDato(IVerticeMgd vert, DatoMgd dato) { return getPtr()->getDato(ptrVertice(vert), dato); }
+		public unsafe int setDato(IVerticeMgd vert, DatoMgd dato) { return getPtr()->setDato(ptrVertice(vert), dato); }
 		public unsafe IVerticeMgd getPrimoVertice() { return new CVerticeMgd(getPtr()->getPrimoVertice()); }
 		public unsafe bool verifica() { return getPtr()->verifica(); }
 		public unsafe int verificaNormativa(string cdPath, ITracciato trac)
@@ -46,10 +46,10 @@ namespace Quatania.CDEngineeringMix.Profilo
 		public unsafe string getLayer() { return getPtr()->getLayer(); }
 		public unsafe INormaMgd getNorma() { return new NormaMgd(getPtr()->getNorma()); }
 		public unsafe void setNorma(INormaMgd INorma) { getPtr()->setNorma(INorma == null ? null : ((NormaMgd)INorma).getPtr()); }
-		public unsafe int inserisciVertice(IVerticeMgd vert, Point3DMgd punto) { return getPtr()->inserisciVertice(V(vert), punto.x, punto.y); }
-		public unsafe int eliminaVertice(IVerticeMgd vert) { return getPtr()->eliminaVertice(V(vert)); }
-		public unsafe int inserisciRaccordo(IVerticeMgd vert, int tipo, double raggio) { return getPtr()->inserisciRaccordo(V(vert), tipo, raggio); }
-		public unsafe int eliminaRaccordo(IVerticeMgd vert) { return getPtr()->eliminaRaccordo(V(vert)); }
+		public unsafe int inserisciVertice(IVerticeMgd vert, Point3DMgd punto) { return getPtr()->inserisciVertice(ptrVertice(vert), punto.x, punto.y); }
+		public unsafe int eliminaVertice(IVerticeMgd vert) { return getPtr()->eliminaVertice(ptrVertice(vert)); }
+		public unsafe int inserisciRaccordo(IVerticeMgd vert, int tipo, double raggio) { return getPtr()->inserisciRaccordo(ptrVertice(vert), tipo, raggio); }
+		public unsafe int eliminaRaccordo(IVerticeMgd vert) { return getPtr()->eliminaRaccordo(ptrVertice(vert)); }
 		public unsafe int cambiaTipoTuttiRaccordi(int nuovoTipo) { return getPtr()->cambiaTipoTuttiRaccordi(nuovoTipo); }
 		public unsafe void setFlagCoordinateLocali(int coordinateLocali) { getPtr()->setFlagCoordinateLocali(coordinateLocali); }
 		public unsafe int getIProcedures(int GraphViewType_ProcedureCode, ArrayList procedures, int riempi_serie, StringBuilder stylepath)

@@ -25,11 +25,11 @@ namespace Quatania.CDEngineeringMix.Tracciato
 		public virtual int aggiornaDisegno() { return aggiornaDisegnoAltro(); }
 		public unsafe virtual int AssociaProfiliProgetto(IPolilinea profiloMgd, IPolilinea profilo2Mgd)
 		{
-			IEntityIDMgdHandle(profiloMgd, out string h1);
-			IEntityIDMgdHandle(profilo2Mgd, out string h2);
+			handlePolilinea(profiloMgd, out string h1);
+			handlePolilinea(profilo2Mgd, out string h2);
 			return getPtr()->associaProfili(h1, h2);
 		}
-		static void IEntityIDMgdHandle(IPolilinea p, out string handle)
+		static void handlePolilinea(IPolilinea p, out string handle)
 		{
 			handle = null;
 			if (p != null && p.GetEntityId(out Quatania.CADInterfaceMgd.IEntityIDMgd id) == 1 && id != null) id.GetAsciiHandle(ref handle);
