@@ -15,10 +15,9 @@ public class CSetter : IDisposable
     private unsafe void ReleaseMatrix()
     {
         Module1.uv();
-        var p = _cur_matrix;
-        if (p != null)
+        if (_cur_matrix != null)
         {
-            Module1.delete(p, 128UL);
+            Module1.delete(_cur_matrix, 128UL);
             // Nulled so a repeated Dispose skips the delete rather than freeing the matrix twice.
             _cur_matrix = null;
         }
@@ -36,7 +35,7 @@ public class CSetter : IDisposable
     public void Dispose()
     {
         Dispose(true);
-        GC.SuppressFinalize((object)this);
+        GC.SuppressFinalize(this);
     }
 }
 }
