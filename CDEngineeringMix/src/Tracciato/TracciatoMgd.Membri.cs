@@ -12,7 +12,7 @@ namespace Quatania.CDEngineeringMix.Tracciato
 
 		public override unsafe bool isValido() { return _cdObj != null && getPtr()->isValido(); }
 		public override unsafe void liberaPtr() { if (isValido()) getPtr()->release(); _cdObj = null; }
-		public override unsafe int isA(int tipo) { return tipo == 22000 ? 1 : 0; }
+		public override unsafe int isA(int tipo) { return tipo == (int)ICDObjectMgd.CdIstanceTypes.TRACCIATO ? 1 : 0; }
 		public override int getDato(int tipo_dato, DatoMgd datoMgd) { datoMgd.tipo = tipo_dato; return getDato(datoMgd); }
 		public override ICDObjectMgd getCopia() { return ((ITracciato)this).getCopia(); }
 		unsafe ITracciato ITracciato.getCopia() { return new TracciatoMgd(getPtr()->getCopia()); }
@@ -25,11 +25,11 @@ namespace Quatania.CDEngineeringMix.Tracciato
 		public virtual int aggiornaDisegno() { return aggiornaDisegnoAltro(); }
 		public unsafe virtual int AssociaProfiliProgetto(IPolilinea profiloMgd, IPolilinea profilo2Mgd)
 		{
-			IEntityIDMgdHandle(profiloMgd, out string h1);
-			IEntityIDMgdHandle(profilo2Mgd, out string h2);
+			handlePolilinea(profiloMgd, out string h1);
+			handlePolilinea(profilo2Mgd, out string h2);
 			return getPtr()->associaProfili(h1, h2);
 		}
-		static void IEntityIDMgdHandle(IPolilinea p, out string handle)
+		static void handlePolilinea(IPolilinea p, out string handle)
 		{
 			handle = null;
 			if (p != null && p.GetEntityId(out Quatania.CADInterfaceMgd.IEntityIDMgd id) == 1 && id != null) id.GetAsciiHandle(ref handle);
