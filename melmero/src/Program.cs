@@ -29,8 +29,7 @@ namespace melmero
             if (!CDProjectManager.IsCDInizializzato())
                     return;
             Application.EnableVisualStyles();
-            MapTilesForm MapTilesFor = new MapTilesForm(dizionario);
-            MapTilesFor.ShowDialog();
+            new MapTilesForm(dizionario).ShowDialog();
         }
 
 		public static void Start2()
@@ -39,8 +38,7 @@ namespace melmero
             if (!CDProjectManager.IsCDInizializzato())
                 return;           
             Application.EnableVisualStyles();
-            GpsImgForm GpsImgFor = new GpsImgForm(true);
-            GpsImgFor.ShowDialog();
+            new GpsImgForm(true).ShowDialog();
 		}
 
         public static void Start_SHP_Import()
@@ -69,16 +67,16 @@ namespace melmero
         {
             // Unlike Start, Start2 and Start3, the export commands return early when the
             // dictionary is null, because TrMsg is called on it unconditionally further down.
-            IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-            if (IDizionarioMgd == null)
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+            if (dizionario == null)
                 return;
             if (!CDProjectManager.IsCDInizializzato())
                 return;
             string CDPath = CDProjectManager.Utils().GetCDPath();
             double passoArchi = Properties.Settings.Default.PassoArchi;
-            GdtShapeIO.ShapeIO shp = new GdtShapeIO.ShapeIO(IDizionarioMgd);
+            GdtShapeIO.ShapeIO shp = new GdtShapeIO.ShapeIO(dizionario);
             //form
-            SHP_Export_Form SHPExportForm = new SHP_Export_Form(IDizionarioMgd, shp, CDPath, passoArchi); 
+            SHP_Export_Form SHPExportForm = new SHP_Export_Form(dizionario, shp, CDPath, passoArchi); 
 
             // Only Cancel aborts. Any other dialog result goes on to the entity selection.
             if (SHPExportForm.ShowDialog() == DialogResult.Cancel)
@@ -96,7 +94,7 @@ namespace melmero
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POINT");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "INSERT");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
-                promptStr = IDizionarioMgd.TrMsg("\nSelezionare punti/blocchi...\n");
+                promptStr = dizionario.TrMsg("\nSelezionare punti/blocchi...\n");
             }
             else if (shp.Tipo == GdtShapeIO.TIPO_SHAPE.POLYLINE)
             {
@@ -107,7 +105,7 @@ namespace melmero
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "ARC");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
-                promptStr = IDizionarioMgd.TrMsg("\nSelezionare linee/polilinee/cerchi/archi...\n");
+                promptStr = dizionario.TrMsg("\nSelezionare linee/polilinee/cerchi/archi...\n");
             }
             else
             {
@@ -116,7 +114,7 @@ namespace melmero
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
                 CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
-                promptStr = IDizionarioMgd.TrMsg("\nSelezionare polilinee/cerchi...\n");
+                promptStr = dizionario.TrMsg("\nSelezionare polilinee/cerchi...\n");
             }
 
             GenUtils.Prompt(promptStr);
@@ -126,10 +124,10 @@ namespace melmero
                 return;
             if (shp.ExportSHP() == 0)
             {
-                MessageBox.Show(IDizionarioMgd.TrMsg("Attenzione!\n\n" + shp.MsgErr), IDizionarioMgd.TrMsg("CIVIL Design - Esportazione file shape"));
+                MessageBox.Show(dizionario.TrMsg("Attenzione!\n\n" + shp.MsgErr), dizionario.TrMsg("CIVIL Design - Esportazione file shape"));
             }
             else
-                MessageBox.Show(IDizionarioMgd.TrMsg("File shape esportato!"), IDizionarioMgd.TrMsg("CIVIL Design"));
+                MessageBox.Show(dizionario.TrMsg("File shape esportato!"), dizionario.TrMsg("CIVIL Design"));
             // The arc step is saved whether the export succeeded or failed, so the value entered
             // is reused next time.
             Properties.Settings.Default.PassoArchi = SHPExportForm.PassoArchi;
@@ -138,21 +136,21 @@ namespace melmero
 
 		public static void GestDT()
 		{ // Gestione Dati Tabellari associati alle entità
-            IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-            if (IDizionarioMgd == null)
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+            if (dizionario == null)
                 return;
             if (!CDProjectManager.IsCDInizializzato())
                 return;
             string CDPath = CDProjectManager.Utils().GetCDPath();
             //form
-            FormGestDT FormGestDT = new FormGestDT(IDizionarioMgd, CDPath);
-            FormGestDT.ShowDialog();
+            FormGestDT formGestDT = new FormGestDT(dizionario, CDPath);
+            formGestDT.ShowDialog();
         }
 
         public static void SetDT()
         {//Inserisci, modifica, cancella linea di un dato tabellare associato a una entità
-            IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-            if (IDizionarioMgd == null)
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+            if (dizionario == null)
                 return;
             if (!CDProjectManager.IsCDInizializzato())
                 return;
@@ -160,7 +158,7 @@ namespace melmero
             CADDatoArrayMgd selectionEnts = new CADDatoArrayMgd();
             CADDatoArrayMgd selectionFilt = new CADDatoArrayMgd();
             Point3DMgd p = new Point3DMgd();
-            CADFactory.GetGeneralUtils().Prompt(IDizionarioMgd.TrMsg("\nSeleziona una o più entità..."));
+            CADFactory.GetGeneralUtils().Prompt(dizionario.TrMsg("\nSeleziona una o più entità..."));
 
             int retVal = entUtils.SSGetEntity(selectionEnts, null, null, null, null, (int)TIPO_SSGET.WITH_ALL_PROPERTY);
             if (retVal < 0)
@@ -170,7 +168,7 @@ namespace melmero
 
             // The data table schema is taken from the first selected entity. Every other entity is
             // kept only if it has no table or has a table with the same name.
-            GdtShapeIO.GenericDataTable dt = new GdtShapeIO.GenericDataTable(selectionEnts[0].GetEntityID(), IDizionarioMgd);
+            GdtShapeIO.GenericDataTable dt = new GdtShapeIO.GenericDataTable(selectionEnts[0].GetEntityID(), dizionario);
 
             int count = 0;
             for (int i = 0; i < selectionEnts.GetCount(); i++)
@@ -184,13 +182,13 @@ namespace melmero
                     if (selectionEnts.GetCount() == 1)
                     {
                         MessageBox.Show(
-                            IDizionarioMgd.TrMsg("A questo oggetto non possono essere assegnati dati generici!"),
+                            dizionario.TrMsg("A questo oggetto non possono essere assegnati dati generici!"),
                             "CIVIL Design");
                     }
                     else
                     {
                         MessageBox.Show(
-                            IDizionarioMgd.TrMsg("La selezione contiene oggetti a cui non possono essere assegnati dati generici!"),
+                            dizionario.TrMsg("La selezione contiene oggetti a cui non possono essere assegnati dati generici!"),
                             "CIVIL Design");
                     }
                     return;
@@ -212,9 +210,9 @@ namespace melmero
             bool singleSelect = false;
             if (selectionFilt.GetCount() == 1)
                 singleSelect = true;
-            FormSetDT FormSetDT = new FormSetDT(IDizionarioMgd, CDProjectManager.Utils().GetCDPath(), dt, singleSelect);
+            FormSetDT formSetDT = new FormSetDT(dizionario, CDProjectManager.Utils().GetCDPath(), dt, singleSelect);
 
-            if (FormSetDT.ShowDialog() == DialogResult.OK)
+            if (formSetDT.ShowDialog() == DialogResult.OK)
             {
                 string StartingVal = "";
                 // The tag field row supplies the starting value for progressive numbering. When
@@ -233,7 +231,7 @@ namespace melmero
                     // of the entity in the filtered list. For example, a start of "10" gives 10,
                     // 11 and 12 to three entities. If the text does not parse, numbering starts at
                     // 0.
-                    if (FormSetDT.GetIsProgressivo())
+                    if (formSetDT.GetIsProgressivo())
                     {
                         int startV = 0;
                         int.TryParse(StartingVal, out startV);
@@ -248,44 +246,44 @@ namespace melmero
 
 		public static void LinkDT()
 		{ // Seleziona un oggetto tramite linea di comando, e creazione di un data table 
-			IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-			if (IDizionarioMgd == null)
+			IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+			if (dizionario == null)
 				return;
 			if (!CDProjectManager.IsCDInizializzato())
 				return;
 			IEntityUtilsMgd entUtils = CADFactory.GetEntityUtils();
 			IEntityIDMgd ID;
 			Point3DMgd p = new Point3DMgd();
-			int retVal = entUtils.SelEntity(IDizionarioMgd.TrMsg("\nSeleziona un'entità..."), out ID, out p);
+			int retVal = entUtils.SelEntity(dizionario.TrMsg("\nSeleziona un'entità..."), out ID, out p);
             // A negative return value means the selection was cancelled.
             if (retVal < 0 || ID.IsNull())
                 return;
 
-            GdtShapeIO.GenericDataTable dt = new GdtShapeIO.GenericDataTable(ID, IDizionarioMgd);
-			FormLinkDT FormLinkDT = new FormLinkDT(IDizionarioMgd, CDProjectManager.Utils().GetCDPath(), dt);
-			FormLinkDT.ShowDialog();
+            GdtShapeIO.GenericDataTable dt = new GdtShapeIO.GenericDataTable(ID, dizionario);
+			FormLinkDT formLinkDT = new FormLinkDT(dizionario, CDProjectManager.Utils().GetCDPath(), dt);
+			formLinkDT.ShowDialog();
 		}
 
 		public static void FilterDT()
 		{ // filtra un oggetto shp o una classe di proprietà
-			IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-			if (IDizionarioMgd == null)
+			IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+			if (dizionario == null)
 				return;
 			if (!CDProjectManager.IsCDInizializzato())
 				return;
-			FormFilterDT FormFilterDT = new FormFilterDT(CDProjectManager.Utils().GetCDPath(), IDizionarioMgd);
-			FormFilterDT.ShowDialog();
+			FormFilterDT formFilterDT = new FormFilterDT(CDProjectManager.Utils().GetCDPath(), dizionario);
+			formFilterDT.ShowDialog();
 		}
 
         public static void ExportDT()
         { // esporta una tabella dati
-            IDizionarioMgd IDizionarioMgd = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
-            if (IDizionarioMgd == null)
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+            if (dizionario == null)
                 return;
             if (!CDProjectManager.IsCDInizializzato())
                 return;
             string CDPath = CDProjectManager.Utils().GetCDPath();
-            FormExportDT formExportDT = new FormExportDT(IDizionarioMgd, CDPath);
+            FormExportDT formExportDT = new FormExportDT(dizionario, CDPath);
             formExportDT.ShowDialog();
         }
 
@@ -299,17 +297,17 @@ namespace melmero
 
             string path = "";
 
-            CDImportForm CDImportForm = new CDImportForm(dizionario);
+            CDImportForm importForm = new CDImportForm(dizionario);
 
             DialogResult CDImportResult = DialogResult.OK;
 
             if (cdimport_runtype == 0)
-                CDImportResult = CDImportForm.ShowDialog();
+                CDImportResult = importForm.ShowDialog();
 
             // If the dialog is skipped because cdimport_runtype is not 0, this branch always runs.
             if (CDImportResult == DialogResult.OK)
             {
-                REQUEST_TYPE request_type = CDImportForm.ReqType;
+                REQUEST_TYPE request_type = importForm.ReqType;
 
                 if (request_type == REQUEST_TYPE.FILE)
                 {
@@ -371,7 +369,7 @@ namespace melmero
         public static void CalcDEM()
         {
             //controlli sul dizionario e sul progetto
-            IDizionarioMgd idiz = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
+            IDizionarioMgd dizionario = IDizionarioFactoryMgd.getFactory().getDizionario("melmero.dll");
             if (!CDProjectManager.IsCDInizializzato())
                 return;            
             string CDSpatial = CDProjectManager.Utils().GetCDPath();            
@@ -399,7 +397,7 @@ namespace melmero
             CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
             CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
             CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
-            genUtils.Prompt(idiz.TrMsg("\nSelezionare linee/polilinee 2D...\n"));
+            genUtils.Prompt(dizionario.TrMsg("\nSelezionare linee/polilinee 2D...\n"));
 
             //selezione entità
             if(entutils.SSGetEntity(selectionEnts, null, null, null, CADDatoArr, (int)TIPO_SSGET.WITH_ALL_PROPERTY) == 0)
@@ -475,19 +473,19 @@ namespace melmero
                     fs.SaveAs(cdLineFilePath, true);
                 else
                 {
-                    MessageBox.Show(idiz.TrMsg("Nessuna entità valida selezionata!"), idiz.TrMsg("CIVIL Design"));
+                    MessageBox.Show(dizionario.TrMsg("Nessuna entità valida selezionata!"), dizionario.TrMsg("CIVIL Design"));
                     return;
                 }
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, idiz.TrMsg("CIVIL Design"));
+                MessageBox.Show(ex.Message, dizionario.TrMsg("CIVIL Design"));
                 return;
             }
 
             //preparazione finestra di dialogo per selezione file di input.
             OpenFileDialog OpenFileDlg = new OpenFileDialog();
-            OpenFileDlg.Title = idiz.TrMsg("Scegli un file...");
+            OpenFileDlg.Title = dizionario.TrMsg("Scegli un file...");
             OpenFileDlg.Filter = "All files (*.tif; *.tiff; *.asc; *.dem)|*.tif;*.tiff;*.asc; *.dem|GEOTIFF files (*.tif;*.tiff)|*.tif;*.tiff|ASC files (*.asc)|*.asc|DEM files (*.dem)|*.dem";
             OpenFileDlg.RestoreDirectory = true;
             // The raster is chosen only after the lines have been saved. Cancelling here leaves
@@ -497,7 +495,7 @@ namespace melmero
             path = OpenFileDlg.FileName;
 
             //creazione richiesta
-            DotSpatialLoader dotSpatialLoader = new DotSpatialLoader(CDSpatial, path, idiz, REQUEST_TYPE.CALCDEM);
+            DotSpatialLoader dotSpatialLoader = new DotSpatialLoader(CDSpatial, path, dizionario, REQUEST_TYPE.CALCDEM);
             //lancio richiesta
             dotSpatialLoader.LoadCDimportExe();
         }
