@@ -83,44 +83,44 @@ namespace melmero
                 return;
             IGeneralUtilsMgd GenUtils = CADFactory.GetGeneralUtils();
             IEntityUtilsMgd EntUtils = CADFactory.GetEntityUtils();
-            CADDatoArrayMgd CADDatoArr = new CADDatoArrayMgd();
+            CADDatoArrayMgd filter = new CADDatoArrayMgd();
             string promptStr = "";
             // The selection filter is an OR group whose entity types match the shape type. Point
             // shapes accept points and block inserts, polyline shapes accept open and closed
             // curves, and any other type accepts only polylines and circles.
             if (shp.Tipo == GdtShapeIO.TIPO_SHAPE.POINT)
             {
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POINT");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "INSERT");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POINT");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "INSERT");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
                 promptStr = dizionario.TrMsg("\nSelezionare punti/blocchi...\n");
             }
             else if (shp.Tipo == GdtShapeIO.TIPO_SHAPE.POLYLINE)
             {
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LINE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "ARC");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LINE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "ARC");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
                 promptStr = dizionario.TrMsg("\nSelezionare linee/polilinee/cerchi/archi...\n");
             }
             else
             {
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
-                CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
+                filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "CIRCLE");
+                filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
                 promptStr = dizionario.TrMsg("\nSelezionare polilinee/cerchi...\n");
             }
 
             GenUtils.Prompt(promptStr);
             // A return value of 0 means nothing was selected or the prompt was cancelled. In that
             // case nothing is exported and the arc step setting is not saved.
-            if (EntUtils.SSGetEntity(shp.EntIDarray, null, null, null, CADDatoArr, (int)TIPO_SSGET.WITH_ALL_PROPERTY) == 0)
+            if (EntUtils.SSGetEntity(shp.EntIDarray, null, null, null, filter, (int)TIPO_SSGET.WITH_ALL_PROPERTY) == 0)
                 return;
             if (shp.ExportSHP() == 0)
             {
@@ -217,9 +217,9 @@ namespace melmero
                 string StartingVal = "";
                 // The tag field row supplies the starting value for progressive numbering. When
                 // there is no tag row StartingVal stays empty.
-                GdtShapeIO.GenericDataRow GDR = dt.Rows.FirstOrDefault(t => t.IsTagField);
-                if (GDR != null)
-                    StartingVal = GDR.value.ToString();
+                GdtShapeIO.GenericDataRow tagRow = dt.Rows.FirstOrDefault(t => t.IsTagField);
+                if (tagRow != null)
+                    StartingVal = tagRow.value.ToString();
 
                 for (int i = 0; i < selectionFilt.GetCount(); i++)
 				{
@@ -235,7 +235,7 @@ namespace melmero
                     {
                         int startV = 0;
                         int.TryParse(StartingVal, out startV);
-                        GDR.value = (startV + i).ToString();
+                        tagRow.value = (startV + i).ToString();
                     }
                     
                     dt.SaveEntDataTable();
@@ -391,16 +391,16 @@ namespace melmero
             IEntityUtilsMgd entutils = CADFactory.GetEntityUtils();
             IGeneralUtilsMgd genUtils = CADFactory.GetGeneralUtils();
             CADDatoArrayMgd selectionEnts = new CADDatoArrayMgd();
-            CADDatoArrayMgd CADDatoArr = new CADDatoArrayMgd();
-            CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
-            CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LINE");
-            CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
-            CADDatoArr.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
-            CADDatoArr.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
+            CADDatoArrayMgd filter = new CADDatoArrayMgd();
+            filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "<or");
+            filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LINE");
+            filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "POLYLINE");
+            filter.Add((int)TIPO_CAD_DATO.ENTITYNAMEEX, "LWPOLYLINE");
+            filter.Add((int)TIPO_CAD_DATO.FST_RBRACKET, "or>");
             genUtils.Prompt(dizionario.TrMsg("\nSelezionare linee/polilinee 2D...\n"));
 
             //selezione entità
-            if(entutils.SSGetEntity(selectionEnts, null, null, null, CADDatoArr, (int)TIPO_SSGET.WITH_ALL_PROPERTY) == 0)
+            if(entutils.SSGetEntity(selectionEnts, null, null, null, filter, (int)TIPO_SSGET.WITH_ALL_PROPERTY) == 0)
                 return;
 
             //preparazione shapefile vuoto in cui aggiungere linee.
