@@ -297,7 +297,6 @@ namespace melmero
 
 
             //disegna le polilinee 3d
-            int cnt = polylines.Count;
             FormWait fw = new FormWait(polylines.Count, "Attendere...", "Importazione polylinee 3d...", diz);
             fw.Show();
             fw.Refresh();
@@ -440,9 +439,8 @@ namespace melmero
                             }
                             else
                             {
-                                PtMgd[] ver = new PtMgd[] { origin, uPoint, vPoint };
-                                insertImage3Points(ImageFile, infImage, ver[0].val_X, ver[0].val_Y, ver[1].val_X, ver[1].val_Y, ver[2].val_X,
-                                    ver[2].val_Y);
+                                insertImage3Points(ImageFile, infImage, origin.val_X, origin.val_Y, uPoint.val_X, uPoint.val_Y, vPoint.val_X,
+                                    vPoint.val_Y);
                             }
                         }
 
@@ -642,9 +640,9 @@ namespace melmero
                             pt.z = br.ReadDouble();
 
                             //puri (255;255;255)
-                            int R = (int)br.ReadByte();
-                            int G = (int)br.ReadByte();
-                            int B = (int)br.ReadByte();
+                            int R = br.ReadByte();
+                            int G = br.ReadByte();
+                            int B = br.ReadByte();
                             // A point is skipped only when its Z equals noData exactly.
                             if (pt.z != noData)
                             {
@@ -746,9 +744,9 @@ namespace melmero
                         }
                         else
                         {
-                            cd.Add(10201, (int)featureColor.R);
-                            cd.Add(10202, (int)featureColor.G);
-                            cd.Add(10203, (int)featureColor.B);
+                            cd.Add(10201, featureColor.R);
+                            cd.Add(10202, featureColor.G);
+                            cd.Add(10203, featureColor.B);
                         }
                         tu.AddLayer(out lid, featureLayer, cd);
 
@@ -868,9 +866,9 @@ namespace melmero
                 cd.Add(12, p3);
                 cd.Add(13, p4);
                 //colore sfondo
-                cd.Add(10201, (int)col.R);
-                cd.Add(10202, (int)col.G);
-                cd.Add(10203, (int)col.B);
+                cd.Add(10201, col.R);
+                cd.Add(10202, col.G);
+                cd.Add(10203, col.B);
 
                 IEntityIDMgd id;
                 CADFactory.GetEntityUtils().DrawEntity(out id, 10026, cd);
@@ -898,8 +896,7 @@ namespace melmero
         {
             IEntityUtilsMgd eu = CADFactory.GetEntityUtils();
             ITableUtilsMgd tu = CADFactory.GetTableUtils();
-            IEntityIDMgd entIDx = null;
-            entID = entIDx;
+            entID = null;
 
             switch (shape.FeatureType)
             {
@@ -998,7 +995,6 @@ namespace melmero
                                 entID = id;
 
                                 //poi prende gli holes
-                                int indexx = 1;
                                 foreach (var h in f.Holes)
                                 {
                                     cdaData = new CADDatoArrayMgd();
@@ -1029,13 +1025,12 @@ namespace melmero
                                     eu.DrawPolyline(out id, 10022, cd);
                                     holes.Add(h);
                                     holesId.Add(id);
-                                    indexx++;
                                 }
                             }
                         }
                         catch
                         {
-                            entID = entIDx;
+                            entID = null;
                         }
 
                     }
@@ -1097,9 +1092,9 @@ namespace melmero
                                         {
                                             lay = "CD-IMPORT-ISO";
                                             featureColor = contour_colors[value];
-                                            cd.Add(10201, (int)featureColor.R);
-                                            cd.Add(10202, (int)featureColor.G);
-                                            cd.Add(10203, (int)featureColor.B);
+                                            cd.Add(10201, featureColor.R);
+                                            cd.Add(10202, featureColor.G);
+                                            cd.Add(10203, featureColor.B);
                                         }
                                         else
                                         {
@@ -1118,8 +1113,7 @@ namespace melmero
                             }
                             else
                             {
-                                string ls = featureLayer;
-                                cd.Add(8, ls);//layer base
+                                cd.Add(8, featureLayer);//layer base
                             }
 
                             if (impType == ImportType.CONTOURS) 
@@ -1135,8 +1129,7 @@ namespace melmero
                     }
                     break;
                 default:
-                    entIDx = null;
-                    entID = entIDx;
+                    entID = null;
                     break;
             }
         }
