@@ -9,6 +9,8 @@ using System.Diagnostics;
 using Quatania.GenericDatoMgd;
 using Quatania.CADInterfaceMgd;
 using Quatania.CADFactoryMgd;
+using Quatania.ACADTranslatorMgd;
+using Quatania.CDMap;
 using System.IO;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
@@ -314,7 +316,7 @@ namespace melmero
             {
                 CADDatoArrayMgd cda = new CADDatoArrayMgd();
                 cda.Add(10, val);
-                cda.Add(8, curLay);
+                cda.Add(CADGroupCodeValue.nomeLayer, curLay);
                 eu.DrawPolyline(out IPolylineIDMgd id, 10023, cda);
                 fw.PerformStep();
             }
@@ -662,8 +664,8 @@ namespace melmero
                                 }
 
                                 CADDatoArrayMgd cd = new CADDatoArrayMgd();
-                                cd.Add(8, "CD-IMPORT-POINTS");
-                                cd.Add(10, pt);
+                                cd.Add(CADGroupCodeValue.nomeLayer, "CD-IMPORT-POINTS");
+                                cd.Add(CADGroupCodeValue.punto1, pt);
 
                                 //uso colori solo se ci sono
                                 if (!(R == 255 && G == 255 && B == 255))
@@ -674,7 +676,7 @@ namespace melmero
                                 }
 
                                 IEntityIDMgd id = null;
-                                eu.DrawEntity(out id, 10029, cd);
+                                eu.DrawEntity(out id, CDMapEntityType.CDPunto, cd);
                             }
                         }
                         fw.PerformStep();
@@ -931,11 +933,11 @@ namespace melmero
                             }
 
                             data = new CADDatoArrayMgd();
-                            data.Add(10, new Point3DMgd(outX, outY, 0));
-                            data.Add(8, featureLayer);
+                            data.Add(CADGroupCodeValue.punto1, new Point3DMgd(outX, outY, 0));
+                            data.Add(CADGroupCodeValue.nomeLayer, featureLayer);
 
                             IEntityIDMgd id;
-                            eu.DrawEntity(out id, 10029, data);
+                            eu.DrawEntity(out id, CDMapEntityType.CDPunto, data);
                             GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
                             entID = id;
                         }
@@ -989,7 +991,7 @@ namespace melmero
 
                                 cd = new CADDatoArrayMgd();
                                 cd.Add(10, cdaData);
-                                cd.Add(8, featureLayer);
+                                cd.Add(CADGroupCodeValue.nomeLayer, featureLayer);
                                 eu.DrawPolyline(out id, 10022, cd);
                                 GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
                                 entID = id;
@@ -1021,7 +1023,7 @@ namespace melmero
                                     }
                                     cd = new CADDatoArrayMgd();
                                     cd.Add(10, cdaData);
-                                    cd.Add(8, featureLayer + "_HOLES");
+                                    cd.Add(CADGroupCodeValue.nomeLayer, featureLayer + "_HOLES");
                                     eu.DrawPolyline(out id, 10022, cd);
                                     holes.Add(h);
                                     holesId.Add(id);
@@ -1109,11 +1111,11 @@ namespace melmero
                             cd.Add(10, cdaData);
                             if (impType == ImportType.CONTOURS)
                             {
-                                cd.Add(8, lay);
+                                cd.Add(CADGroupCodeValue.nomeLayer, lay);
                             }
                             else
                             {
-                                cd.Add(8, featureLayer);//layer base
+                                cd.Add(CADGroupCodeValue.nomeLayer, featureLayer);//layer base
                             }
 
                             if (impType == ImportType.CONTOURS) 

@@ -1,3 +1,4 @@
+using Quatania.ACADTranslatorMgd;
 using Quatania.CADFactoryMgd;
 using Quatania.CADInterfaceMgd;
 using Quatania.CDMap;

@@ -126,10 +126,4 @@ namespace Quatania.ACADTranslatorMgd
         public const int nomeLayer = 8;
         public const int punto1 = 10;
     }
-
-    /// <summary>Entity types DrawEntity draws.</summary>
-    public static partial class CDMapEntityType
-    {
-        public const int CDPunto = 10029;
-    }
 }
