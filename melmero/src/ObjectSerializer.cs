@@ -47,9 +47,9 @@ namespace melmero {
         // Only the type of obj is used; obj itself is never filled in.
         XmlSerializer xml = new XmlSerializer(obj.GetType());
         tr = new StreamReader(path);
-        object out_ = xml.Deserialize(tr); // caricamento della classe
+        object loaded = xml.Deserialize(tr); // caricamento della classe
         tr.Close(); // chiusura file
-        return out_;
+        return loaded;
       } catch {
         if (tr != null)
           tr.Close();

@@ -269,13 +269,13 @@ namespace melmero
             //init var reading an ini file
             if (File.Exists(fileIni))
             {
-                string geoidOut = null;
+                string sysOut = null;
                 
-                // The second out argument receives the value of the "locsys:" key, so the local
-                // named geoidOut holds the saved system code and sistemaOut is built from it. The
+                // The second out argument receives the value of the "locsys:" key, so sysOut
+                // holds the saved system code and sistemaOut is built from it. The
                 // saved "geoid out:" value lands in geoidcode.
-                this.readIni(fileIni, out this.lastSavePath, out geoidOut, out this.sistOutDesc, out this.kmlOpenPath, out this.geoidcode, out this.geoidDesc, out this.unit, out this.lastDTMgridDim);
-                this.sistemaOut = new StringBuilder(geoidOut, 64);
+                this.readIni(fileIni, out this.lastSavePath, out sysOut, out this.sistOutDesc, out this.kmlOpenPath, out this.geoidcode, out this.geoidDesc, out this.unit, out this.lastDTMgridDim);
+                this.sistemaOut = new StringBuilder(sysOut, 64);
                 
                 this.tb_sys.Text = this.sistOutDesc;
             }
