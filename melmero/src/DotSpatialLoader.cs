@@ -9,6 +9,8 @@ using System.Diagnostics;
 using Quatania.GenericDatoMgd;
 using Quatania.CADInterfaceMgd;
 using Quatania.CADFactoryMgd;
+using Quatania.ACADTranslatorMgd;
+using Quatania.CDMap;
 using System.IO;
 using System.Threading.Tasks;
 using System.Runtime.InteropServices;
@@ -297,7 +299,6 @@ namespace melmero
 
 
             //disegna le polilinee 3d
-            int cnt = polylines.Count;
             FormWait fw = new FormWait(polylines.Count, "Attendere...", "Importazione polylinee 3d...", diz);
             fw.Show();
             fw.Refresh();
@@ -315,7 +316,7 @@ namespace melmero
             {
                 CADDatoArrayMgd cda = new CADDatoArrayMgd();
                 cda.Add(10, val);
-                cda.Add(8, curLay);
+                cda.Add(CADGroupCodeValue.nomeLayer, curLay);
                 eu.DrawPolyline(out IPolylineIDMgd id, 10023, cda);
                 fw.PerformStep();
             }
@@ -440,9 +441,8 @@ namespace melmero
                             }
                             else
                             {
-                                PtMgd[] ver = new PtMgd[] { origin, uPoint, vPoint };
-                                insertImage3Points(ImageFile, infImage, ver[0].val_X, ver[0].val_Y, ver[1].val_X, ver[1].val_Y, ver[2].val_X,
-                                    ver[2].val_Y);
+                                insertImage3Points(ImageFile, infImage, origin.val_X, origin.val_Y, uPoint.val_X, uPoint.val_Y, vPoint.val_X,
+                                    vPoint.val_Y);
                             }
                         }
 
@@ -642,9 +642,9 @@ namespace melmero
                             pt.z = br.ReadDouble();
 
                             //puri (255;255;255)
-                            int R = (int)br.ReadByte();
-                            int G = (int)br.ReadByte();
-                            int B = (int)br.ReadByte();
+                            int R = br.ReadByte();
+                            int G = br.ReadByte();
+                            int B = br.ReadByte();
                             // A point is skipped only when its Z equals noData exactly.
                             if (pt.z != noData)
                             {
@@ -664,8 +664,8 @@ namespace melmero
                                 }
 
                                 CADDatoArrayMgd cd = new CADDatoArrayMgd();
-                                cd.Add(8, "CD-IMPORT-POINTS");
-                                cd.Add(10, pt);
+                                cd.Add(CADGroupCodeValue.nomeLayer, "CD-IMPORT-POINTS");
+                                cd.Add(CADGroupCodeValue.punto1, pt);
 
                                 //uso colori solo se ci sono
                                 if (!(R == 255 && G == 255 && B == 255))
@@ -676,7 +676,7 @@ namespace melmero
                                 }
 
                                 IEntityIDMgd id = null;
-                                eu.DrawEntity(out id, 10029, cd);
+                                eu.DrawEntity(out id, CDMapEntityType.CDPunto, cd);
                             }
                         }
                         fw.PerformStep();
@@ -746,9 +746,9 @@ namespace melmero
                         }
                         else
                         {
-                            cd.Add(10201, (int)featureColor.R);
-                            cd.Add(10202, (int)featureColor.G);
-                            cd.Add(10203, (int)featureColor.B);
+                            cd.Add(10201, featureColor.R);
+                            cd.Add(10202, featureColor.G);
+                            cd.Add(10203, featureColor.B);
                         }
                         tu.AddLayer(out lid, featureLayer, cd);
 
@@ -868,9 +868,9 @@ namespace melmero
                 cd.Add(12, p3);
                 cd.Add(13, p4);
                 //colore sfondo
-                cd.Add(10201, (int)col.R);
-                cd.Add(10202, (int)col.G);
-                cd.Add(10203, (int)col.B);
+                cd.Add(10201, col.R);
+                cd.Add(10202, col.G);
+                cd.Add(10203, col.B);
 
                 IEntityIDMgd id;
                 CADFactory.GetEntityUtils().DrawEntity(out id, 10026, cd);
@@ -898,8 +898,7 @@ namespace melmero
         {
             IEntityUtilsMgd eu = CADFactory.GetEntityUtils();
             ITableUtilsMgd tu = CADFactory.GetTableUtils();
-            IEntityIDMgd entIDx = null;
-            entID = entIDx;
+            entID = null;
 
             switch (shape.FeatureType)
             {
@@ -934,11 +933,11 @@ namespace melmero
                             }
 
                             data = new CADDatoArrayMgd();
-                            data.Add(10, new Point3DMgd(outX, outY, 0));
-                            data.Add(8, featureLayer);
+                            data.Add(CADGroupCodeValue.punto1, new Point3DMgd(outX, outY, 0));
+                            data.Add(CADGroupCodeValue.nomeLayer, featureLayer);
 
                             IEntityIDMgd id;
-                            eu.DrawEntity(out id, 10029, data);
+                            eu.DrawEntity(out id, CDMapEntityType.CDPunto, data);
                             GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
                             entID = id;
                         }
@@ -992,13 +991,12 @@ namespace melmero
 
                                 cd = new CADDatoArrayMgd();
                                 cd.Add(10, cdaData);
-                                cd.Add(8, featureLayer);
+                                cd.Add(CADGroupCodeValue.nomeLayer, featureLayer);
                                 eu.DrawPolyline(out id, 10022, cd);
                                 GdtShapeIO.ShapeIO.SaveDataTableToEntity(feature, id);
                                 entID = id;
 
                                 //poi prende gli holes
-                                int indexx = 1;
                                 foreach (var h in f.Holes)
                                 {
                                     cdaData = new CADDatoArrayMgd();
@@ -1025,17 +1023,16 @@ namespace melmero
                                     }
                                     cd = new CADDatoArrayMgd();
                                     cd.Add(10, cdaData);
-                                    cd.Add(8, featureLayer + "_HOLES");
+                                    cd.Add(CADGroupCodeValue.nomeLayer, featureLayer + "_HOLES");
                                     eu.DrawPolyline(out id, 10022, cd);
                                     holes.Add(h);
                                     holesId.Add(id);
-                                    indexx++;
                                 }
                             }
                         }
                         catch
                         {
-                            entID = entIDx;
+                            entID = null;
                         }
 
                     }
@@ -1097,9 +1094,9 @@ namespace melmero
                                         {
                                             lay = "CD-IMPORT-ISO";
                                             featureColor = contour_colors[value];
-                                            cd.Add(10201, (int)featureColor.R);
-                                            cd.Add(10202, (int)featureColor.G);
-                                            cd.Add(10203, (int)featureColor.B);
+                                            cd.Add(10201, featureColor.R);
+                                            cd.Add(10202, featureColor.G);
+                                            cd.Add(10203, featureColor.B);
                                         }
                                         else
                                         {
@@ -1114,12 +1111,11 @@ namespace melmero
                             cd.Add(10, cdaData);
                             if (impType == ImportType.CONTOURS)
                             {
-                                cd.Add(8, lay);
+                                cd.Add(CADGroupCodeValue.nomeLayer, lay);
                             }
                             else
                             {
-                                string ls = featureLayer;
-                                cd.Add(8, ls);//layer base
+                                cd.Add(CADGroupCodeValue.nomeLayer, featureLayer);//layer base
                             }
 
                             if (impType == ImportType.CONTOURS) 
@@ -1135,8 +1131,7 @@ namespace melmero
                     }
                     break;
                 default:
-                    entIDx = null;
-                    entID = entIDx;
+                    entID = null;
                     break;
             }
         }
